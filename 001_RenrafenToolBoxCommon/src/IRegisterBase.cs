@@ -1,0 +1,13 @@
+using Autofac.Builder;
+
+
+namespace Renrafen.ToolBox.Common
+{
+    public interface IRegisterBase
+    {
+        /// <summary>
+        /// Implementers add their components to the Autofac builder before it is built.
+        /// </summary>
+        void AddRegister(ContainerBuilder builder);
+    }
+}

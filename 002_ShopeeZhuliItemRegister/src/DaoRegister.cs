@@ -1,0 +1,22 @@
+using Autofac.Builder;
+using Shopee.ZhuliItem.Dao;
+using Shopee.ZhuliItem.IDao;
+using Renrafen.ToolBox.Common;
+
+namespace Shopee.ZhuliItem.Register
+{
+    /// <summary>
+    /// Registers the data-access classes, each resolvable only through its interface; callers must
+    /// ask for IToolDao and the others, not the concrete types.
+    /// </summary>
+    public class DaoRegister : IRegisterBase
+    {
+        public void AddRegister(ContainerBuilder builder)
+        {
+            builder.Register<ToolDao>().As<IToolDao>();
+            builder.Register<OrderListDao>().As<IOrderListDao>();
+            builder.Register<PDDItemDao>().As<IPDDItemDao>();
+            builder.Register<PDDPictureMarkDao>().As<IPDDPictureMarkDao>();
+        }
+    }
+}

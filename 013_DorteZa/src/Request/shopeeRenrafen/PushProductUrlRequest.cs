@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Web;
+using Renrafen.CommonUtil;
+
+namespace DorteZa.Request.shopeeRenrafen
+{
+    /// <summary>
+    /// The payload is built as JSON, encrypted, and sent as the single "data" parameter.
+    /// </summary>
+    public class PushProductUrlRequest : IShopeeRequest<Response.shopeeRenrafen.PushProductUrlResponse>
+    {
+        public int id { get; set; }
+        public string productId { get; set; }
+        public int shopId { get; set; }
+        public string productName { get; set; }
+        public string productCode { get; set; }
+        public string url { get; set; }
+        public string createTime { get; set; }
+        public int type { get; set; }
+        public bool isDefault { get; set; }
+        public string remark { get; set; }
+
+        public string GetApiName()
+        {
+            return "/PushProductUrl";
+        }
+
+        public string GetApiUrl()
+        {
+            return "";
+        }
+
+        public IDictionary<string, string> GetParameters()
+        {
+            ShopeeDictionary parameters = new ShopeeDictionary();
+            parameters.Add("data",GetJson());
+            return parameters;
+        }
+
+        /// <summary>
+        /// Calling this URL-encodes the url property in place. A second call would encode it again.
+        /// </summary>
+        public string GetJson()
+        {
+            if (!string.IsNullOrEmpty(url))
+            {
+                url = HttpUtility.UrlEncode(url);
+            }
+            // The JSON is concatenated by hand, so a quote or backslash in any field is not
+            // escaped. isDefault is emitted as the quoted string "True" or "False", not as a JSON
+            // boolean.
+            string json = "{";
+            json += "\"id\":" + id
+                + ",\"productId\":\"" + productId
+                + "\",\"productName\":\"" + productName
+                + "\",\"productCode\":\"" + productCode
+                + "\",\"url\":\"" + url
+                + "\",\"createTime\":\"" + createTime
+                + "\",\"shopId\":" + shopId
+                + ",\"type\":" + type
+                + ",\"isDefault\":\"" + isDefault
+                + "\",\"remark\":\"" + remark
+                + "\"}";
+            // Only the encrypted text leaves this method. The plain JSON is never returned.
+            json = RijndaelCrypt.EncryptTo(json);
+            return json;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Test.Servers;
+using Renrafen.ToolBox.Tool;
+using Renrafen.ToolBox.Tool.AppConfig;
+using System;
+using System.Collections.Concurrent;
+
+namespace Renrafen.ToolBox.Business.Service.Cache
+{
+    /// <summary>
+    /// Shopee开放平台用户信息
+    /// </summary>
+    public class ShopeeAppInfo {
+        internal static string appkey = "<shopee-app-key>";
+
+        internal static string appSecret = "<shopee-app-secret>";
+
+        internal static string RequestUrl = "https://openplatform.shopee.cn";
+
+        internal static string MyServerUrl = "http://203.0.113.10";
+
+        internal static string AuthCodeUrl = "http://auth.example/PDDZLAuthHandler.ashx";
+
+        private static string _orgName = null;
+        internal static string OrgName { get { return _orgName; } set { _orgName = value; } }
+
+
+        public static string GetSszgpassword()
+        {
+            var p = "<password-prefix>";
+            DateTime now = ToolServer.Taobao.TaobaoTime;
+            var dayTime = now.ToString("yyyy-MM-dd") + " 00:00:00";
+            DateTime start = DateTime.Parse(dayTime);
+            TimeSpan txTime = ToolServer.Taobao.TaobaoTime.Subtract(start);
+            var t = txTime.TotalMinutes;
+            return p + t;
+        }
+
+        /// <summary>
+        /// 是否 转发到 服务器 url
+        /// </summary>
+        public static bool IsTurnRenrafenUrl = false;
+    }
+}
