@@ -1,4 +1,4 @@
-using Autofac.Builder;
+using Autofac;
 
 
 namespace Renrafen.ToolBox.Common

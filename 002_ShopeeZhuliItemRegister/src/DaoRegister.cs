@@ -1,4 +1,4 @@
-using Autofac.Builder;
+using Autofac;
 using Shopee.ZhuliItem.Dao;
 using Shopee.ZhuliItem.IDao;
 using Renrafen.ToolBox.Common;
@@ -13,10 +13,10 @@ namespace Shopee.ZhuliItem.Register
     {
         public void AddRegister(ContainerBuilder builder)
         {
-            builder.Register<ToolDao>().As<IToolDao>();
-            builder.Register<OrderListDao>().As<IOrderListDao>();
-            builder.Register<PDDItemDao>().As<IPDDItemDao>();
-            builder.Register<PDDPictureMarkDao>().As<IPDDPictureMarkDao>();
+            builder.RegisterType<ToolDao>().As<IToolDao>();
+            builder.RegisterType<OrderListDao>().As<IOrderListDao>();
+            builder.RegisterType<PDDItemDao>().As<IPDDItemDao>();
+            builder.RegisterType<PDDPictureMarkDao>().As<IPDDPictureMarkDao>();
         }
     }
 }

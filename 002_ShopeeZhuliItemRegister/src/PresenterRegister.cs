@@ -1,4 +1,4 @@
-using Autofac.Builder;
+using Autofac;
 using Shopee.ZhuliItem.IPresenter;
 using Shopee.ZhuliItem.Presenter;
 using Renrafen.ToolBox.Common;
@@ -15,30 +15,30 @@ namespace Shopee.ZhuliItem.Register
     {
         public void AddRegister(ContainerBuilder builder)
         {
-            builder.Register<ToolPresenter>().As<IToolPresenter>();
-            builder.Register<StartOrderPrintPresenter>().As<IStartOrderPrintPresenter>();
-            builder.Register<UploadPresenter>().As<IUploadPresenter>();
-            builder.Register<OrderListPresenter>().As<IOrderListPresenter>();
-            builder.Register<CheckItemPresenter>().As<ICheckItemPresenter>();
-            builder.Register<PictureTranslationPresenter>().As<IPictureTranslationPresenter>();
-            builder.Register<SaveTaobaoPresenter>().As<ISaveTaobaoPresenter>();
-            builder.Register<SaveAliPresenter>().As<ISaveAliPresenter>();
-            builder.Register<SavePDDPresenter>().As<ISavePDDPresenter>();
-            builder.Register<SavePDDPifaPresenter>().As<ISavePDDPifaPresenter>();
-            builder.Register<SaveVVICPresenter>().As<ISaveVVICPresenter>();
-            builder.Register<SaveAliExpressPresenter>().As<ISaveAliExpressPresenter>();
-            builder.Register<SaveJDPresenter>().As<ISaveJDPresenter>();
-            builder.Register<SaveZWD17Presenter>().As<ISaveZWD17Presenter>();
-            builder.Register<SaveShopeePresenter>().As<ISaveShopeePresenter>();
-            builder.Register<CopyTBShopPresenter>().As<ICopyTBShopPresenter>();
-            builder.Register<PDDItemPresenter>().As<IPDDItemPresenter>();
+            builder.RegisterType<ToolPresenter>().As<IToolPresenter>();
+            builder.RegisterType<StartOrderPrintPresenter>().As<IStartOrderPrintPresenter>();
+            builder.RegisterType<UploadPresenter>().As<IUploadPresenter>();
+            builder.RegisterType<OrderListPresenter>().As<IOrderListPresenter>();
+            builder.RegisterType<CheckItemPresenter>().As<ICheckItemPresenter>();
+            builder.RegisterType<PictureTranslationPresenter>().As<IPictureTranslationPresenter>();
+            builder.RegisterType<SaveTaobaoPresenter>().As<ISaveTaobaoPresenter>();
+            builder.RegisterType<SaveAliPresenter>().As<ISaveAliPresenter>();
+            builder.RegisterType<SavePDDPresenter>().As<ISavePDDPresenter>();
+            builder.RegisterType<SavePDDPifaPresenter>().As<ISavePDDPifaPresenter>();
+            builder.RegisterType<SaveVVICPresenter>().As<ISaveVVICPresenter>();
+            builder.RegisterType<SaveAliExpressPresenter>().As<ISaveAliExpressPresenter>();
+            builder.RegisterType<SaveJDPresenter>().As<ISaveJDPresenter>();
+            builder.RegisterType<SaveZWD17Presenter>().As<ISaveZWD17Presenter>();
+            builder.RegisterType<SaveShopeePresenter>().As<ISaveShopeePresenter>();
+            builder.RegisterType<CopyTBShopPresenter>().As<ICopyTBShopPresenter>();
+            builder.RegisterType<PDDItemPresenter>().As<IPDDItemPresenter>();
             // SaveEntityPresenter sits among the source-site savers but has its own interface, so
             // resolving ISaveEntityPresenter never returns a site-specific presenter.
-            builder.Register<SaveEntityPresenter>().As<ISaveEntityPresenter>();
-            builder.Register<RenewUploadPresenter>().As<IRenewUploadPresenter>();
-            builder.Register<GetItemUrlPresenter>().As<IGetItemUrlPresenter>();
-            builder.Register<PDDPictureMarkPresenter>().As<IPDDPictureMarkPresenter>();
-            builder.Register<CommonPresenter>().As<ICommonPresenter>();
+            builder.RegisterType<SaveEntityPresenter>().As<ISaveEntityPresenter>();
+            builder.RegisterType<RenewUploadPresenter>().As<IRenewUploadPresenter>();
+            builder.RegisterType<GetItemUrlPresenter>().As<IGetItemUrlPresenter>();
+            builder.RegisterType<PDDPictureMarkPresenter>().As<IPDDPictureMarkPresenter>();
+            builder.RegisterType<CommonPresenter>().As<ICommonPresenter>();
         }
     }
 }

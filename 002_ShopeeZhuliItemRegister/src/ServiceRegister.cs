@@ -1,4 +1,4 @@
-using Autofac.Builder;
+using Autofac;
 using Shopee.ZhuliItem.IService;
 using Shopee.ZhuliItem.Service;
 using Renrafen.ToolBox.Common;
@@ -13,10 +13,10 @@ namespace Shopee.ZhuliItem.Register
     {
         public void AddRegister(ContainerBuilder builder)
         {
-            builder.Register<ToolService>().As<IToolService>();
-            builder.Register<OrderListService>().As<IOrderListService>();
-            builder.Register<PDDItemService>().As<IPDDItemService>();
-            builder.Register<PDDPictureMarkService>().As<IPDDPictureMarkService>();
+            builder.RegisterType<ToolService>().As<IToolService>();
+            builder.RegisterType<OrderListService>().As<IOrderListService>();
+            builder.RegisterType<PDDItemService>().As<IPDDItemService>();
+            builder.RegisterType<PDDPictureMarkService>().As<IPDDPictureMarkService>();
         }
     }
 }
