@@ -13,10 +13,8 @@ namespace Shopee.ZhuliItem.Dao
         }
 
         public IList<Sp_img> getImgByItemId(int itemId) {
-            // No space comes before "order by", so the order clause is glued to the id number in
-            // the where text.
             return Session.GetEntityListByWhere<Sp_img>("itemid = " 
-                + itemId + "order by type asc, priority asc");
+                + itemId + " order by type asc, priority asc");
         }
         public IList<Sp_sku> getSkuByItemId(int itemId) {
             return Session.GetEntityListByWhere<Sp_sku>("itemid = " + itemId + " order by id asc");

@@ -166,6 +166,29 @@ namespace Shopee.ZhuliItem.Dao
 
         #endregion
 
+        #region 工具数据库
+
+        /// <summary>
+        /// 工具数据库还没有商品表时，执行随程序发布的建表脚本（Sql/ToolDb.sql，以 GO 分隔）
+        /// </summary>
+        public void CreateToolDb() {
+            string testTableExistSql = @"select count(*) from INFORMATION_SCHEMA.TABLES where table_name='sp_pddItem'";
+            if (Session.ExecuteScalarToInt(testTableExistSql) > 0) {
+                return;
+            }
+            string script;
+            using (var reader = new System.IO.StreamReader(typeof(ToolDao).Assembly.GetManifestResourceStream("Shopee.ZhuliItem.Dao.Sql.ToolDb.sql"))) {
+                script = reader.ReadToEnd();
+            }
+            foreach (string sql in System.Text.RegularExpressions.Regex.Split(script, @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline)) {
+                if (sql.Trim().Length > 0) {
+                    Session.ExecuteNonQuery(sql);
+                }
+            }
+        }
+
+        #endregion
+
         #region localPicUploadFail
 
         /// <summary>

@@ -159,5 +159,12 @@ namespace Shopee.ZhuliItem.Service
         public void CreateSpFailLocalPic() {
             this._dao.CreateSpFailLocalPic();
         }
+
+        /// <summary>
+        /// 工具数据库还没有表时建表（工具启动时、首次打开数据库前调用）
+        /// </summary>
+        public void CreateToolDb() {
+            this._dao.CreateToolDb();
+        }
     }
 }
