@@ -1,0 +1,14 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.Config
+{
+    /// <summary>
+    /// 系统配置
+    /// </summary>
+    public class SysSysConfigDTO : BaseDTO
+    {
+        public string Configkey { get; set; }
+
+        public string Configvalue { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.District
+{
+    /// <summary>
+    /// 平台区域基础数据增量更新的返回
+    /// </summary>
+    public class GetSysSysDistrictListResponse : GetListResponse<SysSysDistrictDTO>
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.District
+{
+    /// <summary>
+    /// 区域与平台区域对应关系
+    /// </summary>
+    public class SysDistrictRelDTO : BaseDTO
+    {
+        public int Sysid { get; set; }
+
+        public int Districtid { get; set; }
+
+        public int Sysdistrictid { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.Engine
+{
+    /// <summary>
+    /// 上传步骤基础数据增量更新的返回
+    /// </summary>
+    public class GetSysUploadStepListResponse : GetListResponse<SysUploadStepDTO>
+    {
+    }
+}

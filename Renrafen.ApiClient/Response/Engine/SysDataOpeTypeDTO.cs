@@ -1,0 +1,14 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.Engine
+{
+    /// <summary>
+    /// 数据操作类型
+    /// </summary>
+    public class SysDataOpeTypeDTO : BaseDTO
+    {
+        public string Code { get; set; }
+
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.Enum
+{
+    /// <summary>
+    /// 枚举项
+    /// </summary>
+    public class SysEnumItemDTO : BaseDTO
+    {
+        public int Enumtypeid { get; set; }
+
+        public string Name { get; set; }
+
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.Login
+{
+    /// <summary>
+    /// 登录的返回
+    /// </summary>
+    public class LoginResponse : BaseResponse
+    {
+        /// <summary>
+        /// 登录序列号，其它接口以它识别用户
+        /// </summary>
+        public string Sequence { get; set; }
+    }
+}

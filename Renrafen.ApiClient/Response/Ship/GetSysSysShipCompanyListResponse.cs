@@ -1,0 +1,11 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.Ship
+{
+    /// <summary>
+    /// 平台物流公司基础数据增量更新的返回
+    /// </summary>
+    public class GetSysSysShipCompanyListResponse : GetListResponse<SysSysShipCompanyDTO>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.Ship
+{
+    /// <summary>
+    /// 物流公司
+    /// </summary>
+    public class SysShipCompanyDTO : BaseDTO
+    {
+        public string Name { get; set; }
+
+        public string Code { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.Ship
+{
+    /// <summary>
+    /// 物流公司与平台物流公司对应关系
+    /// </summary>
+    public class SysShipCompanyRelDTO : BaseDTO
+    {
+        public int Sysid { get; set; }
+
+        public int Shipcompanyid { get; set; }
+
+        public int Sysshipcompanyid { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using Renrafen.ApiClient.Common;
+
+namespace Renrafen.ApiClient.Response.Size
+{
+    /// <summary>
+    /// 尺码组
+    /// </summary>
+    public class SizeGroupDTO : BaseDTO
+    {
+        public int Grouptypeid { get; set; }
+
+        public string Name { get; set; }
+    }
+}
