@@ -1,0 +1,9 @@
+namespace Renrafen.ToolBox.Tool
+{
+    /// <summary>
+    /// 1688的API平台
+    /// </summary>
+    public interface IAPIAlibaba
+    {
+    }
+}

@@ -1,0 +1,16 @@
+namespace Renrafen.ToolBox.Tool
+{
+    /// <summary>
+    /// 拼多多商品接口，以及需要在内置浏览器中登录或取Cookie的操作
+    /// </summary>
+    public interface IAPIPDDItem
+    {
+        string ShowCatchItemWebView(string url);
+        string ShowBuyerLoginWebView(out string pddUserId);
+        string GetAntiContent(string url);
+        string GetPictureTranslateCookie(string url);
+        string GetPddPifaCookie(string url);
+        string ShowTaobaoLoginWebView(string url, bool r);
+        string GetALiAliance(string url);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Renrafen.ToolBox.Tool
+{
+    /// <summary>
+    /// 虾皮的API平台
+    /// </summary>
+    public interface IAPIShopee
+    {
+    }
+}

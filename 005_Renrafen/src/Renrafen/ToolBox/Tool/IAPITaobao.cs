@@ -1,0 +1,15 @@
+using System;
+
+namespace Renrafen.ToolBox.Tool
+{
+    /// <summary>
+    /// 淘宝的API平台
+    /// </summary>
+    public interface IAPITaobao
+    {
+        /// <summary>
+        /// 按淘宝服务器时间校正后的当前时间
+        /// </summary>
+        DateTime TaobaoTime { get; }
+    }
+}

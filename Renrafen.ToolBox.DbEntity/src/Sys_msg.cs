@@ -1,0 +1,107 @@
+using System;
+namespace Renrafen.ToolBox.DbEntity
+{
+	/// <summary>
+	/// Sys_msg数据实体类 。
+	/// </summary>
+	public class Sys_msg:Renrafen.CommonUtil.BaseEntity
+	{
+		private Renrafen.CommonUtil.EntityCustom entityCus;
+
+		public Sys_msg()
+		{
+			entityCus = new Renrafen.CommonUtil.EntityCustom("sys_msg");
+		}
+
+		public override Renrafen.CommonUtil.EntityCustom EntityCustom
+		{
+			get { return entityCus; }
+		}
+
+		public int Id
+		{
+			set{entityCus["id"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToInt(entityCus["id"]);}
+		}
+		public string Title
+		{
+			set{entityCus["title"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToString(entityCus["title"]);}
+		}
+		public string Content
+		{
+			set{entityCus["content"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToString(entityCus["content"]);}
+		}
+		public string Receiver
+		{
+			set{entityCus["receiver"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToString(entityCus["receiver"]);}
+		}
+		public int IsRead
+		{
+			set{entityCus["isRead"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToInt(entityCus["isRead"]);}
+		}
+		public DateTime CrtDate
+		{
+			set{entityCus["crtDate"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToDateTime(entityCus["crtDate"]);}
+		}
+		#region 自定义方法
+
+		public Sys_msg Clone()
+		{
+			Sys_msg obj = new Sys_msg();
+			obj.entityCus = entityCus.Clone();
+
+			return obj;
+		}
+
+		/// <summary>
+		/// 将集合中指定字段的值用分隔符连接成字符串
+		/// </summary>
+		/// <param name="list">集合</param>
+		/// <returns></returns>
+		public static string ConnectValuesWithChar(System.Collections.Generic.IList<Sys_msg> list, string fieldName, char connectChar, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+		{
+			if (list == null || list.Count <= 0)
+			{
+				return null;
+			}
+			System.Collections.Generic.IList<Renrafen.CommonUtil.EntityCustom> entityList = new System.Collections.Generic.List<Renrafen.CommonUtil.EntityCustom>();
+			for (int i = 0; i < list.Count; i++)
+			{
+				entityList.Add(list[i].EntityCustom);
+			}
+			return Renrafen.CommonUtil.ValuesConnectUtil.ConnectValuesWithChar(entityList, fieldName, connectChar, wrapCharType, trim);
+		}
+		public static string ConnectValuesWithChar(System.Collections.Generic.IList<Sys_msg> list, string fieldName, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+		{
+			return ConnectValuesWithChar(list, fieldName, ',', wrapCharType, trim);
+		}
+
+		/// <summary>
+		/// 将DataTable转换为列表
+		/// </summary>
+		/// <param name="dt"></param>
+		/// <returns></returns>
+		public static System.Collections.Generic.IList<Sys_msg> TransDataTableToEntityList(System.Data.DataTable dt)
+		{
+			System.Collections.Generic.IList<Sys_msg> list = new System.Collections.Generic.List<Sys_msg>();
+			Sys_msg model = null;
+			for (int n = 0; n < dt.Rows.Count; n++)
+			{
+				model = new Sys_msg();
+				foreach (System.Data.DataColumn column in dt.Columns)
+				{
+					model.EntityCustom.SetValue(column.ColumnName, dt.Rows[n][column]);
+				}
+				list.Add(model);
+			}
+			return list;
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,112 @@
+using System;
+namespace Renrafen.ToolBox.DbEntity
+{
+	/// <summary>
+	/// Sys_userConfig数据实体类 。
+	/// </summary>
+	public class Sys_userConfig:Renrafen.CommonUtil.BaseEntity
+	{
+		private Renrafen.CommonUtil.EntityCustom entityCus;
+
+		public Sys_userConfig()
+		{
+			entityCus = new Renrafen.CommonUtil.EntityCustom("sys_userConfig");
+		}
+
+		public override Renrafen.CommonUtil.EntityCustom EntityCustom
+		{
+			get { return entityCus; }
+		}
+
+		public int Id
+		{
+			set{entityCus["id"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToInt(entityCus["id"]);}
+		}
+		public string Sectiongroup
+		{
+			set{entityCus["sectionGroup"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToString(entityCus["sectionGroup"]);}
+		}
+		public string Sectionname
+		{
+			set{entityCus["sectionName"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToString(entityCus["sectionName"]);}
+		}
+		public string Configkey
+		{
+			set{entityCus["configKey"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToString(entityCus["configKey"]);}
+		}
+		public string Configvalue
+		{
+			set{entityCus["configValue"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToString(entityCus["configValue"]);}
+		}
+		public string Sszgusername
+		{
+			set{entityCus["sszgusername"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToString(entityCus["sszgusername"]);}
+		}
+		public int Del
+		{
+			set{entityCus["del"]=value;}
+			get{return Renrafen.CommonUtil.DataConvert.ToInt(entityCus["del"]);}
+		}
+		#region 自定义方法
+
+		public Sys_userConfig Clone()
+		{
+			Sys_userConfig obj = new Sys_userConfig();
+			obj.entityCus = entityCus.Clone();
+
+			return obj;
+		}
+
+		/// <summary>
+		/// 将集合中指定字段的值用分隔符连接成字符串
+		/// </summary>
+		/// <param name="list">集合</param>
+		/// <returns></returns>
+		public static string ConnectValuesWithChar(System.Collections.Generic.IList<Sys_userConfig> list, string fieldName, char connectChar, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+		{
+			if (list == null || list.Count <= 0)
+			{
+				return null;
+			}
+			System.Collections.Generic.IList<Renrafen.CommonUtil.EntityCustom> entityList = new System.Collections.Generic.List<Renrafen.CommonUtil.EntityCustom>();
+			for (int i = 0; i < list.Count; i++)
+			{
+				entityList.Add(list[i].EntityCustom);
+			}
+			return Renrafen.CommonUtil.ValuesConnectUtil.ConnectValuesWithChar(entityList, fieldName, connectChar, wrapCharType, trim);
+		}
+		public static string ConnectValuesWithChar(System.Collections.Generic.IList<Sys_userConfig> list, string fieldName, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+		{
+			return ConnectValuesWithChar(list, fieldName, ',', wrapCharType, trim);
+		}
+
+		/// <summary>
+		/// 将DataTable转换为列表
+		/// </summary>
+		/// <param name="dt"></param>
+		/// <returns></returns>
+		public static System.Collections.Generic.IList<Sys_userConfig> TransDataTableToEntityList(System.Data.DataTable dt)
+		{
+			System.Collections.Generic.IList<Sys_userConfig> list = new System.Collections.Generic.List<Sys_userConfig>();
+			Sys_userConfig model = null;
+			for (int n = 0; n < dt.Rows.Count; n++)
+			{
+				model = new Sys_userConfig();
+				foreach (System.Data.DataColumn column in dt.Columns)
+				{
+					model.EntityCustom.SetValue(column.ColumnName, dt.Rows[n][column]);
+				}
+				list.Add(model);
+			}
+			return list;
+		}
+
+		#endregion
+	}
+}
