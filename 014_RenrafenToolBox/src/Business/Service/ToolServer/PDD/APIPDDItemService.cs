@@ -12,10 +12,10 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using PDDZHULISDK;
-using PDDZHULISDK.Domain;
+using PDDSDK.Request;
 using PDDZHULISDK.Request;
 using PDDZHULISDK.Response;
-using PDDZHULISDK.Module;
+using PDDSDK.Response;
 using System.IO;
 
 using Renrafen.ToolBox.IDao;

@@ -1,6 +1,6 @@
-using PDDZHULISDK;
+using PDDSDK;
 using System.Web;
-using PDDZHULISDK.Util;
+using PDDSDK.Util;
 
 
 namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
@@ -48,7 +48,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
  
     }
 
-    public T ExecuteWithRetryTime<T>(PDDZHULISDK.Request.IPDDRequest<T> request) where T : PDDZHULISDK.Response.PDDResponse
+    public T ExecuteWithRetryTime<T>(PDDSDK.Request.IPDDRequest<T> request) where T : PDDSDK.Response.PDDResponse
     {
         // Passes 0 explicitly to choose the two-argument overload.
         return this.ExecuteWithRetryTime(request,0);
