@@ -78,7 +78,7 @@ namespace Alibaba.Api
         /// <summary>
         /// 签名：url 路径后接按名排序的参数名和值，以 app secret 为密钥做 HMAC-SHA1，写成大写十六进制；_aop_signature 自身不参与
         /// </summary>
-        public static string Sign(string urlPath, IDictionary<string, string> parameters, string secret)
+        private static string Sign(string urlPath, IDictionary<string, string> parameters, string secret)
         {
             SortedDictionary<string, string> sortedParams = new SortedDictionary<string, string>(parameters, StringComparer.Ordinal);
             StringBuilder factor = new StringBuilder(urlPath);

@@ -2,7 +2,7 @@
 // public documentation gives them. See README, "Stand-ins".
 namespace Top.Api
 {
-    public static class Constants
+    internal static class Constants
     {
         public const string DATE_TIME_FORMAT = "yyyy-MM-dd HH:mm:ss";
 

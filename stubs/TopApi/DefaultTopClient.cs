@@ -62,7 +62,7 @@ namespace Top.Api
         /// <summary>
         /// 签名：参数按名排序，名和值依次连起来，前后各加 secret，取 MD5，写成大写十六进制；空值与 sign 自身不参与
         /// </summary>
-        public static string SignTopRequest(IDictionary<string, string> parameters, string secret)
+        private static string SignTopRequest(IDictionary<string, string> parameters, string secret)
         {
             SortedDictionary<string, string> sortedParams = new SortedDictionary<string, string>(parameters, StringComparer.Ordinal);
             StringBuilder query = new StringBuilder(secret);

@@ -11,7 +11,7 @@ using Newtonsoft.Json.Serialization;
 
 namespace Top.Api.Util
 {
-    public static class TopJsonParser
+    internal static class TopJsonParser
     {
         private static readonly JsonSerializer _serializer = CreateSerializer();
 

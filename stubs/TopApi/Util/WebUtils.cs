@@ -39,7 +39,7 @@ namespace Top.Api.Util
         /// <summary>
         /// 组成 name1=value1&amp;name2=value2 形式的查询串（值按 UTF-8 编码）；空名或空值的参数不加入
         /// </summary>
-        public static string BuildQuery(IDictionary<string, string> parameters)
+        private static string BuildQuery(IDictionary<string, string> parameters)
         {
             StringBuilder postData = new StringBuilder();
             if (parameters == null)
