@@ -161,8 +161,8 @@ namespace DorteZa
                 }
                 else if (request.GetApiName().Contains("auth/access_token/get"))
                 {
-                    // Same rule: only a RefreshAccessTokenRequest may carry this name.
-                    RefreshAccessTokenRequest refreshRequest = request as RefreshAccessTokenRequest;
+                    // Same rule: only a V2_RefreshAccessTokenRequest may carry this name.
+                    V2_RefreshAccessTokenRequest refreshRequest = request as V2_RefreshAccessTokenRequest;
                     result = PostDateFunc.ApiPostDataAuth(requestUrl, appkey, appsecret, shopid, parameters, refreshRequest.refresh_token, request.GetApiName());
                 }
                 else if (request.GetApiName().Contains("v2"))

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Renrafen.CommonUtil;
 using DorteZa.Request;
 using DorteZa.Response;
 using System.Collections.Generic;

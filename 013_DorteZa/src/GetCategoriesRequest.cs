@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using DorteZa.Util.CommonParameters;
 using DorteZa.Request;
 
 namespace DorteZa

@@ -1,7 +1,6 @@
 using DorteZa.Parser;
 using DorteZa.Request;
 using DorteZa.Response;
-using DorteZa.Response.Objs;
 using System.Collections.Generic;
 using System.Net;
 

@@ -1,4 +1,3 @@
-using AxCPDost;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

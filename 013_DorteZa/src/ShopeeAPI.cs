@@ -1,22 +1,11 @@
 using DorteZa.Request;
 using DorteZa.Response;
-using DorteZa.Response.shopee;
 using System.Collections.Generic;
-using DorteZa.Request.shopee;
-using DorteZa.Request.shopeDW;
-using DorteZa.Response.shopeDW;
-using DorteZa.Request.shopeLabel;
-using DorteZa.Response.shopeLabel;
 using DorteZa.Request.shopeeRenrafen;
 using DorteZa.Response.shopeeRenrafen;
 using Newtonsoft.Json;
-using Publicclass;
-using DorteZa.Request.shopeeceshi;
-using DorteZa.Response.shopeeceshi;
 using DorteZa.Request.shopeechat;
 using DorteZa.Response.shopeechat;
-using DorteZa.Response.shopeechatceshi;
-using DorteZa.Request.shopeechatceshi;
 
 namespace DorteZa
 {

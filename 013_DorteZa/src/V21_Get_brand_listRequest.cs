@@ -1,8 +1,6 @@
 using DorteZa.Request;
 using DorteZa.Response;
 using System.Collections.Generic;
-using DorteZa.Response.shopee;
-using DorteZa.Request.shopee;
 
 namespace DorteZa
 {

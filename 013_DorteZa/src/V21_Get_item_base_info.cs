@@ -1,7 +1,4 @@
-using AxCPDost;
 using Newtonsoft.Json;
-using Renrafen.CommonUtil;
-using RenrafenCommonUtil.UserFunc;
 using DorteZa.Response;
 using System.Collections.Generic;
 using System.Security.Cryptography;

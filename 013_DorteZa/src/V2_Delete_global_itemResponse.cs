@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using DorteZa.Response;
-using DorteZa.Response.shopee;
 using System.Collections.Generic;
 
 namespace DorteZa

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using DorteZa.Request;
-using DorteZa.Util.CommonParameters;
 using System.Collections.Generic;
 
 namespace DorteZa

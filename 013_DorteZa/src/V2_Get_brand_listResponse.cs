@@ -7,7 +7,7 @@ namespace DorteZa
     /// <summary>
     /// 获取类别品牌返回数据类
     /// </summary>
-    public class V21_Get_brand_listResponse : ShopeeResponse
+    public class V2_Get_brand_listResponse : ShopeeResponse
     {
         /// <summary>
         /// 错误类型

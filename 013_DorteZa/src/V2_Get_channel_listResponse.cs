@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using DorteZa.Response;
-using DorteZa.Response.shopee;
 using DorteZa.Request;
-using DorteZa.Request.shopee;
 using DorteZa.Response.shopeeRenrafen;
 using DorteZa.Response.shopeechat;
 using DorteZa.Request.shopeechat;

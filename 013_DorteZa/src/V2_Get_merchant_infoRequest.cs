@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DorteZa.Request;
 using Newtonsoft.Json;
-using DorteZa.Util.CommonParameters;
 
 namespace DorteZa
 {

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using DorteZa.Response;
-using DorteZa.Response.shopee;
-using DorteZa.Response.shopeeceshi;
 using DorteZa.Request;
-using DorteZa.Request.shopee;
-using DorteZa.Request.shopeeceshi;
 
 namespace DorteZa
 {

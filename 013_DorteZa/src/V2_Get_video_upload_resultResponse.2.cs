@@ -7,7 +7,7 @@ namespace DorteZa
     /// Video details returned with an upload result. The URL and thumbnail lists can be null when
     /// the JSON omits them, so check before iterating.
     /// </summary>
-    public class V2_Get_video_upload_resultResponse_Video_info
+    public partial class V2_Get_video_upload_resultResponse_Video_info
     {
 
         [JsonProperty("video_url_list")]
@@ -25,7 +25,7 @@ namespace DorteZa
     /// Body of a video upload result. Video_info is filled only when the JSON carries a video_info
     /// object.
     /// </summary>
-    public class V2_Get_video_upload_resultResponse_Response
+    public partial class V2_Get_video_upload_resultResponse_Response
     {
 
         [JsonProperty("status")]

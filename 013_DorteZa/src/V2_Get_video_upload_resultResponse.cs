@@ -5,7 +5,7 @@ namespace DorteZa
     /// <summary>
     /// Body has no JsonProperty. Error and Message come from the lower-case keys.
     /// </summary>
-    public class V2_Get_video_upload_resultResponse : ShopeeResponse
+    public partial class V2_Get_video_upload_resultResponse : ShopeeResponse
     {
         public string Body { get; set; }
         [JsonProperty("error")]

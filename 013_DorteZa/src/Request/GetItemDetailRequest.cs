@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DorteZa.Response;
-using DorteZa.Util.CommonParameters;
 
 namespace DorteZa.Request
 {

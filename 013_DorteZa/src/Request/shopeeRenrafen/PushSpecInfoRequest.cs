@@ -1,5 +1,4 @@
 using DorteZa.Response.shopeeRenrafen;
-using Renrafen.CommonUtil;
 using System.Collections.Generic;
 
 namespace DorteZa.Request.shopeeRenrafen

@@ -1,5 +1,4 @@
 using DorteZa.Response.shopeeRenrafen;
-using RenrafenCommonUtil.UserFunc;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 

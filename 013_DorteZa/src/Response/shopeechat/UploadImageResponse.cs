@@ -1,4 +1,3 @@
-using Renrafen.CommonUtil;
 using Newtonsoft.Json;
 
 namespace DorteZa.Response.shopeechat

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using DorteZa.Response;
+
+namespace DorteZa
+{
+    /// <summary>
+    /// 促销发布返回
+    /// </summary>
+    public class AddDiscountResponse : ShopeeResponse
+    {
+        [JsonProperty("discount_id")]
+        public long discount_id { get; set; }
+
+        [JsonProperty("count")]
+        public int count { get; set; }
+
+        [JsonProperty("warning")]
+        public string warning { get; set; }
+    }
+}

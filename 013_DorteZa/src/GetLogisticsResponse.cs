@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using DorteZa.Response;
+
+namespace DorteZa
+{
+    /// <summary>
+    /// 物流渠道列表返回；enabled以字符串读出("True"/"False")
+    /// </summary>
+    public class GetLogisticsResponse : ShopeeResponse
+    {
+        [JsonProperty("logistics")]
+        public List<GetLogisticsResponse_Logistics> logistics { get; set; }
+    }
+
+    public class GetLogisticsResponse_Logistics
+    {
+        [JsonProperty("logistic_id")]
+        public long logistic_id { get; set; }
+
+        [JsonProperty("logistic_name")]
+        public string logistic_name { get; set; }
+
+        [JsonProperty("enabled")]
+        public string enabled { get; set; }
+
+        [JsonProperty("fee_type")]
+        public string fee_type { get; set; }
+
+        [JsonProperty("has_cod")]
+        public bool has_cod { get; set; }
+    }
+}

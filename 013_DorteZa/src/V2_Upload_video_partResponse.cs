@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using DorteZa.Response;
+
+namespace DorteZa
+{
+    /// <summary>
+    /// 视频分片上传返回
+    /// </summary>
+    public class V2_Upload_video_partResponse : ShopeeResponse
+    {
+        [JsonProperty("error")]
+        public string Error { get; set; }
+
+        [JsonProperty("message")]
+        public string Message { get; set; }
+
+        [JsonProperty("warning")]
+        public string Warning { get; set; }
+
+        [JsonProperty("request_id")]
+        public string Request_id { get; set; }
+    }
+}
