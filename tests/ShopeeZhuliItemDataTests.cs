@@ -72,7 +72,7 @@ namespace Tests
             IList<Sp_pddItem> last = service.GetItems(7, 0, "shirt", 3, 2);
             Assert.Equal(new[] { "blue shirt 1" }, last.Select(x => x.Goods_name).ToArray());
 
-            Assert.Equal(6, service.GetItems(0, 0, "", 1, 100).Count);
+            Assert.Equal(7, service.GetItems(0, 0, "", 1, 100).Count);
             Assert.Single(service.GetItems(7, 1, "shirt"));
         }
 

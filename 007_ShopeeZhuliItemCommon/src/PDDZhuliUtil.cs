@@ -25,6 +25,15 @@ namespace Shopee.ZhuliItem.Common
             return ConvertChinese(text, VbStrConv.SimplifiedChinese);
         }
 
+        /// <summary>
+        /// 取店铺在拼多多商家后台（本地登录）的运费模板。商家后台的模板接口不在本程序中，这里取不到模板，
+        /// 调用方（OrderListService.reflushCastTemplate）因此改用开放平台接口的结果。
+        /// </summary>
+        public static List<PDDZHULISDK.Response.CostTemplate> GetCastTemplateListByid(int shopId)
+        {
+            return null;
+        }
+
         private static string ConvertChinese(string text, VbStrConv conversion)
         {
             if (string.IsNullOrEmpty(text))

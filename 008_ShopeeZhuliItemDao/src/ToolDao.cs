@@ -29,7 +29,7 @@ namespace Shopee.ZhuliItem.Dao
         /// <summary>
         /// 删除标记为已删除的数据
         /// </summary>
-        public void DeleteDataWhichHasDel<T>(string delFieldName) where T : BaseEntity
+        public void DeleteDataWhichHasDel<T>(string delFieldName) where T : BaseEntity, new()
         {
             if (string.IsNullOrEmpty(delFieldName))
             {

@@ -9,7 +9,7 @@ namespace Shopee.ZhuliItem.IDao
     public interface IToolDao
     {
         void InsertOrUpdateEntity<T>(T entity) where T : BaseEntity;
-        void DeleteDataWhichHasDel<T>(string delFieldName) where T : BaseEntity;
+        void DeleteDataWhichHasDel<T>(string delFieldName) where T : BaseEntity, new();
         void DeleteDataWhichHasDel(string tableName, string delFieldName);
         DateTime GetLastUpdateTime(string tableName);
         void UpdateLastUpdateTime(string tableName, DateTime lastUpdateTime);

@@ -12,5 +12,6 @@ namespace Renrafen.ToolBox.Tool
         string GetPddPifaCookie(string url);
         string ShowTaobaoLoginWebView(string url, bool r);
         string GetALiAliance(string url);
+        PDDZHULISDK.Response.pddLogisticsTemplateGetResponse pddLogisticsTemplateGet(PDDZHULISDK.Request.pddLogisticsTemplateGetRequest request, int shopId);
     }
 }
