@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Engine;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace DataOperateImpl
 {

@@ -4,7 +4,7 @@ using DataOperateImpl;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Engine;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.ToolBox.Tool.Engine.DataOperate
 {
