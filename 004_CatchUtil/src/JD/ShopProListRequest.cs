@@ -1,3 +1,4 @@
+using CatchUtil.shopEntity;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using System;
@@ -31,7 +32,7 @@ namespace CatchUtil.JD
                 //获取店铺名称
 
                 string tempshopUrl = String.Format("https://mall.jd.com/index-{0}.html", shopId);
-                string shopHtml = Utility.Req.doGet(tempshopUrl, "ENCODING");
+                string shopHtml = Req.doGet(tempshopUrl, "ENCODING");
 
                 HtmlDocument shopdoc = new HtmlDocument();
                 shopdoc.LoadHtml(shopHtml);
@@ -58,7 +59,7 @@ namespace CatchUtil.JD
 
                 string url = String.Format("https://mall.jd.com/view_search-{1}-{2}-1-1-24-{3}.html", shopTitleHtml, key, shopId, PageNo);
                 //获取页码
-                string data = Utility.Req.doGet(url, "ENCODING");
+                string data = Req.doGet(url, "ENCODING");
                 var ProItems = new List<ProcItem>();
 
                 shopdoc = null;
@@ -101,7 +102,7 @@ namespace CatchUtil.JD
                 {
                     start = startMatch.Value;
                 }
-                string newdata = Utility.Req.doGet(free + newHtm + "&page=" + PageNo + "&shop_id=" + shopId + "&key=" + key + "&start=" + start + "&fullurl=" + newUrl + "&chk=" + next + "&chs=" + newTpl + "&id=" + newid + "&tpl=" + next + "&pagesize=60&lazy=1", "ENCODING");
+                string newdata = Req.doGet(free + newHtm + "&page=" + PageNo + "&shop_id=" + shopId + "&key=" + key + "&start=" + start + "&fullurl=" + newUrl + "&chk=" + next + "&chs=" + newTpl + "&id=" + newid + "&tpl=" + next + "&pagesize=60&lazy=1", "ENCODING");
                 // Strips the JSONP callback wrapper. If it is absent, the raw response is parsed
                 // as HTML.
                 Match dataMatch = System.Text.RegularExpressions.Regex.Match(newdata, @"(?<=__jdjsonpCallback1\().*(?=\);})", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.CultureInvariant);
@@ -200,7 +201,7 @@ namespace CatchUtil.JD
                 // All ids go in one request joined by commas; only the first id gets the "J_"
                 // prefix from the URL.
                 string skus = "https://p.3.cn/prices/mgets?type=1&skuIds=J_" + item;
-                string Equal = Utility.Req.doGet(skus, "ENCODING");
+                string Equal = Req.doGet(skus, "ENCODING");
 
                 List<Temp.jdSkuModel> skulist = JsonConvert.DeserializeObject<List<Temp.jdSkuModel>>(Equal);
 

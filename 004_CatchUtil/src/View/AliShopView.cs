@@ -80,8 +80,8 @@ namespace CatchUtil.View
             this.TreeViewCat = new System.Windows.Forms.TreeView();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.controlProgress = new CatchUtil.View.UserControlProgress();
-            this.dgvOrderList = new CatchUtil.View.GridViewWithCheckBox();
+            this.controlProgress = new CatchUtil.UserControlProgress();
+            this.dgvOrderList = new CatchUtil.GridViewWithCheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl1)).BeginInit();
             this.splitContainerControl1.SuspendLayout();
             this.groupBox1.SuspendLayout();

@@ -59,14 +59,14 @@ namespace CatchUtil._1688
         /// <summary>
         /// This list may be null or empty when the shop defines no custom categories.
         /// </summary>
-        public List<AliShopCatEntity> offerCategoryList
+        public List<ShopCatEntity> offerCategoryList
         { get; set; }
     }
 
     /// <summary>
     /// Count and id are strings, so convert them before doing arithmetic or numeric lookups.
     /// </summary>
-    public class AliShopCatEntity
+    public class ShopCatEntity
     {
         /// <summary>
         /// 父子商品数量
@@ -96,6 +96,14 @@ namespace CatchUtil._1688
         /// 类目ID
         /// </summary>
         public string id
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 子类目
+        /// </summary>
+        public IList<ShopCatEntity> children
         {
             get;
             set;
