@@ -7,9 +7,11 @@ namespace Renrafen.ApiClient.Response.Address
     /// </summary>
     public class AddressDTO : BaseDTO
     {
-        public string Name { get; set; }
+        public string Address { get; set; }
 
-        public int Parentid { get; set; }
+        public string AddrCode { get; set; }
+
+        public int ParentId { get; set; }
 
         public int Levels { get; set; }
     }

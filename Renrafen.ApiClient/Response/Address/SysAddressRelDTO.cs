@@ -7,10 +7,8 @@ namespace Renrafen.ApiClient.Response.Address
     /// </summary>
     public class SysAddressRelDTO : BaseDTO
     {
-        public int Sysid { get; set; }
+        public int AddrId { get; set; }
 
-        public int Addressid { get; set; }
-
-        public int Sysaddressid { get; set; }
+        public int SysAddrId { get; set; }
     }
 }

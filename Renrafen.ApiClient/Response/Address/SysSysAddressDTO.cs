@@ -9,11 +9,11 @@ namespace Renrafen.ApiClient.Response.Address
     {
         public int Sysid { get; set; }
 
-        public string Name { get; set; }
+        public string Address { get; set; }
 
-        public string Keys { get; set; }
+        public string AddrCode { get; set; }
 
-        public string Parentkey { get; set; }
+        public int ParentId { get; set; }
 
         public int Levels { get; set; }
     }

@@ -7,6 +7,10 @@ namespace Renrafen.ApiClient.Response.Config
     /// </summary>
     public class SysSysConfigDTO : BaseDTO
     {
+        public string Sectiongroup { get; set; }
+
+        public string Sectionname { get; set; }
+
         public string Configkey { get; set; }
 
         public string Configvalue { get; set; }

@@ -7,10 +7,12 @@ namespace Renrafen.ApiClient.Response.District
     /// </summary>
     public class SysDistrictDTO : BaseDTO
     {
-        public string Name { get; set; }
+        public string District { get; set; }
 
-        public int Parentid { get; set; }
+        public string DistrictCode { get; set; }
 
-        public int Levels { get; set; }
+        public string Parent { get; set; }
+
+        public int ParentId { get; set; }
     }
 }

@@ -7,10 +7,8 @@ namespace Renrafen.ApiClient.Response.District
     /// </summary>
     public class SysDistrictRelDTO : BaseDTO
     {
-        public int Sysid { get; set; }
+        public int DistrictId { get; set; }
 
-        public int Districtid { get; set; }
-
-        public int Sysdistrictid { get; set; }
+        public int SysDistrictId { get; set; }
     }
 }

@@ -9,12 +9,12 @@ namespace Renrafen.ApiClient.Response.District
     {
         public int Sysid { get; set; }
 
-        public string Name { get; set; }
+        public string District { get; set; }
 
-        public string Keys { get; set; }
+        public string DistrictCode { get; set; }
 
-        public string Parentkey { get; set; }
+        public string Parent { get; set; }
 
-        public int Levels { get; set; }
+        public int ParentId { get; set; }
     }
 }

@@ -7,12 +7,6 @@ namespace Renrafen.ApiClient.Response.Engine
     /// </summary>
     public class ConditionMapDTO : BaseDTO
     {
-        public string Conditiontype { get; set; }
-
-        public string Conditionvalue { get; set; }
-
-        public int Sysid { get; set; }
-
-        public string Sysvalue { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -7,8 +7,6 @@ namespace Renrafen.ApiClient.Response.Engine
     /// </summary>
     public class SysDataOpeTypeDTO : BaseDTO
     {
-        public string Code { get; set; }
-
         public string Name { get; set; }
     }
 }

@@ -7,8 +7,6 @@ namespace Renrafen.ApiClient.Response.Engine
     /// </summary>
     public class SysElementPropertyTypeDTO : BaseDTO
     {
-        public string Code { get; set; }
-
         public string Name { get; set; }
     }
 }

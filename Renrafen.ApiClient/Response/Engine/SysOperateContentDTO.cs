@@ -9,6 +9,8 @@ namespace Renrafen.ApiClient.Response.Engine
     {
         public string Code { get; set; }
 
+        public string Name { get; set; }
+
         public string Tablename { get; set; }
 
         public string Fieldname { get; set; }

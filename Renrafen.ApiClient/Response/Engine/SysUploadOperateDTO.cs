@@ -7,12 +7,6 @@ namespace Renrafen.ApiClient.Response.Engine
     /// </summary>
     public class SysUploadOperateDTO : BaseDTO
     {
-        public int Stepid { get; set; }
-
-        public string Code { get; set; }
-
-        public int Operatetype { get; set; }
-
-        public int Orderno { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -7,12 +7,6 @@ namespace Renrafen.ApiClient.Response.Engine
     /// </summary>
     public class SysUploadStepDTO : BaseDTO
     {
-        public int Sysid { get; set; }
-
-        public string Code { get; set; }
-
         public string Name { get; set; }
-
-        public int Orderno { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace Renrafen.ApiClient.Response.Enum
     /// </summary>
     public class SysEnumItemDTO : BaseDTO
     {
-        public int Enumtypeid { get; set; }
+        public string EnumTypeCode { get; set; }
 
         public string Name { get; set; }
 

@@ -7,10 +7,8 @@ namespace Renrafen.ApiClient.Response.Enum
     /// </summary>
     public class SysEnumitemRelDTO : BaseDTO
     {
-        public int Sysid { get; set; }
+        public int EnumItemId { get; set; }
 
-        public int Enumitemid { get; set; }
-
-        public int Sysenumitemid { get; set; }
+        public int SysEnumItemId { get; set; }
     }
 }

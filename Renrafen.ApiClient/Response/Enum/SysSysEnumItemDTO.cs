@@ -9,7 +9,7 @@ namespace Renrafen.ApiClient.Response.Enum
     {
         public int Sysid { get; set; }
 
-        public int Enumtypeid { get; set; }
+        public string EnumTypeCode { get; set; }
 
         public string Name { get; set; }
 

@@ -7,8 +7,8 @@ namespace Renrafen.ApiClient.Response.Ship
     /// </summary>
     public class SysShipCompanyDTO : BaseDTO
     {
-        public string Name { get; set; }
-
         public string Code { get; set; }
+
+        public string Name { get; set; }
     }
 }

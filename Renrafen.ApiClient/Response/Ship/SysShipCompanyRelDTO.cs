@@ -7,10 +7,8 @@ namespace Renrafen.ApiClient.Response.Ship
     /// </summary>
     public class SysShipCompanyRelDTO : BaseDTO
     {
-        public int Sysid { get; set; }
+        public int ShipCompanyId { get; set; }
 
-        public int Shipcompanyid { get; set; }
-
-        public int Sysshipcompanyid { get; set; }
+        public int SysShipCompanyId { get; set; }
     }
 }

@@ -11,6 +11,6 @@ namespace Renrafen.ApiClient.Response.Ship
 
         public string Name { get; set; }
 
-        public string Code { get; set; }
+        public string Value { get; set; }
     }
 }

@@ -7,10 +7,6 @@ namespace Renrafen.ApiClient.Response.Size
     /// </summary>
     public class SizeDetailDTO : BaseDTO
     {
-        public int Groupid { get; set; }
-
         public string Name { get; set; }
-
-        public string Value { get; set; }
     }
 }

@@ -7,8 +7,6 @@ namespace Renrafen.ApiClient.Response.Size
     /// </summary>
     public class SizeGroupDTO : BaseDTO
     {
-        public int Grouptypeid { get; set; }
-
         public string Name { get; set; }
     }
 }

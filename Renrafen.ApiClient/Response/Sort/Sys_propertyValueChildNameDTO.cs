@@ -7,8 +7,6 @@ namespace Renrafen.ApiClient.Response.Sort
     /// </summary>
     public class Sys_propertyValueChildNameDTO : BaseDTO
     {
-        public int Valuekeynameid { get; set; }
-
         public string Name { get; set; }
     }
 }

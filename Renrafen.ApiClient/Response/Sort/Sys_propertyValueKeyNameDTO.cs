@@ -7,8 +7,6 @@ namespace Renrafen.ApiClient.Response.Sort
     /// </summary>
     public class Sys_propertyValueKeyNameDTO : BaseDTO
     {
-        public int Keynameid { get; set; }
-
         public string Name { get; set; }
     }
 }
