@@ -5,7 +5,6 @@ using Renrafen.DataUtil;
 using Renrafen.CommonUtil;
 using Renrafen.ApiClient.Request.UserService;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ApiClient.Response.UserService;
 using Renrafen.ApiClient.Request.Upgrade;
 using Renrafen.ApiClient.Response.Upgrade;
 using Renrafen.ToolBox.Common;

@@ -6,7 +6,6 @@ using Renrafen.ToolBox.Common;
 using System;
 using Renrafen.ToolBox.DbEntity;
 using System.Collections.Generic;
-using Renrafen.ApiClient.Upgrade;
 using System.Data;
 
 namespace Renrafen.ToolBox.Dao

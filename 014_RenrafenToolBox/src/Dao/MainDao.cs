@@ -5,11 +5,6 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.DataUtil;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
-using Renrafen.ApiClient.Response.Msg;
-using Renrafen.ApiClient.Request.Msg;
-using Renrafen.ApiClient.Response.OperateLog;
-using Renrafen.ApiClient.Request.OperateLog;
-using Renrafen.ApiClient.Upgrade;
 using Renrafen.ApiClient.Request.Upgrade;
 using Renrafen.ApiClient.Response.Upgrade;
 using Renrafen.ApiClient;
@@ -71,7 +66,7 @@ namespace Renrafen.ToolBox.Dao
             }
 
             //首先上传使用信息，并获取使用次数
-            var resp = UpgradeService.UpdateProductUseCount(CurrentLoginUser.Sequence, toolCode);
+            var resp = Renrafen.ApiClient.Upgrade.UpgradeService.UpdateProductUseCount(CurrentLoginUser.Sequence, toolCode);
             // When the code is not in the local catalogue, the use is still reported but nothing
             // local changes, and the latest-use record is not updated.
             var tool = GetToolByCode(toolCode);

@@ -19,7 +19,6 @@ using user.Analysis.SDK.Response;
 using System.Web;
 using Renrafen.ToolBox.Engine;
 using System.IO;
-using Renrafen.ApiClient.Upgrade;
 using Renrafen.ToolBox.Business.ViewEntity;
 using System.Collections.Generic;
 using Renrafen.ToolBox.Business.IView;
@@ -908,7 +907,7 @@ namespace Renrafen.ToolBox.Presenter
             }
 
             bool needUpgrade = true;
-            IList<FileBean> downFileList = null;
+            IList<Renrafen.ApiClient.Upgrade.FileBean> downFileList = null;
             startFile = string.Empty;
             if (tool_RelList != null && tool_RelList.Count > 0)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Renrafen.ApiClient.Upgrade;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
@@ -370,7 +369,7 @@ namespace Renrafen.ToolBox.Presenter.ToolServer
             // current.
             IList<Tool_rel> reltools = this._mainService.GetRelToolsByCode(toolCode);
             bool flag = true;
-            IList<FileBean> files = null;
+            IList<Renrafen.ApiClient.Upgrade.FileBean> files = null;
             startFile = string.Empty;
             // startFile is overwritten by each update check, so its final value comes from the
             // last check that ran.
@@ -453,7 +452,7 @@ namespace Renrafen.ToolBox.Presenter.ToolServer
         {
             IList<Tool_rel> reltools = this._mainService.GetRelToolsByCode(toolCode);
             bool flag = true;
-            IList<FileBean> files = null;
+            IList<Renrafen.ApiClient.Upgrade.FileBean> files = null;
             startFile = string.Empty;
             if (reltools != null && reltools.Count > 0)
             {

@@ -2,7 +2,6 @@ using Alibaba.Api;
 using Alibaba.Api.Request;
 using Alibaba.Api.Response;
 using AlibabaSdk.Domain.AppExpireGet;
-using PDDZHULISDK.Models;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Business.IService.Shop;
 using Renrafen.ToolBox.Service.Cache;

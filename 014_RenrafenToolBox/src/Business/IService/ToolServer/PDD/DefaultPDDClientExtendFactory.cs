@@ -23,7 +23,6 @@ using Renrafen.ToolBox.IDao.ToolServer;
 using Renrafen.ToolBox.Common;
 using RenrafenToolBox.Enum;
 using System.Threading;
-using user.Analysis.SDK.TOP;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

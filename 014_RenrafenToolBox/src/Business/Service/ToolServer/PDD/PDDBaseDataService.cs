@@ -6,7 +6,6 @@ using Renrafen.ToolBox.IDao.ToolServer;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Service.Cache;
 using Renrafen.ApiClient.Request.Login;
-using Renrafen.ApiClient.Request.ShopDetails;
 using Renrafen.ApiClient.Service;
 
 namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
