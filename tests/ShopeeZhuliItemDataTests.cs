@@ -15,7 +15,9 @@ namespace Tests
 {
     /// <summary>
     /// The goods tool's data layer on a fresh tool database, resolved through its own registers.
+    /// CommonData is static: test classes that set it share this collection so they never run at once.
     /// </summary>
+    [Collection("CommonData")]
     public class ShopeeZhuliItemDataTests : IDisposable
     {
         private readonly string _dir;
