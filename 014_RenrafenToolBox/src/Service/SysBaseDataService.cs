@@ -33,7 +33,7 @@ namespace Renrafen.ToolBox.Service
     /// <summary>
     /// 系统基础数据服务
     /// </summary>
-    class SysBaseDataService : BaseServiceForDataUpdate,ISysBaseDataService
+    partial class SysBaseDataService : BaseServiceForDataUpdate,ISysBaseDataService
     {
         private ISysBaseDataDao _sysBaseDataDao = null;
 
