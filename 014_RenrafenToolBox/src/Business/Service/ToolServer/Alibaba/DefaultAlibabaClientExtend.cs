@@ -1,9 +1,7 @@
 using Alibaba.Api;
 using Alibaba.Api.Request;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.IBusiness.IMonitor;
 using Alibaba.Api.Util;
-using Renrafen.ToolBox.Business.IPresenter.ToolSetup;
 using Renrafen.CommonUtil;
 
 namespace Renrafen.ToolBox.Business.Service.ToolServer.Alibaba

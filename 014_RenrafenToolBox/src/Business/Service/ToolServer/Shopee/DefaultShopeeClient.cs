@@ -2,7 +2,6 @@ using DorteZa;
 using DorteZa.Request;
 using DorteZa.Response;
 using Newtonsoft.Json;
-using global::ShopeeZhuli.Common;
 using System.Web;
 using System.Security.Cryptography;
 using Autofac;
