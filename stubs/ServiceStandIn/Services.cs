@@ -1,0 +1,220 @@
+// Stand-in server's answers, worked out from what each request sends and what the store holds:
+// sign-in hands out a new sequence to any user name, the user service answers from the stored
+// orders (none: unpaid), upgrade compares with the stored versions (none: no newer version),
+// base data and the tool catalogue come from the stored data set, messages from the stored list,
+// the white list from the stored names (none: not listed); error logs, use counts and cloud
+// reports are kept. Part of stubs/ServiceStandIn.
+using System;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Web;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace ServiceStandIn
+{
+    public class Services
+    {
+        private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
+        private readonly Store _store;
+
+        public Services(Store store)
+        {
+            _store = store;
+        }
+
+        public string Answer(string method, Uri url, string body, out int status)
+        {
+            status = 200;
+            string path = url.AbsolutePath;
+            string name = path.Substring(path.LastIndexOf('/') + 1);
+            NameValueCollection query = HttpUtility.ParseQueryString(url.Query);
+            if (name.Equals("GetUserMsg.ashx", StringComparison.OrdinalIgnoreCase))
+            {
+                return Messages(query["lastUpdateTime"]);
+            }
+            if (name.Equals("IsWhiteListUser.ashx", StringComparison.OrdinalIgnoreCase))
+            {
+                return WhiteList(query["userName"]);
+            }
+            if (method != "POST")
+            {
+                status = 404;
+                return string.Empty;
+            }
+            JObject req = string.IsNullOrEmpty(body) ? new JObject() : JObject.Parse(body);
+            if (path.StartsWith("/api/Shop/", StringComparison.OrdinalIgnoreCase))
+            {
+                return Cloud(name, req).ToString();
+            }
+            JObject rsp;
+            switch (name)
+            {
+                case "Login": rsp = Login(req); break;
+                case "GetUserService": rsp = UserService(req); break;
+                case "NeedUpdate": rsp = NeedUpdate(req); break;
+                case "UpdateProductUseCount": rsp = UseCount(req); break;
+                case "AddUserErrorLog":
+                case "UserSortRelUpload":
+                    _store.Append(name, req);
+                    rsp = new JObject();
+                    break;
+                default:
+                    if (req["StartTime"] == null)
+                    {
+                        status = 404;
+                        return string.Empty;
+                    }
+                    rsp = Changed(name, (DateTime)req["StartTime"]);
+                    break;
+            }
+            return rsp.ToString(Formatting.None);
+        }
+
+        private static JObject Error(string code, string msg)
+        {
+            return new JObject(new JProperty("ErrorCode", code), new JProperty("ErrorMessage", msg));
+        }
+
+        private string UserOf(JObject req)
+        {
+            JObject users = (JObject)_store.Get("Sequences", new JObject());
+            JToken user = users[(string)req["Sequence"] ?? string.Empty];
+            return user == null ? null : (string)user;
+        }
+
+        /// <summary>
+        /// 任何用户名都可登录，每次登录发一个新的序列号
+        /// </summary>
+        private JObject Login(JObject req)
+        {
+            string userName = (string)req["UserName"];
+            if (string.IsNullOrEmpty(userName))
+            {
+                return Error("1001", "用户名不能为空");
+            }
+            string sequence = Guid.NewGuid().ToString("N");
+            JObject users = (JObject)_store.Get("Sequences", new JObject());
+            users[sequence] = userName;
+            _store.Put("Sequences", users);
+            return new JObject(new JProperty("Sequence", sequence));
+        }
+
+        /// <summary>
+        /// 按存下的订购记录回答；没有订购（或已过期）为 1006
+        /// </summary>
+        private JObject UserService(JObject req)
+        {
+            string user = UserOf(req);
+            if (user == null)
+            {
+                return Error("1002", "序列号无效");
+            }
+            JArray orders = (JArray)_store.Get("Orders", new JArray());
+            JToken order = orders.FirstOrDefault(o => (string)o["UserName"] == user && (string)o["ServiceCode"] == (string)req["ServiceCode"]
+                && (DateTime)o["ExpiryDate"] > DateTime.Now);
+            if (order == null)
+            {
+                return Error("1006", "未订购");
+            }
+            return new JObject(new JProperty("LimitsName", order["LimitsName"]), new JProperty("ExpiryDate", order["ExpiryDate"]),
+                new JProperty("VersionNum", order["VersionNum"]));
+        }
+
+        /// <summary>
+        /// 与存下的各工具最新版本比较
+        /// </summary>
+        private JObject NeedUpdate(JObject req)
+        {
+            JObject versions = (JObject)_store.Get("Versions", new JObject());
+            JToken latest = versions[(string)req["ToolCode"] ?? string.Empty];
+            bool newer = latest != null && Compare((string)latest["Version"], (string)req["CurVersion"]) > 0;
+            JObject rsp = new JObject(new JProperty("NeedUpdate", newer));
+            if (newer)
+            {
+                rsp["MustUpdate"] = latest["MustUpdate"];
+                rsp["Url"] = latest["Url"];
+                rsp["Files"] = latest["Files"];
+            }
+            return rsp;
+        }
+
+        private static int Compare(string a, string b)
+        {
+            int[] x = (a ?? "0").Split('.').Select(s => int.Parse("0" + s.Trim())).ToArray();
+            int[] y = (b ?? "0").Split('.').Select(s => int.Parse("0" + s.Trim())).ToArray();
+            for (int i = 0; i < Math.Max(x.Length, y.Length); i++)
+            {
+                int c = (i < x.Length ? x[i] : 0).CompareTo(i < y.Length ? y[i] : 0);
+                if (c != 0) return c;
+            }
+            return 0;
+        }
+
+        private JObject UseCount(JObject req)
+        {
+            JObject counts = (JObject)_store.Get("UseCounts", new JObject());
+            string code = (string)req["ToolCode"] ?? string.Empty;
+            int count = (counts[code] == null ? 0 : (int)counts[code]) + 1;
+            counts[code] = count;
+            _store.Put("UseCounts", counts);
+            return new JObject(new JProperty("UseCount", count));
+        }
+
+        /// <summary>
+        /// 增量下载：存下的数据集中各个列表里修改时间晚于 StartTime 的项
+        /// </summary>
+        private JObject Changed(string name, DateTime startTime)
+        {
+            JObject data = (JObject)_store.Get(name, new JObject(new JProperty("DataList", new JArray())));
+            JObject rsp = new JObject();
+            foreach (JProperty list in data.Properties())
+            {
+                rsp[list.Name] = new JArray(((JArray)list.Value).Where(item => (DateTime)item["Modifytime"] > startTime));
+            }
+            rsp["LastUpdateTime"] = DateTime.Now.ToString(TimeFormat);
+            return rsp;
+        }
+
+        private string Messages(string lastUpdateTime)
+        {
+            DateTime since;
+            DateTime.TryParse(lastUpdateTime, out since);
+            JArray msgs = (JArray)_store.Get("Messages", new JArray());
+            JObject rsp = new JObject(new JProperty("MsgList", new JArray(msgs.Where(m => (DateTime)m["CrtDate"] > since))),
+                new JProperty("LastUpdateTime", DateTime.Now.ToString(TimeFormat)));
+            return rsp.ToString(Formatting.None);
+        }
+
+        private string WhiteList(string userNames)
+        {
+            JArray listed = (JArray)_store.Get("WhiteList", new JArray());
+            bool found = (userNames ?? string.Empty).Split(',').Any(u => listed.Any(l => (string)l == u));
+            return found ? "True" : "False";
+        }
+
+        /// <summary>
+        /// 云端接口（{code,msg,data}）：上报的用户信息存下并给出用户 id；其它上报存下，
+        /// 查询类的按存下的数据回答，没有时回答无数据
+        /// </summary>
+        private JObject Cloud(string name, JObject req)
+        {
+            if (name == "GetUserInfo")
+            {
+                JArray users = (JArray)_store.Get("CloudUsers", new JArray());
+                JToken user = users.FirstOrDefault(u => (string)u["userName"] == (string)req["userName"]);
+                if (user == null)
+                {
+                    req["id"] = users.Count + 1;
+                    users.Add(req);
+                    user = req;
+                }
+                _store.Put("CloudUsers", users);
+                return new JObject(new JProperty("code", 0), new JProperty("msg", "ok"),
+                    new JProperty("data", new JObject(new JProperty("id", user["id"]), new JProperty("imageRechargeCount", req["imageRechargeCount"]))));
+            }
+            _store.Append("Cloud" + name, req);
+            return new JObject(new JProperty("code", 1), new JProperty("msg", "无数据"));
+        }
+    }
+}
