@@ -19,7 +19,6 @@ using System.Linq.Expressions;
 using System.Web;
 using System.Management;
 using System.Security.Policy;
-using ShopeeZhuli.DbEntity;
 using Shopee.ZhuliItem.DbEntity;
 
 namespace Shopee.ZhuliItem.Common

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Renrafen.CommonUtil;
-using ElectCommerce.DalEntity;
 
 namespace Shopee.ZhuliItem.Common
 {

@@ -1,0 +1,7 @@
+namespace CatchAliSDK
+{
+    public class ImageList
+    {
+        public string OriginalImageURI { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace CatchAliSDK
+{
+    public class SkuMap
+    {
+        public string SkuId { get; set; }
+        public string SpecId { get; set; }
+        public string Price { get; set; }
+        public string CanBookCount { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Shopee.ZhuliItem.IPresenter
+{
+    public interface IStartOrderPrintPresenter
+    {
+        IOrderListPresenter OrderListPresenter { get; set; }
+        void Start();
+    }
+}
