@@ -5,13 +5,10 @@ using System.Net;
 using Renrafen.CommonUtil;
 using System.IO;
 using Shopee.ZhuliItem.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Newtonsoft.Json;
 using System.IO.Compression;
-using Shopee.ZhuliItem.Common.PDD.CookieServer;
-using PDDZHULISDK.Zhuli;
 using System.Windows.Forms;
-using Shopee.ZhuliItem.Common.PDD.CommonUtils;
 using System.Threading;
 namespace Shopee.ZhuliItem.Common
 {
@@ -30,7 +27,7 @@ namespace Shopee.ZhuliItem.Common
 
             // The saved buyer cookie is only used, and re-login only offered, when the IsWin10
             // user setting is true. Otherwise the request goes out without a cookie.
-            bool win10Verion = DataConvert.ToBoolean(ConfigData.GetUserConfig("PDDZHULI", "PDDZHULIVerNum", "IsWin10", ""));
+            bool win10Verion = DataConvert.ToBoolean(ToolServer.ConfigData.GetUserConfig("PDDZHULI", "PDDZHULIVerNum", "IsWin10", ""));
 
             string cookie = "";
 
@@ -193,7 +190,7 @@ namespace Shopee.ZhuliItem.Common
             string msg = "";
             string cookie = Renrafen.ToolBox.Tool.ToolServer.Pdd.Item.ShowBuyerLoginWebView(out msg);
 
-            ConfigData.SetUserConfig("PDDBuyerLogin", "PDDBuyerLoginTime", "PDDBuyerLoginTime", DateTime.Now.ToShortDateString());
+            ToolServer.ConfigData.SetUserConfig("PDDBuyerLogin", "PDDBuyerLoginTime", "PDDBuyerLoginTime", DateTime.Now.ToShortDateString());
 
             if (!File.Exists(cookFilePath))
             {

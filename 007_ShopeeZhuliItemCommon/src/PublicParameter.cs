@@ -50,7 +50,7 @@ namespace Shopee.ZhuliItem.Common
         {
             this.type = type;
             info.name = name;
-            if (direction != ReverserInfo.Direction.Forward)
+            if (direction != ReverserInfo.Direction.ASC)
             {
                 info.direction = direction;
             }
@@ -106,7 +106,7 @@ namespace Shopee.ZhuliItem.Common
             // through reflection on every comparison.
             object x = type.InvokeMember(info.name, System.Reflection.BindingFlags.Public| System.Reflection.BindingFlags.Instance| System.Reflection.BindingFlags.GetProperty, null, t1, null);
             object y = type.InvokeMember(info.name, System.Reflection.BindingFlags.Public| System.Reflection.BindingFlags.Instance| System.Reflection.BindingFlags.GetProperty, null, t2, null);
-            if (info.direction != ReverserInfo.Direction.Forward)
+            if (info.direction != ReverserInfo.Direction.ASC)
             {
                 // Swapping the operands inverts the sign of the result, which reverses the order
                 // for any direction other than Forward.
