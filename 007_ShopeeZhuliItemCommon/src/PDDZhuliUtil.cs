@@ -218,14 +218,6 @@ namespace Shopee.ZhuliItem.Common
             return Call<QueryCommitListResponse>("QueryCommitList", parms, ShopCookie(shopId));
         }
 
-        /// <summary>
-        /// 店铺的运费模板
-        /// </summary>
-        public static List<CostTemplate> GetCastTemplateListByid(int shopId)
-        {
-            CostTemplateListResult result = Call<CostTemplateListResult>("GetCostTemplateList", new Dictionary<string, object>(), ShopCookie(shopId));
-            return result.costTemplateList ?? new List<CostTemplate>();
-        }
         #endregion
 
         #region 批发
