@@ -1,7 +1,7 @@
 namespace ISSDK.Response
 {
     /// <summary>
-    /// 一个商品：ItemBaseInfo 是来源站点的商品 JSON
+    /// 商品库中的一个商品；ItemBaseInfo 为商品的 JSON
     /// </summary>
     public class ItemInfo
     {
