@@ -48,7 +48,7 @@ namespace CatchUtil.View
                 _bId = Guid.NewGuid().ToString().Replace("-", "");
             }
             var taoteAuth = PublicAPI.GetTaoteAuthByAssembly(_bId, EnumFun.sdk, "CatchUtil.RENRAFEN");
-            if (taoteAuth.code == 0 && taoteAuth.data != null)
+            if (taoteAuth != null && taoteAuth.code == 0 && taoteAuth.data != null)
             {
                 PictureBox_Qr.ImageLocation = taoteAuth.data.authUrl;
                 // _code is checked together with _bId in btnTest_Click. Regenerating replaces it,
