@@ -1,0 +1,13 @@
+using Renrafen.ToolBox.IPresenter;
+
+namespace Renrafen.ToolBox.Business.IPresenter.Shop
+{
+    /// <summary>
+    /// Implemented by ShopAlibabaPresenter.
+    /// </summary>
+    internal interface IShopAlibabaPresenter : Renrafen.ToolBox.IPresenter.IShopPresenter
+    {
+        void OnSave(ViewEntity.ShopViewEntity viewEntity);
+        DbEntity.Sys_shop GetShopBySysIdAndAcount(string acount);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Renrafen.ToolBox.IPresenter
+{
+    /// <summary>
+    /// 退出程序
+    /// </summary>
+    internal interface IExitAppPresenter : Renrafen.ToolBox.Common.IPresenterBase
+    {
+        void Start();
+    }
+}
+
+namespace 

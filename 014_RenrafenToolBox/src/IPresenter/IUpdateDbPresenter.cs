@@ -1,0 +1,15 @@
+using BusinessEntity.CommonDataModel;
+using BusinessEntity;
+using ShopeeZhuli.DataAccess;
+
+namespace Renrafen.ToolBox.IPresenter
+{
+    /// <summary>
+    /// Implemented by UpdateDbPresenter.
+    /// </summary>
+    internal interface IUpdateDbPresenter : Renrafen.ToolBox.Common.IPresenterBase
+    {
+        void UpdateDb();
+        void RepaireDbSchema();
+    }
+}

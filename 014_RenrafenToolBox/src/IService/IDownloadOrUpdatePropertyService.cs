@@ -1,0 +1,12 @@
+namespace Renrafen.ToolBox.IService
+{
+    /// <summary>
+    /// 下载或更新类目属性
+    /// </summary>
+    internal interface IDownloadOrUpdatePropertyService : Renrafen.ToolBox.Common.IServiceBase
+    {
+        void DownloadOrUpdatePropertyDefaultValue(int sortId);
+    }
+}
+
+namespace 
