@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using Renrafen.ToolBox.ViewEntity;
 
 namespace Renrafen.ToolBox.Common

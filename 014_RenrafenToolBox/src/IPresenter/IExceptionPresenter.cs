@@ -8,5 +8,3 @@ namespace Renrafen.ToolBox.IPresenter
         void Start();
     }
 }
-
-namespace 

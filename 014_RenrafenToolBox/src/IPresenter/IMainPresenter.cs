@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System;
-using DevExpress.XtraEditors;
-using user.Analysis.SDK.Response;
-using user.Analysis.SDK;
 
 namespace Renrafen.ToolBox.IPresenter
 {

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using BusinessEntity.CommonDataModel;
-using BusinessEntity;
 using Renrafen.ToolBox.Tool;
-using ShopeeZhuli.DataAccess;
 
 namespace Renrafen.ToolBox.IPresenter
 {

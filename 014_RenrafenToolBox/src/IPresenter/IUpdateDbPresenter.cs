@@ -1,7 +1,3 @@
-using BusinessEntity.CommonDataModel;
-using BusinessEntity;
-using ShopeeZhuli.DataAccess;
-
 namespace Renrafen.ToolBox.IPresenter
 {
     /// <summary>

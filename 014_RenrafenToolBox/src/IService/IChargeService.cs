@@ -1,6 +1,3 @@
-using Shopee.Sdk.Response.Sop.User;
-using Shopee.Sdk;
-
 namespace Renrafen.ToolBox.IService
 {
     /// <summary>

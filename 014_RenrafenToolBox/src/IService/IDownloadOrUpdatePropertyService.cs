@@ -8,5 +8,3 @@ namespace Renrafen.ToolBox.IService
         void DownloadOrUpdatePropertyDefaultValue(int sortId);
     }
 }
-
-namespace 

@@ -10,5 +10,3 @@ namespace Renrafen.ToolBox.IService
         void Start();
     }
 }
-
-namespace 

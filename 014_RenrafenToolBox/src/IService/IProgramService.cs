@@ -10,5 +10,3 @@ namespace Renrafen.ToolBox.IService
         bool RegisterCom();
     }
 }
-
-namespace 

@@ -8,5 +8,3 @@ namespace Renrafen.ToolBox.IView
         void ShowUseDialog(string channelLogo, string url);
     }
 }
-
-namespace 

@@ -7,5 +7,3 @@ namespace Renrafen.ToolBox.IView
     {
     }
 }
-
-namespace 

@@ -8,5 +8,3 @@ namespace Renrafen.ToolBox.IView
         bool ShowUseDialog();
     }
 }
-
-namespace 

@@ -8,5 +8,3 @@ namespace Renrafen.ToolBox.Business.IService
         bool Save(string oldPwd, string newPwd1, string newPwd2, out string msg);
     }
 }
-
-namespace 

@@ -8,6 +8,9 @@ namespace Renrafen.ToolBox.IDao.ToolServer
     /// </summary>
     internal interface IConfigDataDao : Renrafen.ToolBox.Common.IDaoBase
     {
+        string GetSysConfig(string sectionGroup, string section, string configKey, string defaultValue);
+        string GetUserConfig(string sectionGroup, string section, string configKey, string defaultValue);
+        void SetUserConfig(string sectionGroup, string section, string configKey, string configValue);
         DataTable GetSysConfigData(string sectionGroup, string section);
         Dictionary<string, string> GetUserConfigBySection(string sectionGroup, string section);
     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DevExpress.XtraEditors;
 using Renrafen.ToolBox.DbEntity;
 
 namespace Renrafen.ToolBox.IDao.ToolServer

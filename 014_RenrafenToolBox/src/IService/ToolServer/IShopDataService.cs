@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Newtonsoft.Json;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen;
 
 namespace Renrafen.ToolBox.IService.ToolServer
 {

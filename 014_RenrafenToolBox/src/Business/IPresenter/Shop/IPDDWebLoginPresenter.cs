@@ -14,5 +14,3 @@ namespace Shopee.Common.IPresenter
         string GetALiAliance(string url);
     }
 }
-
-namespace 

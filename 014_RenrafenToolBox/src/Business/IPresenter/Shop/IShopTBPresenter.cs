@@ -1,4 +1,3 @@
-using DevExpress.XtraEditors;
 using Renrafen.ToolBox.ViewEntity;
 
 namespace Renrafen.ToolBox.Business.IPresenter.Shop

@@ -1,10 +1,4 @@
-using Alibaba.Api.Request;
-using Alibaba.Api.Response;
-using Alibaba.Api;
-using AlibabaSdk.Domain.AppExpireGet;
-using PDDZHULISDK.Models;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.IService;
 
 namespace Renrafen.ToolBox.Business.IService.Shop
 {

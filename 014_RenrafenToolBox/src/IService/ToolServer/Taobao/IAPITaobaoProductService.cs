@@ -1,5 +1,3 @@
-using Top.Api;
-
 namespace Renrafen.ToolBox.IService.ToolServer.Taobao
 {
     /// <summary>

@@ -1,10 +1,5 @@
-using Newtonsoft.Json.Linq;
-using Newtonsoft.Json;
-using PDDZHULISDK.Domain;
-using PDDZHULISDK.Module;
 using PDDZHULISDK.Request;
 using PDDZHULISDK.Response;
-using PDDZHULISDK;
 
 namespace Renrafen.ToolBox.Business.IService.ToolServer.PDD
 {

@@ -1,9 +1,3 @@
-using RenrafenDataUtil.Excel;
-using RenrafenDataUtil.Json;
-using RenrafenToolBox.Tool;
-using RenrafenToolBox;
-using SSFXSDK.Client;
-
 namespace Renrafen.ToolBox.Business.IService.ToolServer.PDD
 {
     /// <summary>
