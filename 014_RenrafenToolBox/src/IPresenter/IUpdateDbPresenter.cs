@@ -1,0 +1,11 @@
+namespace Renrafen.ToolBox.IPresenter
+{
+    /// <summary>
+    /// Implemented by UpdateDbPresenter.
+    /// </summary>
+    internal interface IUpdateDbPresenter : Renrafen.ToolBox.Common.IPresenterBase
+    {
+        void UpdateDb();
+        void RepaireDbSchema();
+    }
+}
