@@ -23,7 +23,7 @@ namespace CatchUtil.View
 
         private LinkLabel linkLabelDel;
 
-        private GridViewWithCheckBox dgvOrderList;
+        private Renrafen.ToolBox.Controls.RenrafenDataGridViewWithCheckBox dgvOrderList;
 
         private Label label2;
 
@@ -81,7 +81,7 @@ namespace CatchUtil.View
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label1 = new System.Windows.Forms.Label();
             this.controlProgress = new CatchUtil.View.UserControlProgress();
-            this.dgvOrderList = new CatchUtil.View.GridViewWithCheckBox();
+            this.dgvOrderList = new Renrafen.ToolBox.Controls.RenrafenDataGridViewWithCheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl1)).BeginInit();
             this.splitContainerControl1.SuspendLayout();
             this.groupBox1.SuspendLayout();

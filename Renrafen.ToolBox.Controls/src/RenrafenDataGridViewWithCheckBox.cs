@@ -4,11 +4,11 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Drawing;
 
-namespace CatchUtil {
+namespace Renrafen.ToolBox.Controls {
     /// <summary>
     /// 继界DataGridView，增加全选CheckBox列的功能
     /// </summary>
-    public class GridViewWithCheckBox : DataGridView {
+    public class RenrafenDataGridViewWithCheckBox : DataGridView {
         /// <summary>
         /// 全选CheckBox列的Column Name
         /// </summary>
@@ -36,7 +36,7 @@ namespace CatchUtil {
         /// <summary>
         /// 构造方法
         /// </summary>
-        public GridViewWithCheckBox() {
+        public RenrafenDataGridViewWithCheckBox() {
             // The column is built here but only enters the grid through AddCheckBoxColumn, so
             // until then HasCheckBoxColumn is false and every sync routine returns early.
             InitialCheckBoxColumn();
