@@ -23,7 +23,7 @@ namespace CatchUtil.View
 
         private LinkLabel linkLabelDel;
 
-        private Renrafen.ToolBox.Controls.RenrafenDataGridViewWithCheckBox dgvOrderList;
+        private GridViewWithCheckBox dgvOrderList;
 
         private Label label2;
 
@@ -80,8 +80,8 @@ namespace CatchUtil.View
             this.TreeViewCat = new System.Windows.Forms.TreeView();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.controlProgress = new CatchUtil.View.UserControlProgress();
-            this.dgvOrderList = new Renrafen.ToolBox.Controls.RenrafenDataGridViewWithCheckBox();
+            this.controlProgress = new CatchUtil.UserControlProgress();
+            this.dgvOrderList = new CatchUtil.GridViewWithCheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl1)).BeginInit();
             this.splitContainerControl1.SuspendLayout();
             this.groupBox1.SuspendLayout();
