@@ -5,7 +5,7 @@ using DorteZa.Response;
 namespace DorteZa
 {
     /// <summary>
-    /// 物流渠道列表返回；enabled以字符串读出("True"/"False")
+    /// 物流渠道列表返回
     /// </summary>
     public class GetLogisticsResponse : ShopeeResponse
     {
@@ -21,8 +21,14 @@ namespace DorteZa
         [JsonProperty("logistic_name")]
         public string logistic_name { get; set; }
 
-        [JsonProperty("enabled")]
+        [JsonIgnore]
         public string enabled { get; set; }
+
+        /// <summary>
+        /// 平台给布尔值，以bool.ToString()的"True"/"False"存入enabled
+        /// </summary>
+        [JsonProperty("enabled")]
+        private bool enabled_value { set { enabled = value.ToString(); } }
 
         [JsonProperty("fee_type")]
         public string fee_type { get; set; }

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Renrafen.CommonUtil;
 using DorteZa.Response;
 using System.Collections.Generic;
 using System.Security.Cryptography;

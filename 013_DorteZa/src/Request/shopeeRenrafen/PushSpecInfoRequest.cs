@@ -1,4 +1,5 @@
 using DorteZa.Response.shopeeRenrafen;
+using Renrafen.CommonUtil;
 using System.Collections.Generic;
 
 namespace DorteZa.Request.shopeeRenrafen

@@ -1,3 +1,4 @@
+using Renrafen.CommonUtil;
 using Newtonsoft.Json;
 
 namespace DorteZa.Response.shopeechat

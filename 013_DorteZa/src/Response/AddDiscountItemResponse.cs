@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using DorteZa.Response;
 
-namespace DorteZa
+namespace DorteZa.Response
 {
     /// <summary>
     /// 促销商品添加返回
