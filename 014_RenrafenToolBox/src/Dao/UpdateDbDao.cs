@@ -18,7 +18,9 @@ namespace Renrafen.ToolBox.Dao
 
         public void UpdateDb(IList<string> sqlList,Dictionary<string, bool> dicSqlAllowError)
         {
-            UpdateDb(this.Session, sqlList, dicSqlAllowError);
+            Session session = this.Session;
+            CreateDbIfNoTable(session);
+            UpdateDb(session, sqlList, dicSqlAllowError);
         }
 
         public void UpdateToolDb(string toolConnString, IList<string> sqlList, Dictionary<string, bool> dicSqlAllowError)
@@ -42,6 +44,31 @@ namespace Renrafen.ToolBox.Dao
         #endregion
 
         #region 私有函数
+        /// <summary>
+        /// 本地数据库还没有表时（首次启动），先执行随程序发布的建表脚本（Sql/ToolBoxDb.sql，以 GO 分隔）
+        /// </summary>
+        private void CreateDbIfNoTable(Session session)
+        {
+            if (session.ExecuteScalarToInt("select count(*) from INFORMATION_SCHEMA.TABLES where table_name='sys_user'") > 0)
+            {
+                return;
+            }
+            string script;
+            using (var reader = new System.IO.StreamReader(typeof(UpdateDbDao).Assembly.GetManifestResourceStream("Renrafen.ToolBox.Dao.Sql.ToolBoxDb.sql")))
+            {
+                script = reader.ReadToEnd();
+            }
+            IList<string> sqlList = new List<string>();
+            foreach (string sql in System.Text.RegularExpressions.Regex.Split(script, @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline))
+            {
+                if (sql.Trim().Length > 0)
+                {
+                    sqlList.Add(sql);
+                }
+            }
+            UpdateDb(session, sqlList, null);
+        }
+
         /// <summary>
         /// Runs every statement that is not a data change and ignores each statement's own failure;
         /// only the transaction steps themselves can abort the batch.
