@@ -99,10 +99,16 @@ namespace Tests
                 Assert.Equal("error_auth", limit.Error);
                 Assert.Equal("Invalid access_token.", limit.Message);
                 Assert.Null(limit.Response);
+                // An error status marks the message as a failed request, the form 012 looks for.
+                server.Status = 403;
+                limit = client.Execute(new V2_Get_global_item_limitRequest());
+                Assert.Equal("error_auth", limit.Error);
+                Assert.Contains("请求失败,Invalid access_token", limit.Message);
                 // This reply type maps "msg" itself; the platform's "message" lands on the base member 014 reads.
                 V2_Support_size_chartResponse size = client.Execute(new V2_Support_size_chartRequest { category_id = 1 });
-                Assert.Equal("Invalid access_token.", size.message);
+                Assert.Contains("Invalid access_token", size.message);
 
+                server.Status = 200;
                 reply = "";
                 V2_Get_global_item_limitResponse empty = client.Execute(new V2_Get_global_item_limitRequest());
                 Assert.Equal("100", empty.code);

@@ -18,6 +18,8 @@ namespace Tests
         public readonly List<string> Bodies = new List<string>();
         public readonly List<string> Urls = new List<string>();
         public string Url { get; }
+        /// <summary>HTTP status of the replies (200 unless a test sets another).</summary>
+        public int Status = 200;
 
         public LocalServer(Func<HttpListenerRequest, string, string> reply)
         {
@@ -41,6 +43,7 @@ namespace Tests
                 string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
                 lock (Bodies) { Bodies.Add(body); Urls.Add(ctx.Request.Url.ToString()); }
                 byte[] data = Encoding.UTF8.GetBytes(_reply(ctx.Request, body) ?? "");
+                ctx.Response.StatusCode = Status;
                 ctx.Response.ContentType = "application/json; charset=utf-8";
                 ctx.Response.OutputStream.Write(data, 0, data.Length);
                 ctx.Response.Close();

@@ -15,7 +15,7 @@ namespace DorteZa
     /// v1：JSON正文带partner_id、shopid、timestamp，头Authorization = HMAC-SHA256(url + "|" + 正文, partner_key)。
     /// v2：公共参数partner_id、timestamp、access_token、shop_id或merchant_id放在地址上，
     /// sign = HMAC-SHA256(partner_id + path + timestamp [+ access_token + shop_id/merchant_id], partner_key)，小写十六进制。
-    /// 网络失败返回空字符串；平台的错误回复(4xx/5xx)原样返回。
+    /// 网络失败返回空字符串；平台的错误回复(4xx/5xx)在message前加"请求失败,"后返回。
     /// </summary>
     public static class PostDateFunc
     {
@@ -346,12 +346,23 @@ namespace DorteZa
             }
             catch (WebException ex)
             {
-                // 平台的错误状态也带着JSON回复
+                // 平台的错误状态也带着JSON回复，其message前加"请求失败,"（如"请求失败,Invalid access_token."）
                 if (ex.Response != null)
                 {
+                    string text;
                     using (WebResponse response = ex.Response)
                     {
-                        return ReadUTF8(response);
+                        text = ReadUTF8(response);
+                    }
+                    try
+                    {
+                        JObject reply = JObject.Parse(text);
+                        reply["message"] = "请求失败," + (string)reply["message"];
+                        return reply.ToString(Formatting.None);
+                    }
+                    catch (Exception)
+                    {
+                        return text;
                     }
                 }
                 return "";
