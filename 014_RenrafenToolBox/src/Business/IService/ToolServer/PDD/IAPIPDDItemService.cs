@@ -1,5 +1,7 @@
 using PDDZHULISDK.Request;
 using PDDZHULISDK.Response;
+using PDDSDK.Request;
+using PDDSDK.Response;
 
 namespace Renrafen.ToolBox.Business.IService.ToolServer.PDD
 {
