@@ -17,7 +17,7 @@ namespace Renrafen.ApiClient.Upgrade
 
         public string Indexurl { get; set; }
 
-        public string Pic { get; set; }
+        public byte[] Pic { get; set; }
 
         public int Chargemode { get; set; }
 
