@@ -57,7 +57,7 @@ namespace Renrafen.ToolBox.Dao
 
         public DateTime GetLastGetTime()
         {
-            string strLastUpdateTime = ToolServer.ConfigData.GetUserConfig("AppConfig", "Msg", "LastUpdateTime", "2011-01-01 00:00");
+            string strLastUpdateTime = Tool.ToolServer.ConfigData.GetUserConfig("AppConfig", "Msg", "LastUpdateTime", "2011-01-01 00:00");
 
             return Renrafen.CommonUtil.DataConvert.ToDateTime(strLastUpdateTime);
         }
@@ -66,12 +66,12 @@ namespace Renrafen.ToolBox.Dao
         {
             string strLastUpdateTime = lastGetTime.ToString("yyyy-MM-dd HH:mm:ss");
 
-            ToolServer.ConfigData.SetUserConfig("AppConfig", "Msg", "LastUpdateTime", strLastUpdateTime);
+            Tool.ToolServer.ConfigData.SetUserConfig("AppConfig", "Msg", "LastUpdateTime", strLastUpdateTime);
         }
 
         public DateTime GetMsgPollingLastGetTime()
         {
-            string strLastUpdateTime = ToolServer.ConfigData.GetUserConfig("AppConfig", "Msg", "MsgPollingLastUpdateTime", "2019-01-08 00:00");
+            string strLastUpdateTime = Tool.ToolServer.ConfigData.GetUserConfig("AppConfig", "Msg", "MsgPollingLastUpdateTime", "2019-01-08 00:00");
 
             if(strLastUpdateTime.Contains("0001"))
             {
@@ -90,7 +90,7 @@ namespace Renrafen.ToolBox.Dao
                 strLastUpdateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             }
 
-            ToolServer.ConfigData.SetUserConfig("AppConfig", "Msg", "MsgPollingLastUpdateTime", strLastUpdateTime);
+            Tool.ToolServer.ConfigData.SetUserConfig("AppConfig", "Msg", "MsgPollingLastUpdateTime", strLastUpdateTime);
         }
 
         public void InsertMsgRead(Sys_msgRead msgRead)

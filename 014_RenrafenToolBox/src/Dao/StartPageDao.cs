@@ -270,7 +270,7 @@ namespace Renrafen.ToolBox.Dao
 
         private string GetSysName(int sysId, bool isMall)
         {
-            Sys_sysInfo info = ToolServer.SysData.GetSysInfoById(sysId);
+            Sys_sysInfo info = Tool.ToolServer.SysData.GetSysInfoById(sysId);
 
             if (info == null)
             {
@@ -447,7 +447,7 @@ namespace Renrafen.ToolBox.Dao
         {
             string toolName = toolEnum.ToString();
 
-            string connStr = ToolServer.GetDbConnString(toolName);
+            string connStr = Tool.ToolServer.GetDbConnString(toolName);
 
             if (!string.IsNullOrEmpty(connStr))
             {

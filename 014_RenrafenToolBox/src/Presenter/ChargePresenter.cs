@@ -7,10 +7,8 @@ using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.ViewEntity;
 using Renrafen.ToolBox.View;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Business.Service._CCT;
 using Renrafen.ToolBox.Business.Service.Cache;
 using System.Windows.Forms;
-using RenrafenToolBox.Enum;
 using Renrafen.ToolBox.Business.Service.ToolServer;
 using Renrafen.ToolBox.IDao.ToolServer;
 

@@ -5,14 +5,13 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Common.ServiceProxy;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Enums;
 using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.IView;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.ViewEntity;
 using user.Analysis.SDK;
 using user.Analysis.SDK.Response;
@@ -1052,7 +1051,7 @@ namespace Renrafen.ToolBox.Presenter
             ToolViewBase toolView = null;
             // Built-in views are resolved from the container by their enum name. Anything that is
             // not a ToolViewBase gives null.
-            object obj = ObjectGetter.Container.Resolve(toolCode);
+            object obj = ObjectGetter.Container.ResolveNamed<ToolViewBase>(toolCode);
             if (obj != null
                 && obj is ToolViewBase)
             {

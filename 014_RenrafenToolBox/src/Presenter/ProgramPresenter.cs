@@ -216,7 +216,7 @@ namespace Renrafen.ToolBox.Presenter
                     //打开主窗体
 
                     //更换皮肤
-                    string curSkin = ToolServer.ConfigData.GetUserConfig("AppConfig", "Basic", "Skin", "Caramel");
+                    string curSkin = Tool.ToolServer.ConfigData.GetUserConfig("AppConfig", "Basic", "Skin", "Caramel");
                     skinPresenter.OnChangeSkin(curSkin);
 
 
@@ -391,7 +391,7 @@ namespace Renrafen.ToolBox.Presenter
         {
             // The container must already be built here; every data and API dependency of
             // ToolServer is resolved once at startup.
-            ToolServer.Initial(ObjectGetter.Container.Resolve<IBaseData>()
+            Tool.ToolServer.Initial(ObjectGetter.Container.Resolve<IBaseData>()
                 , ObjectGetter.Container.Resolve<IProductData>()
                 , ObjectGetter.Container.Resolve<IShopData>()
                 , ObjectGetter.Container.Resolve<IConfigData>()
@@ -400,7 +400,7 @@ namespace Renrafen.ToolBox.Presenter
                 , ObjectGetter.Container.Resolve<IRenrafenData>()
                 , ObjectGetter.Container.Resolve<IAPIPDD>()
                 , ObjectGetter.Container.Resolve<IAPIShopee>());
-            ToolServer.Alibaba = ObjectGetter.Container.Resolve<IAPIAlibaba>();
+            Tool.ToolServer.Alibaba = ObjectGetter.Container.Resolve<IAPIAlibaba>();
             Tool.ToolServer.UpgradeToolDb = ObjectGetter.Container.Resolve<IUpgradeToolDb>();
         }
 

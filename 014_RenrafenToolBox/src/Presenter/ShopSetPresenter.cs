@@ -9,7 +9,7 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.IView;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.ViewEntity;
 using Renrafen.ToolBox.Service;
 using System.IO;

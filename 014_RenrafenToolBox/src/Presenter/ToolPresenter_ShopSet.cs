@@ -1,6 +1,3 @@
-using BusinessEntity;
-using BusinessEntity.CommonDataModel;
-using ShopeeZhuli.DataAccess;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.IPresenter;

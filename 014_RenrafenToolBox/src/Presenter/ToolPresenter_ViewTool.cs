@@ -1,9 +1,5 @@
-using BusinessEntity;
-using BusinessEntity.CommonDataModel;
-using ShopeeZhuli.DataAccess;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.ICommonData;
 using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.Tool;

@@ -1,7 +1,5 @@
-using BusinessEntity;
-using BusinessEntity.CommonDataModel;
-using ShopeeZhuli.DataAccess;
 using Renrafen.ToolBox.Common;
+using CatchUtil.subView;
 using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.Tool;

@@ -1,7 +1,6 @@
 using Autofac;
 using Autofac.Builder;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.IEngine;
 using Renrafen.ToolBox.Engine;
 using Renrafen.ToolBox.Common;
 

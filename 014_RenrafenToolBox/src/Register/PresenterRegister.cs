@@ -2,7 +2,6 @@ using Autofac;
 using Autofac.Builder;
 using Renrafen.ToolBox.Tool;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.IEngine;
 using Renrafen.ToolBox.Engine;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.IPresenter;

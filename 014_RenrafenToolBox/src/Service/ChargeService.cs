@@ -4,8 +4,6 @@ using System.Text;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.CommonUtil;
-using Shopee.Sdk.Response.Sop.User;
-using Shopee.Sdk;
 using System.Net;
 using Renrafen.ApiClient;
 using Renrafen.ApiClient.Request.Login;

@@ -7,7 +7,6 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.IDao;
-using Renrafen.ToolBox.Service.Upgrade;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.Tool;
 
@@ -573,10 +572,10 @@ namespace Renrafen.ToolBox.Service
             // Both events are raised from the worker thread. Invoke marshals them onto the thread
             // that owns InvokeLabel, so handlers can touch controls. It blocks the worker until
             // the handler returns.
-            if (ToolServer.InvokeLabel.InvokeRequired)
+            if (Tool.ToolServer.InvokeLabel.InvokeRequired)
             {
                 FireDownOrUpgradeFinishDel d = new FireDownOrUpgradeFinishDel(FireDownOrUpgradeFinish);
-                ToolServer.InvokeLabel.Invoke(d, new object[] { suc, toolCode, toolName });
+                Tool.ToolServer.InvokeLabel.Invoke(d, new object[] { suc, toolCode, toolName });
             }
             else
             {
@@ -619,10 +618,10 @@ namespace Renrafen.ToolBox.Service
         /// <param name="curProgressInfo">当前进度信息</param>
         private void FireDownOrUpgradeProgressChangedSafe(string toolCode, int maxValue, int curValue, string curTaskValue, string curProgressInfo)
         {
-            if (ToolServer.InvokeLabel.InvokeRequired)
+            if (Tool.ToolServer.InvokeLabel.InvokeRequired)
             {
                 FireDownOrUpgradeProgressChangedDel d = new FireDownOrUpgradeProgressChangedDel(FireDownOrUpgradeProgressChanged);
-                ToolServer.InvokeLabel.Invoke(d, new object[] { toolCode, maxValue, curValue, curTaskValue, curProgressInfo });
+                Tool.ToolServer.InvokeLabel.Invoke(d, new object[] { toolCode, maxValue, curValue, curTaskValue, curProgressInfo });
             }
             else
             {

@@ -7,6 +7,8 @@ using Renrafen.ToolBox.Engine;
 using Renrafen.ToolBox.IDao;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.Common;
+using CatchUtil.subView;
+using ExcuteDelegate = CatchUtil.subView.ExcuteDelegate;
 using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.ToolBox.Service
@@ -104,7 +106,7 @@ namespace Renrafen.ToolBox.Service
 
             // When the caller is off the UI thread the report is sent synchronously. On the UI
             // thread it runs behind a progress bar instead of blocking the form.
-            if (ToolServer.InvokeLabel.InvokeRequired)
+            if (Tool.ToolServer.InvokeLabel.InvokeRequired)
             {
                 SendErrorInfoToServer(ex, userFeedBack);
             }

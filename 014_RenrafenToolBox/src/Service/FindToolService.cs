@@ -326,7 +326,7 @@ namespace Renrafen.ToolBox.Service
             // GetToolSysInfo must return a list, because its Count is read with no null check.
             for (int i = 0; i < listToolSys.Count; i++)
             {
-                ret.Add((Image)ToolServer.GetSysImg(listToolSys[i].Sysid));
+                ret.Add((Image)Tool.ToolServer.GetSysImg(listToolSys[i].Sysid));
             }
 
             return ret;

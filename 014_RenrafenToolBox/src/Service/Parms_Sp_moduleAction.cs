@@ -1,4 +1,3 @@
-using Renrafen.ToolBox.Common.Data;
 
 namespace Renrafen.ToolBox.Service
 {

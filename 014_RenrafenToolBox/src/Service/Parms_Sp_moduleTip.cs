@@ -1,6 +1,5 @@
 using System;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.DataBase;
 
 namespace Renrafen.ToolBox.Service
 {

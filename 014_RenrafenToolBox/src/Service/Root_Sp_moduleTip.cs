@@ -1,14 +1,5 @@
 using Renrafen.ToolBox.Common;
-using ShopeeZhuli.Engine;
-using ShopeeZhuli.Engine.Shopee;
-using ShopeeZhuli.Engine.PDD;
 using System.Windows.Forms;
-using ShopeeZhuli.Engine.Taobao;
-using ShopeeZhuli.Engine.Tmall;
-using ShopeeZhuli.Engine.Webee;
-using ShopeeZhuli.Engine.JD;
-using ShopeeZhuli.Engine.AliexPress;
-using ShopeeZhuli.Engine.Little;
 
 namespace Renrafen.ToolBox.Service
 {

@@ -5,8 +5,6 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.Engine.Product.SelectPrdSort;
-using Renrafen.ToolBox.Tool.ProductMonitor.Engine;
 using Renrafen.ToolBox.ViewEntity;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,8 @@
-using Renrafen.Common.Threading;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Business.Port.Taobao;
 using Renrafen.ToolBox.Common;
+using CatchUtil.subView;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
-using Renrafen.ToolBox.Service.SysService;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.ViewEntity;
 using System;

@@ -22,7 +22,7 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Engine;
 using Renrafen.ToolBox.IDao;
 using Renrafen.ToolBox.IService;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 using Renrafen.CommonUtil;
 using System.Threading;

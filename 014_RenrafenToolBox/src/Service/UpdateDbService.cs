@@ -113,7 +113,7 @@ namespace Renrafen.ToolBox.Service
         public void UpdateData(string curVersion, string lastVersion)
         {
             #region 更新拼多多排序
-            bool oldShop = DataConvert.ToBoolean(ToolServer.ConfigData.GetUserConfig("PDDzhuli", "PDDSort", "oldShop", ""));
+            bool oldShop = DataConvert.ToBoolean(Tool.ToolServer.ConfigData.GetUserConfig("PDDzhuli", "PDDSort", "oldShop", ""));
             if (!oldShop)
             {
                 IList<ShopViewEntity> shopViews = GetShopsInternal();
@@ -133,7 +133,7 @@ namespace Renrafen.ToolBox.Service
                 // Background thread, so closing the app does not wait for the refresh.
                 thread.IsBackground = true;
                 thread.Start(shopViews);
-                ToolServer.ConfigData.SetUserConfig("PDDzhuli", "PDDSort", "oldShop", "true");
+                Tool.ToolServer.ConfigData.SetUserConfig("PDDzhuli", "PDDSort", "oldShop", "true");
             }
             #endregion
         }
@@ -156,13 +156,13 @@ namespace Renrafen.ToolBox.Service
                     // Id 0 is treated as no shop.
                     if (intShopId == 0) continue;
 
-                    blResult = ToolServer.ShopData.RefreshPddSort(intShopId);
+                    blResult = Tool.ToolServer.ShopData.RefreshPddSort(intShopId);
 
                     if (blResult)
                     {
                         // Shops that refresh successfully get a "finish" mark under their own id.
                         // A failed shop just gets no mark.
-                        ToolServer.ConfigData.SetUserConfig("PDDZhuli", "DownloadSort", DataConvert.ToString(intShopId), "finish");
+                        Tool.ToolServer.ConfigData.SetUserConfig("PDDZhuli", "DownloadSort", DataConvert.ToString(intShopId), "finish");
                     }
                 }
             }
@@ -178,7 +178,7 @@ namespace Renrafen.ToolBox.Service
             IList<ShopViewEntity> viewEntities = new List<ShopViewEntity>();
             ShopViewEntity viewEntity = null;
 
-            IList<Sys_shop> shopEntities = ToolServer.ShopData.GetShops();
+            IList<Sys_shop> shopEntities = Tool.ToolServer.ShopData.GetShops();
             for (int i = 0; i < shopEntities.Count; i++)
             {
                 viewEntity = new ShopViewEntity();
@@ -219,7 +219,7 @@ namespace Renrafen.ToolBox.Service
                 }
                 // Any nonzero Istmall counts as Tmall when choosing the system image.
                 bool isTmall = shopEntities[i].Istmall == 0 ? false : true;
-                viewEntity.SysImg = ToolServer.GetSysImg(shopEntities[i].Sysid, isTmall);
+                viewEntity.SysImg = Tool.ToolServer.GetSysImg(shopEntities[i].Sysid, isTmall);
                 viewEntity.StateInfo = "";
                 viewEntities.Add(viewEntity);
             }

@@ -2,7 +2,6 @@ using Renrafen.DataUtil;
 using Renrafen.ToolBox.Business.IDao;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Common.Entity;
 using Renrafen.ToolBox.Dao;
 
 namespace Renrafen.ToolBox.Business.Dao

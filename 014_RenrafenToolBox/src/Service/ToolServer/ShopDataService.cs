@@ -8,7 +8,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IService.ToolServer;
 using Renrafen.ToolBox.IDao.ToolServer;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Service.Cache;
 using Renrafen.ToolBox.Service.ToolServer.Taobao;
 using Renrafen.ToolBox.Business.Service.ToolServer.Alibaba;

@@ -11,5 +11,10 @@ namespace Renrafen.ToolBox.Tool
         /// 按淘宝服务器时间校正后的当前时间
         /// </summary>
         DateTime TaobaoTime { get; }
+
+        /// <summary>
+        /// 图片空间
+        /// </summary>
+        IAPITaobaoPicture Picture { get; }
     }
 }

@@ -1,13 +1,11 @@
 using System;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Entity;
 using Renrafen.ToolBox.ViewEntity;
 using System.Windows.Forms;
 using Renrafen.ToolBox.Business.IPresenter.Shop;
 using Renrafen.ToolBox.Business.IView.Shop;
 using Renrafen.ToolBox.Business.IService.Shop;
 using Renrafen.ToolBox.IService;
-using Renrafen.ToolBox.CommonForm;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Business.View;

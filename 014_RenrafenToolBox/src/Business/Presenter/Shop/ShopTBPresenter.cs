@@ -1,19 +1,15 @@
 using Shopee.Common.IPresenter;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Entity;
 using Renrafen.ToolBox.ViewEntity;
 using System.Windows.Forms;
 using Renrafen.ToolBox.Business.IPresenter.Shop;
 using Renrafen.ToolBox.Business.IView.Shop;
 using Renrafen.ToolBox.Business.IService.Shop;
 using Renrafen.ToolBox.IService;
-using Renrafen.ToolBox.CommonForm;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
 using DevExpress.XtraEditors;
-using Renrafen.ToolBox.TaobaoSDKData.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.ToolDataUtil;
 
 namespace Renrafen.ToolBox.Business.Presenter.Shop
 {

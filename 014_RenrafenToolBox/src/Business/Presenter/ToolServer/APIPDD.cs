@@ -6,7 +6,6 @@ using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Tool.SysAPI;
 using PDDZHULISDK.Response;
 using PDDZHULISDK.Request;
-using Renrafen.ToolBox.Entity.SysAPI.ReqEntity;
 using DorteZa.Response;
 using DorteZa.Request;
 

@@ -1,7 +1,5 @@
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Test.Servers;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.AppConfig;
 using System;
 using System.Collections.Concurrent;
 
@@ -28,10 +26,10 @@ namespace Renrafen.ToolBox.Business.Service.Cache
         public static string GetSszgpassword()
         {
             var p = "<password-prefix>";
-            DateTime now = ToolServer.Taobao.TaobaoTime;
+            DateTime now = Tool.ToolServer.Taobao.TaobaoTime;
             var dayTime = now.ToString("yyyy-MM-dd") + " 00:00:00";
             DateTime start = DateTime.Parse(dayTime);
-            TimeSpan txTime = ToolServer.Taobao.TaobaoTime.Subtract(start);
+            TimeSpan txTime = Tool.ToolServer.Taobao.TaobaoTime.Subtract(start);
             var t = txTime.TotalMinutes;
             return p + t;
         }

@@ -1,4 +1,3 @@
-using ShopeeZhuli.Entity;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;

@@ -11,7 +11,6 @@ using Renrafen.ToolBox.IDao;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.Service;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.Shop;
 using Renrafen.ToolBox.ViewEntity;
 using System;
 using System.Collections.Generic;

@@ -1,17 +1,11 @@
-using Renrafen.Common.Threading;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Business.IService.Shop;
 using Renrafen.ToolBox.Business.Service.Cache;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
-using Renrafen.ToolBox.IDao.Service;
-using Renrafen.ToolBox.Lang;
 using Renrafen.ToolBox.Service;
-using Renrafen.ToolBox.Service.Dao;
-using Renrafen.ToolBox.Service.SysService;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.AppConfig;
 using Renrafen.ToolBox.ViewEntity;
 using System;
 using System.Text;

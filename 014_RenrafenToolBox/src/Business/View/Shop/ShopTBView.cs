@@ -225,8 +225,8 @@ namespace Renrafen.ToolBox.Business.View.Shop
             // The system id and app credentials are set again on every save, whatever the entity
             // held before.
             this.ViewEntity.SysId = 1;
-            this.ViewEntity.AppKey = Cache.TaobaoAppInfo.TbAppKey;
-            this.ViewEntity.AppSecret = Cache.TaobaoAppInfo.TbAppSecret;
+            this.ViewEntity.AppKey = Renrafen.ToolBox.Service.Cache.TaobaoAppInfo.TbAppKey;
+            this.ViewEntity.AppSecret = Renrafen.ToolBox.Service.Cache.TaobaoAppInfo.TbAppSecret;
             return this.ViewEntity;
         }
 
@@ -362,7 +362,7 @@ namespace Renrafen.ToolBox.Business.View.Shop
 
         private void btnGetAuthCode_Click(object sender, EventArgs e)
         {
-            string appKey = Cache.TaobaoAppInfo.TbAppKey;
+            string appKey = Renrafen.ToolBox.Service.Cache.TaobaoAppInfo.TbAppKey;
             string authUrl = "https://oauth.taobao.com/authorize?client_id=" + appKey + "&redirect_uri=http://callback.example/TopReback.aspx&response_type=code&state=pddtb";
             UrlUtil.OpenUrlUseDefaultBrowser(authUrl);
         }
@@ -371,7 +371,7 @@ namespace Renrafen.ToolBox.Business.View.Shop
         {
             string url = "http://container.api.taobao.com/container?appkey=";
 
-            string appKey = Cache.TaobaoAppInfo.TbAppKey;
+            string appKey = Renrafen.ToolBox.Service.Cache.TaobaoAppInfo.TbAppKey;
 
             // Removing appkey first keeps the empty appkey in the base URL from appearing twice.
             url = UrlUtil.RemoveParmFromUrl(url, "appkey");

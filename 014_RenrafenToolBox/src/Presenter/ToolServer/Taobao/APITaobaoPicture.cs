@@ -1,5 +1,3 @@
-using BusinessEntity;
-using ShopeeZhuli.DataAccess;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.IService.ToolServer.Taobao;
 using Renrafen.ToolBox.Tool;

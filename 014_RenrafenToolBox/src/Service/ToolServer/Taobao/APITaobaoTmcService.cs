@@ -1,7 +1,5 @@
 using Renrafen.ToolBox.Common;
 
-using Renrafen.ToolBox.ViewModel.Request;
-using Renrafen.ToolBox.ViewModel.Response;
 using Top.Api;
 using Renrafen.ToolBox.IService.ToolServer.Taobao;
 

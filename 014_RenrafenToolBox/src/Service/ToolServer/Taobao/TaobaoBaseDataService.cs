@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer.Taobao;
 using Top.Api.Response;
 using Top.Api.Request;
 using Renrafen.CommonUtil;

@@ -5,6 +5,8 @@ using Renrafen.ToolBox.Business.Service.ToolServer.Taobao;
 using System.Windows.Forms;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Common;
+using CatchUtil.subView;
+using ExcuteDelegate = CatchUtil.subView.ExcuteDelegate;
 
 using Top.Api;
 using Top.Api.Request;

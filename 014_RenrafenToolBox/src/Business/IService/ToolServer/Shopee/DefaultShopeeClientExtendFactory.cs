@@ -12,7 +12,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.IDao;
 using Renrafen.ToolBox.IDao.ToolServer;
 using Renrafen.ToolBox.IPresenter;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.CommonUtil;
 using Renrafen.ApiClient;
 using Renrafen.ApiClient.Request.Login;

@@ -1,13 +1,8 @@
 using System.Windows.Forms;
-using Renrafen.ToolBox.Business.IView.Base;
 using Renrafen.ToolBox.Common;
 using Newtonsoft.Json;
-using Pdd.Top;
-using Pdd.Top.Util;
 using SSFXSDK.Request.SSFXItem;
 using SSFXSDK.Response.SSFXItem;
-using DbEntity.ToolBox;
-using ShopeeZhuli.Engine.PDD;
 using Renrafen.ToolBox.Business.IService.ToolServer.PDD;
 using Renrafen.ToolBox.Tool.SysAPI;
 

@@ -1,4 +1,3 @@
-using DbEntity.ToolBox;
 using DorteZa;
 using DorteZa.Request;
 using DorteZa.Response;

@@ -5,15 +5,9 @@ using Renrafen.ToolBox.IDao;
 using System.Windows.Forms;
 using Renrafen.ApiClient;
 
-using Renrafen.ToolBox.Business.Service._CCT;
 using Renrafen.ApiClient.Service;
 using System.Drawing.Imaging;
-using RenrafenToolBox.Tool;
-using RenrafenDataUtil.Excel;
-using RenrafenDataUtil.Json;
 using System.Security.Cryptography;
-using RenrafenToolBox;
-using Renrafen.ToolBox.Tool.FX.DBTranferFX;
 using Renrafen.ToolBox.Business.IService.ToolServer.PDD;
 using Renrafen.ToolBox.Common;
 using SSFXSDK.Client;

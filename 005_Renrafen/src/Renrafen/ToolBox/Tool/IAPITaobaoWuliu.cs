@@ -1,0 +1,14 @@
+namespace Renrafen.ToolBox.Tool
+{
+    /// <summary>
+    /// 淘宝物流接口，工具经 ToolServer 调用，由主程序实现
+    /// </summary>
+    public interface IAPITaobaoWuliu
+    {
+        Top.Api.Response.LogisticsAddressReachableResponse LogisticsAddressReachable(Top.Api.Request.LogisticsAddressReachableRequest request, int shopId);
+        Top.Api.Response.WlbWlborderGetResponse WlbWlborderGet(Top.Api.Request.WlbWlborderGetRequest request, int shopId);
+        Top.Api.Response.WlbOrderCancelResponse WlbOrderCancel(Top.Api.Request.WlbOrderCancelRequest request, int shopId);
+        Top.Api.Response.DeliveryTemplateGetResponse WlbTemplateGet(Top.Api.Request.DeliveryTemplateGetRequest request, int shopId);
+        Top.Api.Response.DeliveryTemplateAddResponse WlbTemplateAdd(Top.Api.Request.DeliveryTemplateAddRequest request, int shopId);
+    }
+}
