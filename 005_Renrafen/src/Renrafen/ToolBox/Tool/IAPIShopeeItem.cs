@@ -1,10 +1,11 @@
+using DorteZa;
 using DorteZa.Request;
 using DorteZa.Response;
 
 namespace Renrafen.ToolBox.Tool
 {
     /// <summary>
-    /// Shopee 商品接口，工具经 ToolServer 调用，由主程序实现
+    /// IAPIShopeeItem（宿主实现：APIShopeeItem）
     /// </summary>
     public interface IAPIShopeeItem
     {

@@ -1,7 +1,10 @@
+using Top.Api.Response;
+using Top.Api.Request;
+
 namespace Renrafen.ToolBox.Tool
 {
     /// <summary>
-    /// 淘宝分销接口，工具经 ToolServer 调用，由主程序实现
+    /// IAPITaobaoFenxiao（宿主实现：APITaobaoFenxiao）
     /// </summary>
     public interface IAPITaobaoFenxiao
     {

@@ -1,10 +1,10 @@
-using Top.Api.Request;
 using Top.Api.Response;
+using Top.Api.Request;
 
 namespace Renrafen.ToolBox.Tool
 {
     /// <summary>
-    /// 淘宝商品接口，工具经 ToolServer 调用，由主程序实现
+    /// IAPITaobaoItem（宿主实现：APITaobaoItem）
     /// </summary>
     public interface IAPITaobaoItem
     {
@@ -12,7 +12,7 @@ namespace Renrafen.ToolBox.Tool
         Top.Api.Response.ItemUpdateDelistingResponse Delisting(Top.Api.Request.ItemUpdateDelistingRequest request, int shopId);
         Top.Api.Response.ItemDeleteResponse Delete(Top.Api.Request.ItemDeleteRequest request, int shopId);
         Top.Api.Response.ItemAddResponse Add(Top.Api.Request.ItemAddRequest request, int shopId);
-        Top.Api.Response.ItemUpdateResponse Update(Top.Api.Request.ItemUpdateRequest request, int shopId, bool needR2Right, bool needW2Right);
+        Top.Api.Response.ItemUpdateResponse Update(Top.Api.Request.ItemUpdateRequest request, int shopId,bool needR2Right, bool needW2Right);
         Top.Api.Response.ItemImgUploadResponse UploadImg(Top.Api.Request.ItemImgUploadRequest request, int shopId);
         Top.Api.Response.ItemImgDeleteResponse DeleteImg(Top.Api.Request.ItemImgDeleteRequest request, int shopId);
         Top.Api.Response.ItemPropimgDeleteResponse DeletePropImg(Top.Api.Request.ItemPropimgDeleteRequest request, int shopId);

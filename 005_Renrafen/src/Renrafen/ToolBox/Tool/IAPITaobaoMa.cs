@@ -1,10 +1,9 @@
 namespace Renrafen.ToolBox.Tool
 {
     /// <summary>
-    /// 淘宝码接口，工具经 ToolServer 调用，由主程序实现
+    /// IAPITaobaoMa（宿主实现：APITaobaoMa）
     /// </summary>
     public interface IAPITaobaoMa
     {
-
     }
 }

@@ -1,10 +1,10 @@
-using Top.Api.Request;
 using Top.Api.Response;
+using Top.Api.Request;
 
 namespace Renrafen.ToolBox.Tool
 {
     /// <summary>
-    /// 淘宝图片空间接口，工具经 ToolServer 调用，由主程序实现
+    /// IAPITaobaoPicture（宿主实现：APITaobaoPicture）
     /// </summary>
     public interface IAPITaobaoPicture
     {

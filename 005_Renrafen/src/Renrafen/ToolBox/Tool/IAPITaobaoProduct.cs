@@ -1,10 +1,9 @@
 namespace Renrafen.ToolBox.Tool
 {
     /// <summary>
-    /// 淘宝产品接口，工具经 ToolServer 调用，由主程序实现
+    /// IAPITaobaoProduct（宿主实现：APITaobaoProduct）
     /// </summary>
     public interface IAPITaobaoProduct
     {
-
     }
 }

@@ -1,10 +1,10 @@
-using Top.Api.Request;
 using Top.Api.Response;
+using Top.Api.Request;
 
 namespace Renrafen.ToolBox.Tool
 {
     /// <summary>
-    /// 淘宝消息服务接口，工具经 ToolServer 调用，由主程序实现
+    /// IAPITaobaoTmc（宿主实现：APITaobaoTmc）
     /// </summary>
     public interface IAPITaobaoTmc
     {

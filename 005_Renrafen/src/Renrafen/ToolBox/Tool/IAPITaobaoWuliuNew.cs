@@ -4,7 +4,7 @@ using Top.Api.Response;
 namespace Renrafen.ToolBox.Tool
 {
     /// <summary>
-    /// 淘宝新物流（菜鸟）接口，工具经 ToolServer 调用，由主程序实现
+    /// IAPITaobaoWuliuNew（宿主实现：APITaobaoWuliuNew，转给APITaobaoWuliuNewService）
     /// </summary>
     public interface IAPITaobaoWuliuNew
     {

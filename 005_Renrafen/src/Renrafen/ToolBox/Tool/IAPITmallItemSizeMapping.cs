@@ -4,7 +4,7 @@ using Top.Api.Response;
 namespace Renrafen.ToolBox.Tool
 {
     /// <summary>
-    /// 天猫商品尺码映射接口，工具经 ToolServer 调用，由主程序实现
+    /// IAPITmallItemSizeMapping（宿主实现：APITmallItemSizeMapping，转给APITmallItemSizeMappingService）
     /// </summary>
     public interface IAPITmallItemSizeMapping
     {

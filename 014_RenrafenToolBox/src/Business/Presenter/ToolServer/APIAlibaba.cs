@@ -19,11 +19,13 @@ namespace Renrafen.ToolBox.Business.Presenter.ToolServer
         public IAPIAlibabaItem Item
         {
             get { return _aPIAlibabaItem; }
+            set { _aPIAlibabaItem = value; }
         }
 
         public IAPIAlibabaOrder Order
         {
             get { return _aPIAlibabaOrder; }
+            set { _aPIAlibabaOrder = value; }
         }
     }
 }

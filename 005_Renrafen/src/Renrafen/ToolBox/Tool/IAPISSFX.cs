@@ -4,7 +4,7 @@ using SSFXSDK.Response.SSFXItem;
 namespace Renrafen.ToolBox.Tool.SysAPI
 {
     /// <summary>
-    /// SSFX 接口，工具经 ToolServer 调用，由主程序实现
+    /// 分销（SSFX）接口（宿主实现：APISSFX）
     /// </summary>
     public interface IAPISSFX
     {
