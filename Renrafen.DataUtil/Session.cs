@@ -257,12 +257,12 @@ namespace Renrafen.DataUtil
 
         #region 实体查询
 
-        public IList<T> GetEntityListByWhere<T>(string where, params object[] values) where T : BaseEntity, new()
+        public IList<T> GetEntityListByWhere<T>(string where, params object[] values) where T : BaseEntity
         {
             return GetEntityList<T>(SelectSql<T>("*", where, false), values);
         }
 
-        public IList<T> GetEntityListByWhere<T>(string where, object[] values, bool noLock) where T : BaseEntity, new()
+        public IList<T> GetEntityListByWhere<T>(string where, object[] values, bool noLock) where T : BaseEntity
         {
             return GetEntityList<T>(SelectSql<T>("*", where, noLock), values);
         }
@@ -270,7 +270,7 @@ namespace Renrafen.DataUtil
         /// <summary>
         /// 只取一列
         /// </summary>
-        public IList<T> GetEntityListByWhere<T>(string where, object[] values, string fieldName) where T : BaseEntity, new()
+        public IList<T> GetEntityListByWhere<T>(string where, object[] values, string fieldName) where T : BaseEntity
         {
             return GetEntityListByWhere<T>(where, values, new string[] { fieldName });
         }
@@ -278,7 +278,7 @@ namespace Renrafen.DataUtil
         /// <summary>
         /// 只取指定的列
         /// </summary>
-        public IList<T> GetEntityListByWhere<T>(string where, object[] values, string[] fieldNames) where T : BaseEntity, new()
+        public IList<T> GetEntityListByWhere<T>(string where, object[] values, string[] fieldNames) where T : BaseEntity
         {
             return GetEntityList<T>(SelectSql<T>("[" + string.Join("],[", fieldNames) + "]", where, false), values);
         }
@@ -286,12 +286,12 @@ namespace Renrafen.DataUtil
         /// <summary>
         /// 分页取实体，pageIndex 从 1 开始
         /// </summary>
-        public IList<T> GetEntityListByWhere<T>(string where, object[] values, int pageIndex, int pageSize) where T : BaseEntity, new()
+        public IList<T> GetEntityListByWhere<T>(string where, object[] values, int pageIndex, int pageSize) where T : BaseEntity
         {
             return GetEntityListByWhere<T>(where, values, pageIndex, pageSize, false);
         }
 
-        public IList<T> GetEntityListByWhere<T>(string where, object[] values, int pageIndex, int pageSize, bool noLock) where T : BaseEntity, new()
+        public IList<T> GetEntityListByWhere<T>(string where, object[] values, int pageIndex, int pageSize, bool noLock) where T : BaseEntity
         {
             return GetEntityList<T>(PagedSql(SelectSql<T>("*", where, noLock), pageIndex, pageSize), values);
         }
@@ -299,29 +299,29 @@ namespace Renrafen.DataUtil
         /// <summary>
         /// 第一个符合条件的实体，没有时为 null
         /// </summary>
-        public T GetFristEntityByWhere<T>(string where, params object[] values) where T : BaseEntity, new()
+        public T GetFristEntityByWhere<T>(string where, params object[] values) where T : BaseEntity
         {
             IList<T> list = GetEntityListByWhere<T>(where, values);
             return list.Count > 0 ? list[0] : null;
         }
 
-        public T GetEntityByKey<T>(int key) where T : BaseEntity, new()
+        public T GetEntityByKey<T>(int key) where T : BaseEntity
         {
             return GetEntityByKey<T>(key, false);
         }
 
-        public T GetEntityByKey<T>(int key, bool noLock) where T : BaseEntity, new()
+        public T GetEntityByKey<T>(int key, bool noLock) where T : BaseEntity
         {
             IList<T> list = GetEntityListByWhere<T>(KeyName + "={0}", new object[] { key }, noLock);
             return list.Count > 0 ? list[0] : null;
         }
 
-        public IList<T> GetAllEntity<T>() where T : BaseEntity, new()
+        public IList<T> GetAllEntity<T>() where T : BaseEntity
         {
             return GetEntityListByWhere<T>(null);
         }
 
-        public IList<int> GetIdListByWhere<T>(string where, params object[] values) where T : BaseEntity, new()
+        public IList<int> GetIdListByWhere<T>(string where, params object[] values) where T : BaseEntity
         {
             DataTable dt = GetDataTable(SelectSql<T>("[" + KeyName + "]", where, false), values);
             IList<int> list = new List<int>();
@@ -332,22 +332,22 @@ namespace Renrafen.DataUtil
             return list;
         }
 
-        public DataTable GetDataTable<T>(string where, params object[] values) where T : BaseEntity, new()
+        public DataTable GetDataTable<T>(string where, params object[] values) where T : BaseEntity
         {
             return GetDataTable(SelectSql<T>("*", where, false), values);
         }
 
-        public DataTable GetDataTable<T>(string where, object[] values, bool noLock) where T : BaseEntity, new()
+        public DataTable GetDataTable<T>(string where, object[] values, bool noLock) where T : BaseEntity
         {
             return GetDataTable(SelectSql<T>("*", where, noLock), values);
         }
 
-        public int GetCount<T>(string where, params object[] values) where T : BaseEntity, new()
+        public int GetCount<T>(string where, params object[] values) where T : BaseEntity
         {
             return ExecuteScalarToInt(SelectSql<T>("count(*)", where, false), values);
         }
 
-        public int GetCount<T>(string where, object[] values, bool noLock) where T : BaseEntity, new()
+        public int GetCount<T>(string where, object[] values, bool noLock) where T : BaseEntity
         {
             return ExecuteScalarToInt(SelectSql<T>("count(*)", where, noLock), values);
         }
@@ -432,12 +432,12 @@ namespace Renrafen.DataUtil
             return ExecuteNonQuery("delete from [" + ec.Name + "] where [" + KeyName + "]={0}", KeyValue(ec));
         }
 
-        public int DeleteByKey<T>(int key) where T : BaseEntity, new()
+        public int DeleteByKey<T>(object key) where T : BaseEntity
         {
             return ExecuteNonQuery("delete from [" + TableName<T>() + "] where [" + KeyName + "]={0}", key);
         }
 
-        public int DeleteByWhere<T>(string where, params object[] values) where T : BaseEntity, new()
+        public int DeleteByWhere<T>(string where, params object[] values) where T : BaseEntity
         {
             return ExecuteNonQuery("delete from [" + TableName<T>() + "]" + WhereClause(where), values);
         }
@@ -536,9 +536,9 @@ namespace Renrafen.DataUtil
             return fields;
         }
 
-        private static string TableName<T>() where T : BaseEntity, new()
+        private static string TableName<T>() where T : BaseEntity
         {
-            return new T().EntityCustom.Name;
+            return Activator.CreateInstance<T>().EntityCustom.Name;
         }
 
         private static string WhereClause(string where)
@@ -554,7 +554,7 @@ namespace Renrafen.DataUtil
             return " where " + where;
         }
 
-        private static string SelectSql<T>(string columns, string where, bool noLock) where T : BaseEntity, new()
+        private static string SelectSql<T>(string columns, string where, bool noLock) where T : BaseEntity
         {
             return "select " + columns + " from [" + TableName<T>() + "]" + (noLock ? " with(nolock)" : "") + WhereClause(where);
         }
@@ -570,13 +570,13 @@ namespace Renrafen.DataUtil
             return sql + " offset " + ((pageIndex - 1) * pageSize) + " rows fetch next " + pageSize + " rows only";
         }
 
-        private IList<T> GetEntityList<T>(string sql, object[] values) where T : BaseEntity, new()
+        private IList<T> GetEntityList<T>(string sql, object[] values) where T : BaseEntity
         {
             DataTable dt = GetDataTable(sql, values);
             IList<T> list = new List<T>();
             foreach (DataRow row in dt.Rows)
             {
-                T entity = new T();
+                T entity = Activator.CreateInstance<T>();
                 foreach (DataColumn column in dt.Columns)
                 {
                     object value = row[column];
