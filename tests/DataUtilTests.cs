@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
+using Shopee.ZhuliItem.DbEntity;
 using Xunit;
 
 namespace Tests
@@ -14,17 +15,6 @@ namespace Tests
     /// </summary>
     public class DataUtilTests : IDisposable
     {
-        // An entity in the shape of 009's entities: values kept in an EntityCustom by column name.
-        public class Template : BaseEntity
-        {
-            private EntityCustom entityCus = new EntityCustom("pdd_template");
-            public override EntityCustom EntityCustom { get { return entityCus; } }
-            public int Id { set { entityCus["id"] = value; } get { return DataConvert.ToInt(entityCus["id"]); } }
-            public int Shopid { set { entityCus["shopid"] = value; } get { return DataConvert.ToInt(entityCus["shopid"]); } }
-            public string Remark { set { entityCus["remark"] = value; } get { return DataConvert.ToString(entityCus["remark"]); } }
-            public bool Enabled { set { entityCus["enabled"] = value; } get { return DataConvert.ToBoolean(entityCus["enabled"]); } }
-        }
-
         private readonly string _file = Path.Combine(Path.GetTempPath(), "b2-" + Guid.NewGuid().ToString("N") + ".sdf");
         private readonly string _conn;
 
@@ -34,7 +24,7 @@ namespace Tests
             // The DAO pattern: a fresh Session on every use.
             Session().ExecuteNonQuery(@"CREATE TABLE [pdd_template](
                 [id] int IDENTITY(1,1) NOT NULL, [shopid] int NULL, [remark] nvarchar(50) NULL,
-                [enabled] bit NULL, [modifytime] datetime NULL)");
+                [enabled] bit NULL, [templateid] nvarchar(50) NULL, [shopType] int NULL)");
         }
 
         public void Dispose()
@@ -47,41 +37,42 @@ namespace Tests
             return new Session(DbTypeEnum.SqlServer, _conn);
         }
 
-        private static Template New(int shopId, string remark)
+        private static Pdd_template New(int shopId, string remark)
         {
-            Template t = new Template();
+            Pdd_template t = new Pdd_template();
             t.Shopid = shopId;
             t.Remark = remark;
             t.Enabled = true;
+            t.Templatename = "not a column of this table";
             return t;
         }
 
         [Fact]
         public void EntityIsSavedReadByWhereUpdatedAndDeletedByKey()
         {
-            Template saved = Session().Insert<Template>(New(7, "TW"));
+            Pdd_template saved = Session().Insert<Pdd_template>(New(7, "TW"));
             Assert.True(saved.Id > 0);
-            Template other = Session().InsertOrUpdateByKey(New(7, "MY"));
+            Pdd_template other = Session().InsertOrUpdateByKey(New(7, "MY"));
             Assert.NotEqual(saved.Id, other.Id);
 
-            IList<Template> found = Session().GetEntityListByWhere<Template>("shopid = {0} and remark={1}", new object[] { 7, "TW" });
+            IList<Pdd_template> found = Session().GetEntityListByWhere<Pdd_template>("shopid = {0} and remark={1}", new object[] { 7, "TW" });
             Assert.Single(found);
             Assert.Equal(saved.Id, found[0].Id);
             Assert.True(found[0].Enabled);
 
             found[0].Remark = "SG";
             Session().UpdateByKey(found[0]);
-            Assert.Equal("SG", Session().GetEntityByKey<Template>(saved.Id).Remark);
+            Assert.Equal("SG", Session().GetEntityByKey<Pdd_template>(saved.Id).Remark);
             Session().InsertOrUpdateByKey(found[0]);
-            Assert.Equal(2, Session().GetCount<Template>("shopid={0}", 7));
+            Assert.Equal(2, Session().GetCount<Pdd_template>("shopid={0}", 7));
 
-            IList<Template> page = Session().GetEntityListByWhere<Template>("shopid={0} order by id desc", new object[] { 7 }, 2, 1, true);
+            IList<Pdd_template> page = Session().GetEntityListByWhere<Pdd_template>("shopid={0} order by id desc", new object[] { 7 }, 2, 1, true);
             Assert.Equal(saved.Id, page[0].Id);
 
             Session().DeleteByKey(found[0]);
-            Assert.Null(Session().GetFristEntityByWhere<Template>("remark={0}", "SG"));
-            Session().DeleteByWhere<Template>("shopid={0}", 7);
-            Assert.Empty(Session().GetAllEntity<Template>());
+            Assert.Null(Session().GetFristEntityByWhere<Pdd_template>("remark={0}", "SG"));
+            Session().DeleteByWhere<Pdd_template>("shopid={0}", 7);
+            Assert.Empty(Session().GetAllEntity<Pdd_template>());
         }
 
         [Fact]
@@ -90,7 +81,7 @@ namespace Tests
             // As in the host's DAOs: begin, insert and roll back each through a new Session.
             Session().BeginTransaction();
             Session().Insert(New(1, "TW"));
-            Session().InsertList<Template>(new List<Template> { New(2, "MY"), New(3, "SG") });
+            Session().InsertList<Pdd_template>(new List<Pdd_template> { New(2, "MY"), New(3, "SG") });
             Session().Rollback();
             Assert.Equal(0, Session().ExecuteScalarToInt("select count(*) from pdd_template"));
 
