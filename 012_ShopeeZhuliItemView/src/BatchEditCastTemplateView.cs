@@ -10,8 +10,6 @@ using DorteZa;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.DbEntity;
 using Shopee.ZhuliItem.IPresenter;
-using Shopee.ZhuliItem.Common.Tool;
-using ShopeeZhuli.Controls.Models;
 using DevExpress.XtraEditors;
 
 namespace Shopee.ZhuliItem.View

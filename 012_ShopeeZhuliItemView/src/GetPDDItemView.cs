@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
-using ShopeeZhuli.Common;
 using Shopee.ZhuliItem.IPresenter;
 namespace Shopee.ZhuliItem.View
 {
@@ -296,6 +295,32 @@ namespace Shopee.ZhuliItem.View
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 SortMode = DataGridViewColumnSortMode.Automatic,
             });
+        }
+        /// <summary>
+        /// 查询：输入的商品编号或链接（空格、逗号或换行分隔）列为待抓取的商品链接
+        /// </summary>
+        private void btnSearch_Click(object sender, EventArgs e)
+        {
+            IList<Shopee.ZhuliItem.DbEntity.ViewEntity.CatchItemUrlViewEntity> list = new List<Shopee.ZhuliItem.DbEntity.ViewEntity.CatchItemUrlViewEntity>();
+            foreach (string value in txbSearchValue.Text.Split(new char[] { ' ', ',', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(value, @"(?:goods_id|goodsId|gid)=(\d+)|^(\d+)$");
+                if (!m.Success)
+                {
+                    continue;
+                }
+                string goodsId = m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value;
+                Shopee.ZhuliItem.DbEntity.ViewEntity.CatchItemUrlViewEntity entity = new Shopee.ZhuliItem.DbEntity.ViewEntity.CatchItemUrlViewEntity();
+                entity.ItemName = goodsId;
+                entity.ItemUrl = (SysName == "PDDPifa" ? "https://pifa.pinduoduo.com/goods/detail/?gid=" : "http://mobile.yangkeduo.com/goods.html?goods_id=") + goodsId;
+                list.Add(entity);
+            }
+            if (list.Count == 0)
+            {
+                XtraMessageBox.Show("请输入拼多多商品编号或链接");
+                return;
+            }
+            InitDgv(list);
         }
         private void txbSearchValue_KeyDown(object sender, KeyEventArgs e)
         {

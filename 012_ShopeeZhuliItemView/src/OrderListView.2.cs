@@ -13,6 +13,7 @@ using Shopee.ZhuliItem.Common;
 using Shopee.ZhuliItem.DbEntity;
 using Shopee.ZhuliItem.IPresenter;
 using DevExpress.XtraEditors;
+using CatchUtil.subView;
 
 #endregion
 

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Shopee.ZhuliItem.DbEntity;
 using Renrafen.CommonUtil;
-using Shopee.ZhuliItem.Controller;
 using DevExpress.XtraEditors;
 using Shopee.ZhuliItem.Common;
 using Shopee.ZhuliItem.IPresenter;
 using System.Linq;
 using System.Data;
-using CatchPddNet;
 using System.IO;
 
 namespace Shopee.ZhuliItem.View

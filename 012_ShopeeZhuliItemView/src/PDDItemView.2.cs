@@ -1,14 +1,11 @@
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Tool;
-using Renrafen.UIControl;
 using Shopee.ZhuliItem.Common;
 using Shopee.ZhuliItem.DbEntity;
 using Shopee.ZhuliItem.IPresenter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using PDDZHULISDK;
-using RenraFenEngine;
-using RenraFenEntity;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -21,7 +18,6 @@ using System.Drawing.Imaging;
 using Shopee.PDDZhuliItem.View;
 using DorteZa;
 using Newtonsoft.Json;
-using ShopeeZhuli.Common;
 
 namespace Shopee.ZhuliItem.View
 {
@@ -115,7 +111,7 @@ namespace Shopee.ZhuliItem.View
                 // The config value, when set, replaces the built-in list of known option names. It
                 // is a comma-separated list, and its order decides which name wins in the
                 // partial-match pass.
-                string strVal = Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", "PDD", "specValue");
+                string strVal = Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", "PDD", "specValue", "");
                 if (string.IsNullOrEmpty(strVal))
                 {
                     strVal = "口味,款式,颜色,尺码,尺寸,容量,器型,花型,香型,功效,型号,套餐,运营商,材质,成份,版本,色号,货号,类别,属性,适用年龄,重量,适用人群,组合,品类,度数";
@@ -212,7 +208,7 @@ namespace Shopee.ZhuliItem.View
             else if (spectype == "TWOSPEC")
             {
                 rdbTwoSpec.Checked = true;
-                string strVal = Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", "PDD", "specValue");
+                string strVal = Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", "PDD", "specValue", "");
                 if (string.IsNullOrEmpty(strVal))
                 {
                     strVal = "口味,款式,颜色,尺码,尺寸,容量,器型,花型,香型,功效,型号,套餐,运营商,材质,成份,版本,色号,货号,类别,属性,适用年龄,重量,适用人群,组合,品类,度数";

@@ -8,10 +8,8 @@ using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.DbEntity;
 using Shopee.ZhuliItem.DbEntity;
 using Renrafen.CommonUtil;
-using Renrafen.SystemTool;
 using Shopee.ZhuliItem.Common;
 using Shopee.PDDZhuliItem.View;
-using checkboxGroup;
 using System.Threading;
 
 namespace Shopee.ZhuliItem.View

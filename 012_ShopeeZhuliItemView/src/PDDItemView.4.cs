@@ -12,19 +12,13 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using Newtonsoft.Json;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
 using Shopee.ZhuliItem.Common;
 using Shopee.ZhuliItem.DbEntity;
 using Shopee.ZhuliItem.IPresenter;
 using DorteZa;
-using Shopee.ZhuliItem.View.PdtItem;
-using Shopee.ZhuliItem.View.ThirdDataView;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
-using ZhuliProgram;
 
 
 namespace Shopee.ZhuliItem.View

@@ -12,13 +12,10 @@ using Newtonsoft.Json.Linq;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.UI;
-using Renrafen.ToolBox.UI.Controls;
 using Shopee.PDDZhuliItem.View;
 using Shopee.ZhuliItem.Common;
 using Shopee.ZhuliItem.DbEntity;
 using Shopee.ZhuliItem.IPresenter;
-using Shopee.ZhuliItem.Presenter;
 
 namespace Shopee.ZhuliItem.View
 {

@@ -1,15 +1,11 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using ShopeeZhuli.Common;
-using ShopeeZhuli.Tool;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using Shopee.ZhuliItem.Common;
-using ShopeeZhuli.Engine;
 using Shopee.ZhuliItem.IPresenter;
 using Shopee.ZhuliItem.DbEntity;
-using ShopeeZhuli.DbEntity;
 
 
 namespace Shopee.ZhuliItem.View

@@ -5,23 +5,17 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using PddBrowser;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.Commom;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Controls.NewCommoditySort;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 using Shopee.ZhuliItem.Common;
 using Shopee.ZhuliItem.DbEntity;
 using Shopee.ZhuliItem.IPresenter;
 using DorteZa;
-using Renrafen.ToolBox.Common.Attributes;
-using ShopeeZhuli.Common;
-using ShopeeZhuli.Tool;
 using System.Threading;
 using csExWB;
-using ShopeeZhuli.Controls;
 namespace Shopee.ZhuliItem.View
 {
     public partial class PDDItemView : XtraForm

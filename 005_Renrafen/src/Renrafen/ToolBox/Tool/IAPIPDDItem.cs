@@ -13,5 +13,8 @@ namespace Renrafen.ToolBox.Tool
         string ShowTaobaoLoginWebView(string url, bool r);
         string GetALiAliance(string url);
         PDDZHULISDK.Response.pddLogisticsTemplateGetResponse pddLogisticsTemplateGet(PDDZHULISDK.Request.pddLogisticsTemplateGetRequest request, int shopId);
+        PDDZHULISDK.Response.pddGoodsCatsGetResponse pddGoodsCatsGet(PDDZHULISDK.Request.pddGoodsCatsGetRequest request, int shopId);
+        PDDZHULISDK.Response.pddGoodsAuthorizationCatsResponse pddGoodsAuthorizationCats(PDDZHULISDK.Request.pddGoodsAuthorizationCatsRequest request, int shopId);
+        PDDZHULISDK.Response.pddGoodsCountryGetResponse pddGoodsCountryGet(PDDZHULISDK.Request.pddGoodsCountryGetRequest request, int shopId);
     }
 }
