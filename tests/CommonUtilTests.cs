@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using Renrafen.CommonUtil;
 using Xunit;
 
@@ -51,6 +52,49 @@ namespace Tests
             Assert.Equal("5.02.13", again.GetXmlConfig("curVer"));
             Assert.Equal("XPSP", again.GetXmlConfig("proCode"));
             Directory.Delete(Path.GetDirectoryName(file), true);
+        }
+
+        [Fact]
+        public void AppConfigReadsGroupSectionKeyWithDefaultsWhenMissing()
+        {
+            string file = AppConfig.CurrentDomainDirectory + "AppConfig.xml";
+            Assert.Equal("", AppConfig.GetConfig("AppConfig", "Domain", "Login"));
+            Assert.Equal("Data Source=" + AppConfig.CurrentDomainDirectory + "Data" + Path.DirectorySeparatorChar + "RenrafenToolBox.sdf", AppConfig.SqlServerCe_Conn);
+            File.WriteAllText(file, "<config><AppConfig><Domain><Login> http://127.0.0.1:8090/ </Login></Domain></AppConfig>"
+                + "<Sys.Config><data_Dir>db/</data_Dir><DbType>SqlServer</DbType></Sys.Config></config>");
+            try
+            {
+                Assert.Equal("http://127.0.0.1:8090/", AppConfig.GetConfig("AppConfig", "Domain", "Login"));
+                Assert.Equal("", AppConfig.GetConfig("AppConfig", "Domain", "Photo"));
+                Assert.Equal("db/", AppConfig.GetConfig("Sys.Config", "data_Dir", string.Empty));
+                Assert.Equal(DbTypeEnum.SqlServer, AppConfig.DbType);
+                Assert.EndsWith("db/RenrafenToolBox.sdf", AppConfig.SqlServerCe_Conn);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CommonApiClientSendsRefererAndFormAndGivesEmptyOnServerError()
+        {
+            string referer = null, agent = null;
+            using (LocalServer server = new LocalServer((req, body) =>
+            {
+                referer = req.Headers["Referer"];
+                agent = req.UserAgent;
+                return req.HttpMethod + ":" + body + ":商品";
+            }))
+            {
+                CommonApiClient client = new CommonApiClient();
+                Assert.Equal("GET::商品", client.Invoke(server.Url + "offer?id=1", Encoding.UTF8, "get", true, "http://m.example/1"));
+                Assert.Equal("http://m.example/1", referer);
+                Assert.Contains("Mobile", agent);
+                Assert.Equal("POST:id=1&a=b:商品", client.Invoke(server.Url + "offer?id=1&a=b", Encoding.UTF8, "post", false, null));
+                server.Status = 500;
+                Assert.Equal("", client.Invoke(server.Url, Encoding.UTF8, "get"));
+            }
         }
     }
 }
