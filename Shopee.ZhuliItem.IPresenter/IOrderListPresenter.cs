@@ -71,7 +71,7 @@ namespace Shopee.ZhuliItem.IPresenter
 
         #region 虾皮接口
         DorteZa.V2_Get_attributesResponse V2_Get_attributes(int shopId, int categoryId, string language);
-        DorteZa.V2_Get_attributesResponse V21_Get_attributes(int shopId);
+        DorteZa.V2_Get_attributesResponse V21_Get_attributes(DorteZa.V21_Get_attributesRequest request, int shopId);
         DorteZa.V2_Get_global_item_limitResponse V2_Get_global_item_limit(int shopId);
         DorteZa.V21_Get_item_limitResponse V21_Get_item_limit(int shopId);
         DorteZa.V2_Get_dts_limitResponse V2_Get_dts_limit(int shopId, int categoryId);

@@ -156,7 +156,7 @@ namespace Shopee.ZhuliItem.Presenter
                         {
                             DorteZa.V21_Get_attributesRequest v2Req = new DorteZa.V21_Get_attributesRequest();
                             v2Req.category_id = DataConvert.ToInt(pddItem.Cat_id);
-                            var v2R = OrderListPresenter.V21_Get_attributes(shopInfo.Id);
+                            var v2R = OrderListPresenter.V21_Get_attributes(v2Req, shopInfo.Id);
                             if (v2R != null && v2R.Response != null && v2R.Response.Attribute_list != null)
                             {
                                 var listProps = new List<Sp_property>();

@@ -12,7 +12,6 @@ using Renrafen.CommonUtil;
 using System.Text.RegularExpressions;
 using System.IO;
 using Renrafen.Tool.ComModule.Commom;
-using Renrafen.ToolBox.Logic;
 using Renrafen.ToolBox.DbEntity;
 using System.Threading;
 using System.Web;
@@ -727,23 +726,23 @@ namespace Shopee.ZhuliItem.Presenter
             #endregion
             #region 步骤2：再次调用商品提交，并入库
             // The submit step runs with the same request as the edit step.
-            PDD.SubmitItemResponse response2 = PDDZhuliUtil.submitItem(pddItem.ShopId, itemEntity);
-            if (response2 != null)
+            PDD.SubmitItemResponse submitResponse = PDDZhuliUtil.submitItem(pddItem.ShopId, itemEntity);
+            if (submitResponse != null)
             {
-                if (response2.result == "True" || response2.result == "true")
+                if (submitResponse.result == "True" || submitResponse.result == "true")
                 {
                     pddItem.Upload_state = (int)Sp_pddItemUploadState.UploadSuccess;
                     return string.Empty;
                 }
             }
             //还需要判断是不是其他错误
-            if (response2 != null && response2.error_msg.IndexOf(@"待审核或审核通过") >= 0)
+            if (submitResponse != null && submitResponse.error_msg.IndexOf(@"待审核或审核通过") >= 0)
             {
                 pddItem.Upload_state = (int)Sp_pddItemUploadState.UploadSuccess;
                 return string.Empty;
             }
             // A submit failure still leaves Upload_state at UploadSuccessDontSubmit.
-            return "翻新提交失败。原因:" + (response2 != null ? response2.error_msg : "");
+            return "翻新提交失败。原因:" + (submitResponse != null ? submitResponse.error_msg : "");
             #endregion
 
             #endregion

@@ -6,37 +6,26 @@ using System.Threading;
 using System.IO;
 using System.Text.RegularExpressions;
 
-using ShopeeZhuli.DbEntity;
 
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using Shopee.ZhuliItem.IPresenter;
 using Renrafen.CommonUtil;
-using Shopee.ZhuliItem.IDbService;
 using Shopee.ZhuliItem.Common;
 using Shopee.ZhuliItem.DbEntity;
 using Shopee.ZhuliItem.View;
-using Shopee.ZhuliItem.IView;
-using Renrafen.Tool.ComModule.Net;
 using Renrafen.Tool.ComModule.Commom;
-using Renrafen.Tool.ComModule.RepHttp;
 using System.Drawing.Imaging;
 using System.Drawing;
 using Renrafen.Tool.ComModule;
-using ShopeeZhuli.Tool;
 using Newtonsoft.Json.Linq;
-using CatchPDDLib;
 using SSFXSDK.Domain;
 using Newtonsoft.Json;
 using System.Web;
 using SSFXSDK;
 using System.Net;
-using OrderInfoPushDll;
 using System.Windows.Forms;
 using CatchAliSDK;
-using Shopee.ZhuliItem.DbService;
-using Taobao.Api.Domain;
-using TopSdk;
 
 namespace Shopee.ZhuliItem.Presenter
 {

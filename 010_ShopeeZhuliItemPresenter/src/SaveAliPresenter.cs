@@ -7,14 +7,11 @@ using CatchAliSDK;
 using SSFXSDK.Request.SSFXItem;
 using SSFXSDK.Response.SSFXItem;
 using Shopee.ZhuliItem.View;
-using Shopee.ZhuliItem.IView;
 using Shopee.ZhuliItem.IPresenter;
-using Renrafen.CommonInterface;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Common;
 using Shopee.ZhuliItem.DbEntity;
-using Top.Api.Domain;
 using Renrafen.Tool.ComModule.Commom;
 using Renrafen.Tool.ComModule.CommOperate.View;
 using System.Threading;
@@ -2100,7 +2097,7 @@ namespace Shopee.ZhuliItem.Presenter
             }
             return rs.ToString();
         }
-        private List<ItemImg> GetItemImgList(IList<string> picsPath, IList<ImageList> imgList)
+        private List<ItemImg> GetItemImgList(IList<string> picsPath, IList<CatchAliSDK.ImageList> imgList)
         {
             List<ItemImg> itemImgList = new List<ItemImg>();
 

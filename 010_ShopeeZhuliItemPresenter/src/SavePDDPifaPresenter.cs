@@ -17,7 +17,7 @@ namespace Shopee.ZhuliItem.Presenter
     using System.Text.RegularExpressions;
     using System.Threading;
     using System.Windows.Forms;
-    using ConfigData = Renrafen.ToolBox.Tool.ToolServer.ConfigData;
+    using static Renrafen.ToolBox.Tool.ToolServer;
 
     public class SavePDDPifaPresenter : ISavePDDPifaPresenter, IPresenterBase
     {

@@ -8,7 +8,6 @@ namespace Shopee.ZhuliItem.Presenter
     using Renrafen.CommonUtil;
     using Renrafen.ToolBox.Common;
     using Renrafen.ToolBox.Tool;
-    using ShopeeZhuli.DbEntity;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;

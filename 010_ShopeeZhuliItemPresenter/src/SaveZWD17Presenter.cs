@@ -14,7 +14,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using Renrafen.CommonUtil;
-using Renrafen.Tool.ComModule.Pdd;
 
 using Renrafen.Tool.ComModule.Commom;
 

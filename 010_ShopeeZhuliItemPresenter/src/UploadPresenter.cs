@@ -4,13 +4,10 @@ using Shopee.ZhuliItem.DbEntity;
 using Renrafen.ToolBox.Common;
 using Shopee.ZhuliItem.Common;
 using System.Web;
-using Shopee.ZhuliItem.IView;
 using Shopee.ZhuliItem.IPresenter;
-using ShopeeZhuli.DbEntity;
 using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
-using ShopeeZhuli.Common;
 
 namespace Shopee.ZhuliItem.Presenter
 {

@@ -1093,7 +1093,7 @@ namespace Renrafen.Tool.ComModule.Commom
         /// <param name="width">缩略图宽度</param>
         /// <param name="height">缩略图高度</param>
         /// <param name="mode">缩略图模式</param>
-        public void MakeThumbnail(string originalImagePath, string thumbnailPath, int width, int height, int size, string mode)
+        public void MakeThumbnail(string originalImagePath, string thumbnailPath, int width, int height, long size, string mode)
         {
             Image originalImage;
             try

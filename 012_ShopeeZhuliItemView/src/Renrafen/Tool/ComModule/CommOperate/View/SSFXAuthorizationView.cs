@@ -7,7 +7,6 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using csExWB;
 using Renrafen.ToolBox.Engine;
-using ShopeeZhuli.Common;
 using System.Web;
 
 namespace Renrafen.Tool.ComModule.CommOperate.View
