@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using Autofac;
+using Renrafen.DataUtil;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Shopee.ZhuliItem.Common;
+using Shopee.ZhuliItem.DbEntity;
+using Shopee.ZhuliItem.IPresenter;
+using Shopee.ZhuliItem.IService;
+using Shopee.ZhuliItem.Presenter;
+using Shopee.ZhuliItem.Register;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The goods tool's jobs through its presenters: catching VVIC pages into goods, the multi-shop
+    /// split, search paging, the picture mark and the catch price formulas.
+    /// </summary>
+    [Collection("CommonData")]
+    public class ShopeeZhuliItemPresenterTests : IDisposable
+    {
+        /// <summary>
+        /// Answers every call on an interface with its default value, or with the handler given for
+        /// the member's name.
+        /// </summary>
+        class Fake<T> : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> _members;
+
+            public Fake(Dictionary<string, Func<object[], object>> members) : base(typeof(T)) { _members = members; }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Type ret = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
+                object value = _members.ContainsKey(call.MethodName) ? _members[call.MethodName](call.InArgs)
+                    : (ret.IsValueType && ret != typeof(void) ? Activator.CreateInstance(ret) : null);
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
+
+            public static T Create(Dictionary<string, Func<object[], object>> members) { return (T)new Fake<T>(members).GetTransparentProxy(); }
+        }
+
+        private readonly string _dir;
+        private readonly IContainer _container;
+        private readonly Dictionary<string, string> _config = new Dictionary<string, string>();
+
+        public ShopeeZhuliItemPresenterTests()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "xpsp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            CommonData.ToolCode = "XPSPGGMK";
+            CommonData.ConnString = "Data Source=" + Path.Combine(_dir, "nsdata.sdf");
+            ContainerBuilder builder = new ContainerBuilder();
+            new DaoRegister().AddRegister(builder);
+            new ServiceRegister().AddRegister(builder);
+            builder.RegisterType<OrderListPresenter>().As<IOrderListPresenter>().SingleInstance();
+            builder.RegisterType<SaveVVICPresenter>().As<ISaveVVICPresenter>();
+            builder.RegisterType<SaveEntityPresenter>().As<ISaveEntityPresenter>();
+            _container = builder.Build();
+            ObjectGetter.Container = _container;
+            _container.Resolve<IToolService>().CreateToolDb();
+            IConfigData config = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetUserConfig", a => { string v; return _config.TryGetValue(a[0] + "/" + a[1] + "/" + a[2], out v) ? v : a[3]; } },
+                { "SetUserConfig", a => { _config[a[0] + "/" + a[1] + "/" + a[2]] = (string)a[3]; return null; } },
+            });
+            IShopData shops = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>());
+            ToolServer.Initial(null, null, shops, config, null, null, null, null, null);
+            APIRequest.Category2Txt("MultiShop", "");
+        }
+
+        public void Dispose()
+        {
+            APIRequest.Category2Txt("MultiShop", "");
+            _container.Dispose();
+            try { Directory.Delete(_dir, true); } catch { }
+        }
+
+        private const string VvicPage = "<!DOCTYPE html><html><head><title>连衣裙A-红 - 搜款网</title></head><body>"
+            + "<h1>site</h1><h1 class=\"detail-title\">夏季连衣裙</h1>"
+            + "<ul id=\"thumblist\" class=\"tb-thumb\"><li><img src=\"//img.vvic.com/a_60x60.jpg\"></li><li><img src=\"//img.vvic.com/b_60x60.jpg\"></li></ul>"
+            + "<dl><dd class=\"choice\" id=\"c\"><ul><li data-index=\"0\"><img src=\"//img.vvic.com/red.jpg\"></li><li data-index=\"1\"><img src=\"//img.vvic.com/white.jpg\"></li></ul></dd>"
+            + "<dt>尺码</dt><dd class=\"choice\" id=\"s\"><ul><li>M</li><li>L</li></ul></dd></dl>"
+            + "<div class=\"desc-content\"><p><img src=\"//img.vvic.com/d1.jpg\"></p></div>"
+            + "<script>var _COLOR = '红,白'; var _COLORID = '11,12'; var _SIZE = 'M,L'; var _SIZEID = '21,22';"
+            + " var _DISCOUNTPRICE = '35.00';                                  "
+            + " var _SKUMAP = '[{\"skuid\":\"11-21\",\"discount_price\":\"30\"},{\"skuid\":\"12-22\",\"discount_price\":\"40\"}]';</script></body></html>";
+
+        private PDDCommonProperty Property()
+        {
+            PDDCommonProperty p = new PDDCommonProperty();
+            p.shopId = 7;
+            p.Warehouse = "";
+            p.cat_id = "100";
+            return p;
+        }
+
+        [Fact]
+        public void VvicPageIsCaughtIntoGoodsWithSkusPicturesAndPriceFormulas()
+        {
+            _config["AppConfig/PDDZHULICatch/PDDZHULteamPrice"] = "*";
+            _config["AppConfig/PDDZHULICatch/teamPriceStr"] = "1.5";
+            _config["AppConfig/PDDZHULICatch/PDDZHULsinglePrice"] = "+";
+            _config["AppConfig/PDDZHULICatch/singlePriceStr"] = "2";
+            _config["PddCatch/ckbIsRounding/ckbIsRounding"] = "RoundYuan";
+            using (LocalServer server = new LocalServer((r, b) => VvicPage))
+            {
+                IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+                int filtered = presenter.CatchVVICUrls(server.Url + "vvic/item/123 http://example.com/x1234567890", Property(), null);
+                Assert.Equal(1, filtered);
+
+                presenter.Search(7, 0, "");
+                Sp_pddItem item = Assert.Single(presenter.ItemList);
+                Assert.Equal(server.Url + "vvic/item/123", item.CatchUrl);
+                Assert.Equal("夏季连衣裙", PDDZhuliUtil.TraditionalToSimplified(item.Goods_name));
+
+                IOrderListService service = _container.Resolve<IOrderListService>();
+                IList<Sp_sku> skus = service.getSkuByItemId(item.Id);
+                Assert.Equal(4, skus.Count);
+                Sp_sku redM = Assert.Single(skus, s => s.Spec == "颜色:红;尺码:M");
+                // 30 * 1.5 = 45 team price, + 2 = 47 single price; the unmatched white/M takes the page price 35 -> 52.5 -> 53
+                Assert.Equal(45m, decimal.Parse(redM.Multi_price));
+                Assert.Equal(47m, decimal.Parse(redM.Price));
+                Assert.Equal(53m, decimal.Parse(Assert.Single(skus, s => s.Spec == "颜色:白;尺码:M").Multi_price));
+                Assert.Equal("http://img.vvic.com/red.jpg", redM.Thumb_url);
+
+                IList<Sp_img> imgs = service.getImgByItemId(item.Id);
+                Assert.Equal(new[] { "http://img.vvic.com/a.jpg", "http://img.vvic.com/b.jpg" }, FindUrls(imgs, "1"));
+                Assert.Equal(new[] { "http://img.vvic.com/d1.jpg" }, FindUrls(imgs, "2"));
+            }
+        }
+
+        private static string[] FindUrls(IList<Sp_img> imgs, string type)
+        {
+            List<string> urls = new List<string>();
+            foreach (Sp_img img in imgs) if (img.Type == type) urls.Add(img.Url);
+            return urls.ToArray();
+        }
+
+        [Fact]
+        public void CaughtGoodsAreSplitAcrossTheMultiShopSetting()
+        {
+            APIRequest.Category2Txt("MultiShop", "3,4");
+            using (LocalServer server = new LocalServer((r, b) => VvicPage))
+            {
+                IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+                presenter.CatchVVICUrls(server.Url + "vvic/item/1\n" + server.Url + "vvic/item/2", Property(), null);
+                presenter.Search(3, 0, "");
+                Assert.Single(presenter.ItemList);
+                presenter.Search(4, 0, "");
+                Assert.Single(presenter.ItemList);
+                presenter.Search(7, 0, "");
+                Assert.Empty(presenter.ItemList);
+            }
+        }
+
+        [Fact]
+        public void SearchPagesTheGoodsAndKeepsThePageInRange()
+        {
+            IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+            for (int i = 0; i < 5; i++)
+            {
+                Sp_pddItem item = new Sp_pddItem();
+                item.ShopId = 1;
+                item.Upload_state = 0;
+                item.Goods_name = "item" + i;
+                presenter.Insert(item);
+            }
+            presenter.PageSize = 2;
+            presenter.PageIndex = 9;
+            presenter.Search(1, 0, "");
+            Assert.Equal(3, presenter.PageCount);
+            Assert.Equal(5, presenter.TotalCount);
+            Assert.Equal(3, presenter.PageIndex);
+            Assert.Single(presenter.ItemList);
+            presenter.PageIndex = 1;
+            presenter.Search(1, 0, "");
+            Assert.Equal(2, presenter.ItemList.Count);
+            presenter.Search(1, 1, "");
+            Assert.Empty(presenter.ItemList);
+            Assert.Equal(1, presenter.PageIndex);
+        }
+
+        [Fact]
+        public void PictureIsMarkedIntoTheMiddleOfAWhiteSquare()
+        {
+            string src = Path.Combine(_dir, "wide.png");
+            string dst = Path.Combine(_dir, "square.jpg");
+            using (Bitmap wide = new Bitmap(200, 100))
+            {
+                using (Graphics g = Graphics.FromImage(wide)) g.Clear(Color.Red);
+                wide.Save(src);
+            }
+            new ChangePicSize().ChangePicSizeSquare(100, src, dst);
+            using (Bitmap square = new Bitmap(dst))
+            {
+                Assert.Equal(100, square.Width);
+                Assert.Equal(100, square.Height);
+                Color middle = square.GetPixel(50, 50);
+                Color top = square.GetPixel(50, 5);
+                Assert.True(middle.R > 200 && middle.G < 60, "middle is red");
+                Assert.True(top.R > 200 && top.G > 200 && top.B > 200, "band above is white");
+            }
+        }
+    }
+}
