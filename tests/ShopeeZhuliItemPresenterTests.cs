@@ -86,7 +86,7 @@ namespace Tests
 
         private const string VvicPage = "<!DOCTYPE html><html><head><title>连衣裙A-红 - 搜款网</title></head><body>"
             + "<h1>site</h1><h1 class=\"detail-title\">夏季连衣裙</h1>"
-            + "<ul id=\"thumblist\" class=\"tb-thumb\"><li><img src=\"//img.vvic.com/a_60x60.jpg\"></li><li><img src=\"//img.vvic.com/b_60x60.jpg\"></li></ul>"
+            + "<ul id=\"thumblist\" class=\"tb-thumb\"><li><img src=\"//img.vvic.com/a.jpg_60x60.jpg\"></li><li><img src=\"//img.vvic.com/b.jpg_60x60.jpg\"></li></ul>"
             + "<dl><dd class=\"choice\" id=\"c\"><ul><li data-index=\"0\"><img src=\"//img.vvic.com/red.jpg\"></li><li data-index=\"1\"><img src=\"//img.vvic.com/white.jpg\"></li></ul></dd>"
             + "<dt>尺码</dt><dd class=\"choice\" id=\"s\"><ul><li>M</li><li>L</li></ul></dd></dl>"
             + "<div class=\"desc-content\"><p><img src=\"//img.vvic.com/d1.jpg\"></p></div>"
