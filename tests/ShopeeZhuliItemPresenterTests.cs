@@ -72,7 +72,11 @@ namespace Tests
                 { "GetUserConfig", a => { string v; return _config.TryGetValue(a[0] + "/" + a[1] + "/" + a[2], out v) ? v : a[3]; } },
                 { "SetUserConfig", a => { _config[a[0] + "/" + a[1] + "/" + a[2]] = (string)a[3]; return null; } },
             });
-            IShopData shops = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>());
+            IShopData shops = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetShopsBySys", a => new List<Sys_shop>() },
+                { "GetShops", a => new List<Sys_shop>() },
+            });
             ToolServer.Initial(null, null, shops, config, null, null, null, null, null);
             APIRequest.Category2Txt("MultiShop", "");
         }
@@ -187,6 +191,43 @@ namespace Tests
             presenter.Search(1, 1, "");
             Assert.Empty(presenter.ItemList);
             Assert.Equal(1, presenter.PageIndex);
+        }
+
+        [Fact]
+        public void ToolStartsOnItsOwnDatabaseAndShowsTheGoodsList()
+        {
+            ContainerBuilder builder = new ContainerBuilder();
+            new DaoRegister().AddRegister(builder);
+            new ServiceRegister().AddRegister(builder);
+            new PresenterRegister().AddRegister(builder);
+            using (IContainer container = builder.Build())
+            {
+                ObjectGetter.Container = container;
+                CommonData.ToolCode = null;
+                CommonData.ConnString = null;
+                string conn = "Data Source=" + Path.Combine(_dir, "tool.sdf");
+                ToolServer.SetDdConnString("XPSPGGMK", conn);
+                Shopee.ZhuliItem.View.ShopeeZhuliItemToolView toolView = new Shopee.ZhuliItem.View.ShopeeZhuliItemToolView();
+                IList<ToolBaseDataTypeEnum> baseData;
+                toolView.InitialTool(out baseData);
+                Assert.Equal("XPSPGGMK", CommonData.ToolCode);
+                Assert.Equal(conn, CommonData.ConnString);
+                using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+                {
+                    form.Size = new System.Drawing.Size(1200, 800);
+                    toolView.Dock = System.Windows.Forms.DockStyle.Fill;
+                    form.Controls.Add(toolView);
+                    form.Show();
+                    toolView.OpenTool();
+                    System.Windows.Forms.Application.DoEvents();
+                    Shopee.ZhuliItem.View.OrderListView list = Assert.IsType<Shopee.ZhuliItem.View.OrderListView>(toolView.GetCurrentDisplayView());
+                    // the list's first search ran on the tool's new database
+                    Assert.Empty(list.OrderListPresenter.ItemList);
+                    bool cancel;
+                    toolView.CloseTool(false, out cancel);
+                    Assert.False(cancel);
+                }
+            }
         }
 
         [Fact]
