@@ -141,7 +141,7 @@ namespace Renrafen.ToolBox.Dao
             }
 
             string strWhere = "id in(" + ids + ") and receiver={0}";
-            object[] objParms = { "qqdpfz" };
+            object[] objParms = { CurrentLoginUser.UserName };
 
             Session.DeleteByWhere<Sys_msg>(strWhere, objParms);
         }

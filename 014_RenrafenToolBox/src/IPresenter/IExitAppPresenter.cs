@@ -5,6 +5,6 @@ namespace Renrafen.ToolBox.IPresenter
     /// </summary>
     internal interface IExitAppPresenter : Renrafen.ToolBox.Common.IPresenterBase
     {
-        void Start();
+        int Start();
     }
 }
