@@ -72,7 +72,12 @@ namespace Tests
                 { "GetUserConfig", a => { string v; return _config.TryGetValue(a[0] + "/" + a[1] + "/" + a[2], out v) ? v : a[3]; } },
                 { "SetUserConfig", a => { _config[a[0] + "/" + a[1] + "/" + a[2]] = (string)a[3]; return null; } },
             });
-            IShopData shops = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>());
+            IShopData shops = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetShopsBySys", a => new List<Sys_shop>() },
+                { "GetShops", a => new List<Sys_shop>() },
+                { "GetShopById", a => { Sys_shop shop = new Sys_shop(); shop.Id = (int)a[0]; shop.Region = "MY"; return shop; } },
+            });
             ToolServer.Initial(null, null, shops, config, null, null, null, null, null);
             APIRequest.Category2Txt("MultiShop", "");
         }
@@ -187,6 +192,91 @@ namespace Tests
             presenter.Search(1, 1, "");
             Assert.Empty(presenter.ItemList);
             Assert.Equal(1, presenter.PageIndex);
+        }
+
+        [Fact]
+        public void ToolStartsOnItsOwnDatabaseAndShowsTheGoodsList()
+        {
+            ContainerBuilder builder = new ContainerBuilder();
+            new DaoRegister().AddRegister(builder);
+            new ServiceRegister().AddRegister(builder);
+            new PresenterRegister().AddRegister(builder);
+            using (IContainer container = builder.Build())
+            {
+                ObjectGetter.Container = container;
+                CommonData.ToolCode = null;
+                CommonData.ConnString = null;
+                string conn = "Data Source=" + Path.Combine(_dir, "tool.sdf");
+                ToolServer.SetDdConnString("XPSPGGMK", conn);
+                Shopee.ZhuliItem.View.ShopeeZhuliItemToolView toolView = new Shopee.ZhuliItem.View.ShopeeZhuliItemToolView();
+                IList<ToolBaseDataTypeEnum> baseData;
+                toolView.InitialTool(out baseData);
+                Assert.Equal("XPSPGGMK", CommonData.ToolCode);
+                Assert.Equal(conn, CommonData.ConnString);
+                using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+                {
+                    form.Size = new System.Drawing.Size(1200, 800);
+                    toolView.Dock = System.Windows.Forms.DockStyle.Fill;
+                    form.Controls.Add(toolView);
+                    form.Show();
+                    toolView.OpenTool();
+                    System.Windows.Forms.Application.DoEvents();
+                    Shopee.ZhuliItem.View.OrderListView list = Assert.IsType<Shopee.ZhuliItem.View.OrderListView>(toolView.GetCurrentDisplayView());
+                    // the list's first search ran on the tool's new database
+                    Assert.Empty(list.OrderListPresenter.ItemList);
+                    bool cancel;
+                    toolView.CloseTool(false, out cancel);
+                    Assert.False(cancel);
+                }
+            }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void BatchPriceEditAppliesItsFormulasWithTheSiteRate()
+        {
+            _config["PddCatch/ExchangeRate/MY"] = "0.6";
+            IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+            Sp_pddItem item = new Sp_pddItem();
+            item.ShopId = 5;
+            item.Market_price = "100";
+            item.minSinglePrice = "10";
+            item.maxSinglePrice = "20";
+            item = presenter.Insert(item);
+            Sp_sku sku = new Sp_sku();
+            sku.Itemid = item.Id;
+            sku.Price = "10";
+            presenter.InsertSkuList(new List<Sp_sku> { sku });
+            IList<Sp_sku> skus = presenter.getSkuByItemId(item.Id);
+
+            using (Shopee.ZhuliItem.View.BatchEditPriceView view = new Shopee.ZhuliItem.View.BatchEditPriceView())
+            {
+                view.Presenter = presenter;
+                view.Show();
+                typeof(Shopee.ZhuliItem.View.BatchEditPriceView).GetField("_itemList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(view, new List<Sp_pddItem> { presenter.GetSpItem(item.Id) });
+                typeof(Shopee.ZhuliItem.View.BatchEditPriceView).GetField("_skuList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(view, skus);
+                Field<System.Windows.Forms.RadioButton>(view, "rdoExpressionSingle").Checked = true;
+                Field<System.Windows.Forms.ComboBox>(view, "cmbSingle").SelectedValue = "*";
+                Field<System.Windows.Forms.Control>(view, "txtOpeRandSingle").Text = "2";
+                Field<System.Windows.Forms.RadioButton>(view, "rdoExpressionSold").Checked = true;
+                Field<System.Windows.Forms.ComboBox>(view, "cmbSold").SelectedValue = "+";
+                Field<System.Windows.Forms.Control>(view, "txtOpeRandSold").Text = "5";
+                object ok = Field<object>(view, "btnOk");
+                typeof(Shopee.ZhuliItem.View.BatchEditPriceView).GetMethod("btnOk_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { ok, EventArgs.Empty });
+            }
+
+            Sp_pddItem saved = presenter.GetSpItem(item.Id);
+            Assert.Equal(105m, decimal.Parse(saved.Market_price));
+            Assert.Equal(20m, decimal.Parse(saved.minSinglePrice));
+            Assert.Equal(40m, decimal.Parse(saved.maxSinglePrice));
+            Sp_sku savedSku = Assert.Single(presenter.getSkuByItemId(item.Id));
+            // 10 * 2 = 20; its selling price 20 * 0.6 (MY rate) = 12, then the sold formula + 5 = 17
+            Assert.Equal(20m, decimal.Parse(savedSku.Price));
+            Assert.Equal(17m, decimal.Parse(savedSku.Selling_price));
         }
 
         [Fact]
