@@ -4,7 +4,8 @@ using Renrafen.ToolBox.Common;
 namespace Renrafen.ToolBox.Register
 {
     /// <summary>
-    /// 注册各 service；有状态（后台线程、事件）的为单例
+    /// 注册各 service；有状态（后台线程、事件、已加载的程序集）的为单例。
+    /// 店铺 service 另按 ShopServiceTypeEnum 的名称注册（网店管理按平台取用）。
     /// </summary>
     public class ServiceRegister : IRegisterBase
     {
@@ -12,6 +13,7 @@ namespace Renrafen.ToolBox.Register
 
         public void AddRegister(ContainerBuilder builder)
         {
+            builder.RegisterType<Business.Service.PwdService>().As<Business.IService.IPwdService>();
             builder.RegisterType<Business.Service.Shop.ShopAlibabaService>().As<Business.IService.Shop.IShopAlibabaService>();
             builder.RegisterType<Business.Service.Shop.ShopTBService>().As<Business.IService.Shop.IShopTBService>();
             builder.RegisterType<Business.Service.ToolServer.Alibaba.APIAlibabaItemService>().As<Business.IService.ToolServer.Alibaba.IAPIAlibabaItemService>();
@@ -23,15 +25,23 @@ namespace Renrafen.ToolBox.Register
             builder.RegisterType<Business.Service.ToolServer.Taobao.APITaobaoWuliuNewService>().As<Business.IService.ToolServer.Taobao.IAPITaobaoWuliuNewService>();
             builder.RegisterType<Business.Service.ToolServer.Taobao.APITaobaoWuliuService>().As<IService.ToolServer.Taobao.IAPITaobaoWuliuService>();
             builder.RegisterType<Business.Service.ToolServer.Taobao.APITmallItemSizeMappingService>().As<Business.IService.ToolServer.Taobao.IAPITmallItemSizeMappingService>();
+            builder.RegisterType<Service.AssemblyLoaderService>().As<IService.IAssemblyLoaderService>().SingleInstance();
             builder.RegisterType<Service.ChargeService>().As<IService.IChargeService>();
             builder.RegisterType<Service.DownOrUpgradeToolService>().As<IService.IDownOrUpgradeToolService>().SingleInstance();
             builder.RegisterType<Service.ExceptionService>().As<IService.IExceptionService>();
             builder.RegisterType<Service.FindToolService>().As<IService.IFindToolService>();
+            builder.RegisterType<Service.MainService>().As<IService.IMainService>();
+            builder.RegisterType<Service.MsgGetService>().As<IService.IMsgGetService>().SingleInstance();
+            builder.RegisterType<Service.MsgService>().As<IService.IMsgService>();
+            builder.RegisterType<Service.ProgramService>().As<IService.IProgramService>();
             builder.RegisterType<Service.SelectPrdSortService>().As<IService.ISelectPrdSortService>();
             builder.RegisterType<Service.SelectShopSortsService>().As<IService.ISelectShopSortsService>();
             builder.RegisterType<Service.SetService>().As<IService.ISetService>();
             builder.RegisterType<Service.ShopSetService>().As<IService.IShopSetService>();
+            builder.RegisterType<Service.ShopTaobaoService>().As<IService.IShopTaobaoService>();
+            builder.RegisterType<Service.StartPageService>().As<IService.IStartPageService>();
             builder.RegisterType<Service.SysBaseDataService>().As<IService.ISysBaseDataService>().SingleInstance();
+            builder.RegisterType<Service.ToolBaseDataService>().As<IService.IToolBaseDataService>().SingleInstance();
             builder.RegisterType<Service.ToolServer.BaseDataService>().As<IService.ToolServer.IBaseDataService>();
             builder.RegisterType<Service.ToolServer.ConfigDataService>().As<IService.ToolServer.IConfigDataService>();
             builder.RegisterType<Service.ToolServer.ShopDataService>().As<IService.ToolServer.IShopDataService>();
@@ -44,11 +54,12 @@ namespace Renrafen.ToolBox.Register
             builder.RegisterType<Service.ToolServer.Taobao.APITaobaoTradeService>().As<IService.ToolServer.Taobao.IAPITaobaoTradeService>();
             builder.RegisterType<Service.UpdateDbService>().As<IService.IUpdateDbService>();
             builder.RegisterType<Service.UpgradeToolBoxService>().As<IService.IUpgradeToolBoxService>();
-            builder.RegisterType<Service.ProgramService>().As<IService.IProgramService>();
-            builder.RegisterType<Service.MainService>().As<IService.IMainService>();
-            builder.RegisterType<Service.MsgGetService>().As<IService.IMsgGetService>().SingleInstance();
-            builder.RegisterType<Service.AssemblyLoaderService>().As<IService.IAssemblyLoaderService>().SingleInstance();
-            builder.RegisterType<Service.ToolBaseDataService>().As<IService.IToolBaseDataService>().SingleInstance();
+            builder.RegisterType<Service.ViewToolService>().As<IService.IViewToolService>();
+
+            builder.RegisterType<Business.Service.Shop.ShopTBService>().Named<IService.IShopService>(IService.ShopServiceTypeEnum.ShopService_Taobao.ToString());
+            builder.RegisterType<Business.Service.Shop.ShopTBService>().Named<IService.IShopService>(IService.ShopServiceTypeEnum.ShopService_Tmall.ToString());
+            builder.RegisterType<Business.Service.Shop.ShopAlibabaService>().Named<IService.IShopService>(IService.ShopServiceTypeEnum.ShopService_Alibaba.ToString());
+            builder.RegisterType<Service.ShopTaobaoService>().Named<IService.IShopService>(IService.ShopServiceTypeEnum.ShopService_AuthCode.ToString());
         }
 
         #endregion
