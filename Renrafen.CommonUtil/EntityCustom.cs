@@ -62,6 +62,15 @@ namespace Renrafen.CommonUtil
             return DataConvert.ToString(this[fieldName]);
         }
 
+        /// <summary>
+        /// 字段的字符串值，没有该字段或值为空时为 null
+        /// </summary>
+        public string GetStringNull(string fieldName)
+        {
+            object value = this[fieldName];
+            return value == null || value == System.DBNull.Value ? null : value.ToString();
+        }
+
         public EntityCustom Clone()
         {
             EntityCustom obj = new EntityCustom(Name);

@@ -410,6 +410,15 @@ namespace Renrafen.DataUtil
         }
 
         /// <summary>
+        /// 按给定的 id 更新实体
+        /// </summary>
+        public T UpdateByKey<T>(T entity, int key) where T : BaseEntity
+        {
+            entity.EntityCustom.SetValue(KeyName, key);
+            return UpdateByKey(entity);
+        }
+
+        /// <summary>
         /// id 已在表中时更新，否则插入
         /// </summary>
         public T InsertOrUpdateByKey<T>(T entity) where T : BaseEntity

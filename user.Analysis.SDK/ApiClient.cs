@@ -16,6 +16,15 @@ namespace user.Analysis.SDK
     {
         public static string ServerUrl { get; set; }
 
+        /// <summary>
+        /// 主程序以数字登录编号上报
+        /// </summary>
+        public static void UploadFunUse(string adminName, string adminPwd, int loginId, string funCode, string funName,
+            int useCount, string useType, DateTime useTime, bool isOk, out FunUseResponse response)
+        {
+            UploadFunUse(adminName, adminPwd, loginId.ToString(), funCode, funName, useCount, useType, useTime, isOk, out response);
+        }
+
         public static void UploadFunUse(string adminName, string adminPwd, string loginId, string funCode, string funName,
             int useCount, string useType, DateTime useTime, bool isOk, out FunUseResponse response)
         {

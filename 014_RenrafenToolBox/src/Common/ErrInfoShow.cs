@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Renrafen.ToolBox.ViewEntity;
 
 namespace Renrafen.ToolBox.Common

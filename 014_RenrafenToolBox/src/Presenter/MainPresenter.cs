@@ -1,4 +1,5 @@
 using System;
+using Autofac;
 using System.Diagnostics;
 using System.Management;
 using System.Windows.Forms;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Renrafen.ToolBox.Common;
+using Renrafen.CommonUtil;
 using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IView;
 using Renrafen.ToolBox.IService;

@@ -501,7 +501,7 @@ namespace Renrafen.ToolBox.Presenter.ToolServer
             string sessionKey = null;
             if (shop != null)
             {
-                Renrafen.ToolBox.Business.Service.ToolServer.Taobao.TopContext context = Renrafen.ToolBox.Service.ToolServer.Taobao.TopContexGetter.GetTopContext(shop, false, false);
+                Top.Api.TopContext context = Renrafen.ToolBox.Service.ToolServer.Taobao.TopContexGetter.GetTopContext(shop, false, false);
                 if (context != null)
                     sessionKey = context.SessionKey;
             }

@@ -7,7 +7,7 @@ namespace Renrafen.ToolBox.Business.IPresenter.Shop
     /// </summary>
     internal interface IShopAlibabaPresenter : Renrafen.ToolBox.IPresenter.IShopPresenter
     {
-        void OnSave(ViewEntity.ShopViewEntity viewEntity);
+        void OnSave(ToolBox.ViewEntity.ShopViewEntity viewEntity);
         DbEntity.Sys_shop GetShopBySysIdAndAcount(string acount);
     }
 }

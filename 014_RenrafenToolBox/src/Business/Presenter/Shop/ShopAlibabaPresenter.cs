@@ -50,7 +50,7 @@ namespace Renrafen.ToolBox.Business.Presenter.Shop
 
         public bool EditShop(DbEntity.Sys_shop shop)
         {
-            ViewEntity.ShopViewEntity viewEntity = new ViewEntity.ShopViewEntity();
+            ToolBox.ViewEntity.ShopViewEntity viewEntity = new ToolBox.ViewEntity.ShopViewEntity();
             viewEntity.Acount = shop.Username;
             viewEntity.AppKey = shop.Appkey;
             viewEntity.AppSecret = shop.Appsecret;
@@ -97,7 +97,7 @@ namespace Renrafen.ToolBox.Business.Presenter.Shop
         /// A null entity is ignored. A non-empty message from CheckShop means failure, and then
         /// nothing is written.
         /// </summary>
-        public void OnSave(ViewEntity.ShopViewEntity viewEntity)
+        public void OnSave(ToolBox.ViewEntity.ShopViewEntity viewEntity)
         {
             if (viewEntity == null)
             {

@@ -736,7 +736,7 @@ namespace Renrafen.ToolBox.Business.IService.ToolServer.Shopee
 
                 if (jvt != null)
                 {
-                    shop.R2_expires_in = Taobao.TaobaoTime.AddSeconds(DataConvert.ToDouble(DataConvert.ToInt(jvt.Value)));
+                    shop.R2_expires_in = Tool.ToolServer.Taobao.TaobaoTime.AddSeconds(DataConvert.ToDouble(DataConvert.ToInt(jvt.Value)));
                 }
 
                 JValue jvf = (JValue)jobj["refresh_token"];

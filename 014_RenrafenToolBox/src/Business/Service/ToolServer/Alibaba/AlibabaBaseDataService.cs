@@ -12,7 +12,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.Alibaba
         /// <summary>
         /// 店铺数据操作接口
         /// </summary>
-        private IDao.ToolServer.IShopDataDao _shopDataDao = null;
+        private ToolBox.IDao.ToolServer.IShopDataDao _shopDataDao = null;
 
         /// <summary>
         /// 阿里巴巴店基础设置同步类构造方法
@@ -21,7 +21,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.Alibaba
         {
             // The DAO is resolved once, when the static singleton is created. Every call therefore
             // shares this one instance.
-            _shopDataDao = Common.ObjectGetter.GetDao<IDao.ToolServer.IShopDataDao>();
+            _shopDataDao = Common.ObjectGetter.GetDao<ToolBox.IDao.ToolServer.IShopDataDao>();
         }
 
         /// <summary>

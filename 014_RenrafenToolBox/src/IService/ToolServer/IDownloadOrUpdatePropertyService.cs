@@ -1,4 +1,4 @@
-namespace Renrafen.ToolBox.IService
+namespace Renrafen.ToolBox.IService.ToolServer
 {
     /// <summary>
     /// 下载或更新类目属性
