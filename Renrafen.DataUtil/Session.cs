@@ -410,7 +410,7 @@ namespace Renrafen.DataUtil
         }
 
         /// <summary>
-        /// 按给定的 id 更新实体
+        /// 按给定 id 更新实体中已设置的其它列
         /// </summary>
         public T UpdateByKey<T>(T entity, int key) where T : BaseEntity
         {
