@@ -31,6 +31,15 @@ namespace Renrafen.ToolBox.Register
             builder.RegisterType<Service.SelectShopSortsService>().As<IService.ISelectShopSortsService>();
             builder.RegisterType<Service.SetService>().As<IService.ISetService>();
             builder.RegisterType<Service.ShopSetService>().As<IService.IShopSetService>();
+            builder.RegisterType<Service.MsgService>().As<IService.IMsgService>();
+            builder.RegisterType<Business.Service.PwdService>().As<Business.IService.IPwdService>();
+            builder.RegisterType<Service.ViewToolService>().As<IService.IViewToolService>();
+            builder.RegisterType<Service.StartPageService>().As<IService.IStartPageService>();
+            // 按 ShopServiceTypeEnum 的名称注册各平台的网店检查，ShopSetPresenter 以网店的 sysId 取出
+            builder.RegisterType<Service.ShopTaobaoService>().As<IService.IShopTaobaoService>().Named<IService.IShopService>(IService.ShopServiceTypeEnum.ShopService_AuthCode.ToString());
+            builder.RegisterType<Business.Service.Shop.ShopTBService>().Named<IService.IShopService>(IService.ShopServiceTypeEnum.ShopService_Taobao.ToString());
+            builder.RegisterType<Business.Service.Shop.ShopTBService>().Named<IService.IShopService>(IService.ShopServiceTypeEnum.ShopService_Tmall.ToString());
+            builder.RegisterType<Business.Service.Shop.ShopAlibabaService>().Named<IService.IShopService>(IService.ShopServiceTypeEnum.ShopService_Alibaba.ToString());
             builder.RegisterType<Service.SysBaseDataService>().As<IService.ISysBaseDataService>().SingleInstance();
             builder.RegisterType<Service.ToolServer.BaseDataService>().As<IService.ToolServer.IBaseDataService>();
             builder.RegisterType<Service.ToolServer.ConfigDataService>().As<IService.ToolServer.IConfigDataService>();
