@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Collection("ToolServer")]
     public class ToolServerTests
     {
         class TestToolView : ToolViewBase

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using Autofac;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.ToolBox;
+using Renrafen.ToolBox.Business.IPresenter;
+using Renrafen.ToolBox.Business.IPresenter.Shop;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.IDao;
+using Renrafen.ToolBox.IPresenter;
+using Renrafen.ToolBox.IService;
+using Renrafen.ToolBox.Tool;
+using Renrafen.ToolBox.ViewEntity;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The host's dialogs through their presenters and services, on the host's own container and
+    /// local database (created from the shipped schema on first open).
+    /// </summary>
+    [Collection("ToolServer")]
+    public class HostDialogTests
+    {
+        private static readonly object _lock = new object();
+
+        public HostDialogTests()
+        {
+            lock (_lock)
+            {
+                if (ObjectGetter.Container != null && ToolServer.ShopData != null)
+                {
+                    return;
+                }
+                ObjectGetter.Container = Program.BuildContainer();
+                ObjectGetter.GetDao<IUpdateDbDao>().UpdateDb(new List<string>(), new Dictionary<string, bool>());
+                IContainer c = ObjectGetter.Container;
+                ToolServer.Initial(c.Resolve<IBaseData>(), c.Resolve<IProductData>(), c.Resolve<IShopData>(), c.Resolve<IConfigData>(),
+                    c.Resolve<ISysData>(), c.Resolve<IAPITaobao>(), c.Resolve<IRenrafenData>(), c.Resolve<IAPIPDD>(), c.Resolve<IAPIShopee>());
+                CurrentLoginUser.UserName = "b9-test";
+            }
+        }
+
+        private static Session Db()
+        {
+            return new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
+        }
+
+        [Fact]
+        public void ShopAddedEditedAndDeletedLandInSysShop()
+        {
+            string shopeeShopId = Guid.NewGuid().ToString("N").Substring(0, 9);
+            ShopViewEntity shop = new ShopViewEntity();
+            shop.SysId = 26;
+            shop.ShopName = "店" + shopeeShopId;
+            shop.Acount = "acc" + shopeeShopId;
+            shop.AppKey = shopeeShopId;
+            shop.UseApi = 100;
+            shop.Access_token_shop = "access";
+            shop.Refresh_token_shop = "refresh";
+            shop.IsLast = true;
+
+            IShopAuthCodePresenter presenter = ObjectGetter.GetPresenter<IShopAuthCodePresenter>();
+            presenter.OnSave(shop);
+            Sys_shop saved = Db().GetFristEntityByWhere<Sys_shop>("appkey={0}", shopeeShopId);
+            Assert.Equal(shop.ShopName, saved.Name);
+            Assert.Equal(26, saved.Sysid);
+            Assert.Equal("access", saved.Access_token_shop);
+
+            shop.ShopId = saved.Id;
+            shop.ShopName = "改" + shopeeShopId;
+            presenter.OnSave(shop);
+            IList<Sys_shop> rows = Db().GetEntityListByWhere<Sys_shop>("appkey={0}", shopeeShopId);
+            Assert.Single(rows);
+            Assert.Equal("改" + shopeeShopId, rows[0].Name);
+
+            // 没有授权信息的网店不保存
+            ShopViewEntity noAuth = new ShopViewEntity();
+            noAuth.SysId = 26;
+            noAuth.ShopName = "无授权" + shopeeShopId;
+            noAuth.Acount = "无授权" + shopeeShopId;
+            noAuth.IsLast = true;
+            presenter.OnSave(noAuth);
+            Assert.Null(Db().GetFristEntityByWhere<Sys_shop>("name={0}", noAuth.ShopName));
+
+            ObjectGetter.GetPresenter<IShopSetPresenter>().DelShop(saved.Id);
+            Assert.Equal(1, Db().GetEntityByKey<Sys_shop>(saved.Id).Isdelete);
+        }
+
+        [Fact]
+        public void PasswordChangeChecksTheNewPasswordsAndStoresTheNewOne()
+        {
+            Sys_user user = Db().GetFristEntityByWhere<Sys_user>("1=1");
+            if (user == null)
+            {
+                user = new Sys_user();
+                user.Username = CurrentLoginUser.UserName;
+                user = Db().Insert(user);
+            }
+            user.Password = RijndaelCrypt.EncryptTo("old");
+            Db().UpdateByKey(user);
+
+            IPwdPresenter presenter = ObjectGetter.GetPresenter<IPwdPresenter>();
+            string msg;
+            Assert.False(presenter.OnSave("old", "new1", "new2", out msg));
+            Assert.Equal("两次输入的新密码不一致", msg);
+            Assert.False(presenter.OnSave("wrong", "new", "new", out msg));
+            Assert.Equal("old", RijndaelCrypt.DecryptTo(Db().GetEntityByKey<Sys_user>(user.Id).Password));
+
+            Assert.True(presenter.OnSave("old", "new", "new", out msg));
+            Assert.Equal("new", RijndaelCrypt.DecryptTo(Db().GetEntityByKey<Sys_user>(user.Id).Password));
+        }
+
+        [Fact]
+        public void ReadMessageIsMarkedReadAndMovesToHistory()
+        {
+            string title = "msg " + Guid.NewGuid().ToString("N");
+            Sys_msg msg = new Sys_msg();
+            msg.Title = title;
+            msg.Content = "content";
+            msg.Receiver = CurrentLoginUser.UserName;
+            msg.CrtDate = DateTime.Now;
+            msg.IsRead = 0;
+            ObjectGetter.GetDao<IMsgDao>().InsertOrUpdateMsg(msg);
+            msg = Db().GetFristEntityByWhere<Sys_msg>("title={0}", title);
+
+            IMsgService service = ObjectGetter.GetService<IMsgService>();
+            Assert.Contains(service.GetLatestMsg(), m => m.Msg.Title == title && !m.IsRead);
+
+            ObjectGetter.GetPresenter<IMsgPresenter>().OnReadMsg(msg);
+
+            Assert.Equal(1, Db().GetEntityByKey<Sys_msg>(msg.Id).IsRead);
+            Assert.Equal(1, Db().GetCount<Sys_msgRead>("msgid={0}", msg.Id));
+            Assert.DoesNotContain(service.GetLatestMsg(), m => m.Msg.Title == title);
+            Assert.Contains(service.GetHistotyMsg(), m => m.Msg.Title == title && m.IsRead);
+        }
+
+        [Fact]
+        public void ChargeCheckAsksToPayWhenNoShopHasOrderedAndTheUserIsNotListed()
+        {
+            // 白名单请求经代理到本机，答“不在名单中”
+            using (LocalServer server = new LocalServer((req, body) => "false"))
+            {
+                IWebProxy proxy = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy(server.Url, true);
+                try
+                {
+                    IChargePresenter presenter = ObjectGetter.GetPresenter<IChargePresenter>();
+                    Assert.True(presenter.NeedOrderHighVer("XPSP", "虾皮商品管理", false));
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxy;
+                }
+            }
+        }
+    }
+}
