@@ -299,7 +299,7 @@ namespace Shopee.ZhuliItem.Presenter
 
         #region 类目
         /// <summary>
-        /// 从虾皮取店铺所在站点的类目存到本地；isDel 为 1 时先清掉该站点的类目
+        /// 从虾皮取店铺所在站点的类目，换掉本地该站点的类目；isDel 为 0 时本地已有类目就不再取
         /// </summary>
         public void RefreshCate(string siteNo, int shopId, int isDel)
         {
@@ -335,7 +335,7 @@ namespace Shopee.ZhuliItem.Presenter
                 item.modifyTime = DateTime.Now;
                 list.Add(item);
             }
-            _service.GetCategory(list, isDel == 0 ? 1 : isDel, siteNo, shopType);
+            _service.GetCategory(list, 1, siteNo, shopType);
         }
 
         public IList<Sp_pddCategory> getCategoryItemByParentKey(int parentKey, string siteNo, int shopType)
