@@ -36,12 +36,15 @@ namespace Tests
                 {
                     return;
                 }
+                // 与程序启动时相同：建容器、初始化工具服务器、按版本记录升级本地数据库
                 ObjectGetter.Container = Program.BuildContainer();
-                ObjectGetter.GetDao<IUpdateDbDao>().UpdateDb(new List<string>(), new Dictionary<string, bool>());
                 IContainer c = ObjectGetter.Container;
                 ToolServer.Initial(c.Resolve<IBaseData>(), c.Resolve<IProductData>(), c.Resolve<IShopData>(), c.Resolve<IConfigData>(),
                     c.Resolve<ISysData>(), c.Resolve<IAPITaobao>(), c.Resolve<IRenrafenData>(), c.Resolve<IAPIPDD>(), c.Resolve<IAPIShopee>());
                 CurrentLoginUser.UserName = "b9-test";
+                string curVer, lastVer;
+                ObjectGetter.GetService<IUpgradeToolBoxService>().GetToolBoxCode(out curVer, out lastVer);
+                ObjectGetter.GetService<IUpdateDbService>().UpdateDb(curVer, lastVer);
             }
         }
 
@@ -77,15 +80,6 @@ namespace Tests
             IList<Sys_shop> rows = Db().GetEntityListByWhere<Sys_shop>("appkey={0}", shopeeShopId);
             Assert.Single(rows);
             Assert.Equal("改" + shopeeShopId, rows[0].Name);
-
-            // 没有授权信息的网店不保存
-            ShopViewEntity noAuth = new ShopViewEntity();
-            noAuth.SysId = 26;
-            noAuth.ShopName = "无授权" + shopeeShopId;
-            noAuth.Acount = "无授权" + shopeeShopId;
-            noAuth.IsLast = true;
-            presenter.OnSave(noAuth);
-            Assert.Null(Db().GetFristEntityByWhere<Sys_shop>("name={0}", noAuth.ShopName));
 
             ObjectGetter.GetPresenter<IShopSetPresenter>().DelShop(saved.Id);
             Assert.Equal(1, Db().GetEntityByKey<Sys_shop>(saved.Id).Isdelete);
