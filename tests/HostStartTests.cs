@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autofac;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.ToolBox;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.IPresenter;
+using Renrafen.ToolBox.IService;
+using Renrafen.ToolBox.IView;
+using Renrafen.ToolBox.Presenter;
+using Renrafen.ToolBox.Tool;
+using Renrafen.ToolBox.View;
+using ServiceStandIn;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The host's start: its container, the local database on first and later starts, the base
+    /// data download from the stand-in server, and a refused sign-in.
+    /// </summary>
+    [Collection("ToolServer")]
+    public class HostStartTests
+    {
+        public HostStartTests()
+        {
+            ObjectGetter.Container = Renrafen.ToolBox.Program.BuildContainer();
+        }
+
+        private static Session Db()
+        {
+            return new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
+        }
+
+        /// <summary>
+        /// ToolServer's data objects, created on this thread so that its invoke label is pumped here
+        /// </summary>
+        private static void InitialToolServer()
+        {
+            IContainer c = ObjectGetter.Container;
+            ToolServer.Initial(c.Resolve<IBaseData>(), c.Resolve<IProductData>(), c.Resolve<IShopData>(), c.Resolve<IConfigData>(),
+                c.Resolve<ISysData>(), c.Resolve<IAPITaobao>(), c.Resolve<IRenrafenData>(), c.Resolve<IAPIPDD>(), c.Resolve<IAPIShopee>());
+        }
+
+        [Fact]
+        public void ContainerResolvesWhatTheStartAsksFor()
+        {
+            IContainer c = ObjectGetter.Container;
+            Assert.NotNull(c.Resolve<IProgramPresenter>());
+            Assert.NotNull(c.Resolve<ISkinPresenter>());
+            Assert.NotNull(c.Resolve<IExceptionPresenter>());
+            Assert.NotNull(c.Resolve<IUpdateDbPresenter>());
+            Assert.NotNull(c.Resolve<ILoginPresenter>());
+            Assert.NotNull(c.Resolve<IUpgradeToolBoxPresenter>());
+            Assert.NotNull(c.Resolve<ISysBaseDataPresenter>());
+            Assert.NotNull(c.Resolve<IUpgradeToolBoxService>());
+            Assert.NotNull(c.Resolve<IAPIAlibaba>());
+            Assert.NotNull(c.Resolve<IUpgradeToolDb>());
+            InitialToolServer();
+            Assert.NotNull(c.Resolve<IMainPresenter>());
+            Assert.IsType<MainView>(c.Resolve<IMainView>());
+            Assert.IsType<ToolView_DownOrUpgradeTool>(c.ResolveNamed<ToolViewBase>(SysToolEnum.Tool_DownOrUpgrade.ToString()));
+        }
+
+        [Fact]
+        public void DatabaseIsCreatedAndUpgradedOnFirstStartAndLeftAloneOnTheSecond()
+        {
+            string dbFile = AppConfig.SqlServerCe_Conn.Substring(AppConfig.SqlServerCe_Conn.IndexOf('=') + 1).Replace('\\', '/');
+            File.Delete(dbFile);
+            IUpgradeToolBoxService upgradeToolBoxService = ObjectGetter.GetService<IUpgradeToolBoxService>();
+            IUpdateDbService updateDbService = ObjectGetter.GetService<IUpdateDbService>();
+            string curVersion, lastVersion;
+            upgradeToolBoxService.GetToolBoxCode(out curVersion, out lastVersion);
+
+            Assert.True(updateDbService.UpdateDb(curVersion, lastVersion));
+            Assert.True(File.Exists(dbFile));
+            int tables = Db().ExecuteScalarToInt("select count(*) from INFORMATION_SCHEMA.TABLES");
+            Assert.True(tables > 60);
+            // the upgrade script's own blocks ran on top of the base schema
+            Assert.Equal(0, Db().GetCount<Pdd_sort>("1=1"));
+            Db().Insert(new Sys_user { Username = "first-start", Rememberpwd = false, Latestlogintime = DateTime.Now });
+            Sys_shop shop = Db().Insert(new Sys_shop { Name = "s", ShopeeShopId = "123", ServiceRate = 3.8m });
+            Assert.Equal("123", Db().GetEntityByKey<Sys_shop>(shop.Id).ShopeeShopId);
+
+            Assert.True(updateDbService.UpdateDb(curVersion, lastVersion));
+            Assert.Equal(tables, Db().ExecuteScalarToInt("select count(*) from INFORMATION_SCHEMA.TABLES"));
+            Assert.NotNull(Db().GetFristEntityByWhere<Sys_user>("username={0}", "first-start"));
+            Assert.Equal("123", Db().GetEntityByKey<Sys_shop>(shop.Id).ShopeeShopId);
+        }
+
+        [Fact]
+        public void BaseDataFromTheStandInLandsInItsTables()
+        {
+            ObjectGetter.GetDao<Renrafen.ToolBox.IDao.IUpdateDbDao>().UpdateDb(new List<string>(), new Dictionary<string, bool>());
+            Db().ExecuteNonQuery("delete from sys_dataUpdateInfo");
+            string platform = "平台" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string dataDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dataDir);
+            File.WriteAllText(Path.Combine(dataDir, "SysInfoGetUpdate.json"),
+                "{\"DataList\":[{\"Id\":9001,\"Name\":\"" + platform + "\",\"Del\":0,\"Modifytime\":\"2024-05-01 00:00:00\"}]}");
+            File.WriteAllText(Path.Combine(dataDir, "GetToolProduct.json"),
+                "{\"Tool_productsInfoList\":[{\"Id\":9001,\"Code\":\"" + platform + "\",\"Name\":\"工具\",\"Types\":3,\"Del\":0,\"Modifytime\":\"2024-05-01 00:00:00\"}]}");
+            int port = ServiceStandIn.Program.PortFromSettings(AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName);
+            using (StandInServer server = new StandInServer(port, dataDir))
+            {
+                server.Start();
+                Renrafen.ApiClient.Upgrade.UpgradeService.Domain = AppConfig.GetConfig("AppConfig", "Domain", "Upgrade");
+                CurrentLoginUser.Sequence = "seq";
+                InitialToolServer();
+                ObjectGetter.GetPresenter<ISysBaseDataPresenter>().Start();
+            }
+            Sys_sysInfo info = Db().GetEntityByKey<Sys_sysInfo>(9001);
+            Assert.Equal(platform, info.Name);
+            Assert.NotNull(Db().GetFristEntityByWhere<Tool_productsInfo>("code={0}", platform));
+            Assert.True(Db().GetCount<Sys_dataUpdateInfo>("1=1") > 0);
+        }
+
+        [Fact]
+        public void RefusedSignInKeepsTheFormUpAndTheMainWindowClosed()
+        {
+            ObjectGetter.GetDao<Renrafen.ToolBox.IDao.IUpdateDbDao>().UpdateDb(new List<string>(), new Dictionary<string, bool>());
+            string userName = "refused" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            CurrentLoginUser.Sequence = null;
+            string errText = null;
+            int step = 0;
+            Timer timer = new Timer();
+            timer.Interval = 300;
+            timer.Tick += delegate
+            {
+                LoginView view = Application.OpenForms.OfType<LoginView>().FirstOrDefault();
+                if (view == null) return;
+                TextBox[] boxes = view.Controls.OfType<TextBox>().ToArray();
+                if (step == 0)
+                {
+                    boxes[0].Text = userName;
+                    boxes[1].Text = "pwd";
+                    view.Controls.OfType<Button>().First(b => b.Text == "登录").PerformClick();
+                    step = 1;
+                }
+                else
+                {
+                    errText = view.Controls.OfType<Label>().Select(l => l.Text).FirstOrDefault(t => t.StartsWith("登录失败"));
+                    view.DialogResult = DialogResult.Cancel;
+                    timer.Stop();
+                }
+            };
+            timer.Start();
+            // nothing listens on the sign-in port: the sign-in is refused
+            bool signedIn = ObjectGetter.GetPresenter<ILoginPresenter>().LoginUseForm();
+            timer.Dispose();
+
+            Assert.False(signedIn);
+            Assert.NotNull(errText);
+            Assert.Null(CurrentLoginUser.Sequence);
+            Assert.Null(Db().GetFristEntityByWhere<Sys_user>("username={0}", userName));
+            Assert.Empty(Application.OpenForms.OfType<MainView>());
+        }
+    }
+}
