@@ -21,11 +21,46 @@ namespace Shopee.ZhuliItem.Common
             WindowsKey = 8
         }
 
-        [DllImport("user32.dll", SetLastError = true)]
-        public static extern bool RegisterHotKey(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk);
+        [DllImport("user32.dll", EntryPoint = "RegisterHotKey", SetLastError = true)]
+        private static extern bool RegisterHotKeyNative(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk);
 
-        [DllImport("user32.dll", SetLastError = true)]
-        public static extern bool UnregisterHotKey(IntPtr hWnd, int id);
+        [DllImport("user32.dll", EntryPoint = "UnregisterHotKey", SetLastError = true)]
+        private static extern bool UnregisterHotKeyNative(IntPtr hWnd, int id);
+
+        /// <summary>
+        /// 注册全局热键；系统没有 user32（如 Mono 下的 Linux）时不注册，返回 false
+        /// </summary>
+        public static bool RegisterHotKey(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk)
+        {
+            try
+            {
+                return RegisterHotKeyNative(hWnd, id, fsModifiers, vk);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                return false;
+            }
+            catch (DllNotFoundException)
+            {
+                return false;
+            }
+        }
+
+        public static bool UnregisterHotKey(IntPtr hWnd, int id)
+        {
+            try
+            {
+                return UnregisterHotKeyNative(hWnd, id);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                return false;
+            }
+            catch (DllNotFoundException)
+            {
+                return false;
+            }
+        }
 
         /// <summary>
         /// 下拉框只能选择，不能输入

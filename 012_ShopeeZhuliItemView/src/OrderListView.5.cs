@@ -80,6 +80,7 @@ namespace Shopee.ZhuliItem.View
             this.lblPageMessage.Text = "第" + _currPage + "/" + _countPage + "页，共" + _totalCount + "条";
             this.btnPrev.Enabled = _currPage > 1;
             this.btnNext.Enabled = _currPage < _countPage;
+            dgvOrderList_SelectionChanged(null, null);
         }
 
         /// <summary>
