@@ -22,19 +22,19 @@ namespace Shopee.ZhuliItem.Common
         }
 
         [DllImport("user32.dll", EntryPoint = "RegisterHotKey", SetLastError = true)]
-        private static extern bool RegisterHotKeyNative(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk);
+        private static extern bool NativeRegisterHotKey(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk);
 
         [DllImport("user32.dll", EntryPoint = "UnregisterHotKey", SetLastError = true)]
-        private static extern bool UnregisterHotKeyNative(IntPtr hWnd, int id);
+        private static extern bool NativeUnregisterHotKey(IntPtr hWnd, int id);
 
         /// <summary>
-        /// 注册全局热键；系统没有 user32（如 Mono 下的 Linux）时不注册，返回 false
+        /// 注册系统热键（Windows）；没有系统热键的平台（如 Mono）上不注册，返回 false
         /// </summary>
         public static bool RegisterHotKey(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk)
         {
             try
             {
-                return RegisterHotKeyNative(hWnd, id, fsModifiers, vk);
+                return NativeRegisterHotKey(hWnd, id, fsModifiers, vk);
             }
             catch (EntryPointNotFoundException)
             {
@@ -50,7 +50,7 @@ namespace Shopee.ZhuliItem.Common
         {
             try
             {
-                return UnregisterHotKeyNative(hWnd, id);
+                return NativeUnregisterHotKey(hWnd, id);
             }
             catch (EntryPointNotFoundException)
             {
