@@ -17,6 +17,10 @@ using Shopee.ZhuliItem.Presenter;
 using Shopee.ZhuliItem.Register;
 using Xunit;
 
+// The program's statics (ToolServer, CommonData, ObjectGetter) are shared by every test class, so
+// the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
@@ -51,6 +55,9 @@ namespace Tests
         private readonly string _dir;
         private readonly IContainer _container;
         private readonly Dictionary<string, string> _config = new Dictionary<string, string>();
+        private readonly IContainer _oldContainer = ObjectGetter.Container;
+        private readonly IShopData _oldShopData = ToolServer.ShopData;
+        private readonly IConfigData _oldConfigData = ToolServer.ConfigData;
 
         public ShopeeZhuliItemPresenterTests()
         {
@@ -76,14 +83,19 @@ namespace Tests
             {
                 { "GetShopsBySys", a => new List<Sys_shop>() },
                 { "GetShops", a => new List<Sys_shop>() },
+                { "GetShopById", a => { Sys_shop shop = new Sys_shop(); shop.Id = (int)a[0]; shop.Region = "MY"; return shop; } },
             });
-            ToolServer.Initial(null, null, shops, config, null, null, null, null, null);
+            ToolServer.ShopData = shops;
+            ToolServer.ConfigData = config;
             APIRequest.Category2Txt("MultiShop", "");
         }
 
         public void Dispose()
         {
             APIRequest.Category2Txt("MultiShop", "");
+            ObjectGetter.Container = _oldContainer;
+            ToolServer.ShopData = _oldShopData;
+            ToolServer.ConfigData = _oldConfigData;
             _container.Dispose();
             try { Directory.Delete(_dir, true); } catch { }
         }
@@ -228,6 +240,54 @@ namespace Tests
                     Assert.False(cancel);
                 }
             }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void BatchPriceEditAppliesItsFormulasWithTheSiteRate()
+        {
+            _config["PddCatch/ExchangeRate/MY"] = "0.6";
+            IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+            Sp_pddItem item = new Sp_pddItem();
+            item.ShopId = 5;
+            item.Market_price = "100";
+            item.minSinglePrice = "10";
+            item.maxSinglePrice = "20";
+            item = presenter.Insert(item);
+            Sp_sku sku = new Sp_sku();
+            sku.Itemid = item.Id;
+            sku.Price = "10";
+            presenter.InsertSkuList(new List<Sp_sku> { sku });
+            IList<Sp_sku> skus = presenter.getSkuByItemId(item.Id);
+
+            using (Shopee.ZhuliItem.View.BatchEditPriceView view = new Shopee.ZhuliItem.View.BatchEditPriceView())
+            {
+                view.Presenter = presenter;
+                view.Show();
+                typeof(Shopee.ZhuliItem.View.BatchEditPriceView).GetField("_itemList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(view, new List<Sp_pddItem> { presenter.GetSpItem(item.Id) });
+                typeof(Shopee.ZhuliItem.View.BatchEditPriceView).GetField("_skuList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(view, skus);
+                Field<System.Windows.Forms.RadioButton>(view, "rdoExpressionSingle").Checked = true;
+                Field<System.Windows.Forms.ComboBox>(view, "cmbSingle").SelectedValue = "*";
+                Field<System.Windows.Forms.Control>(view, "txtOpeRandSingle").Text = "2";
+                Field<System.Windows.Forms.RadioButton>(view, "rdoExpressionSold").Checked = true;
+                Field<System.Windows.Forms.ComboBox>(view, "cmbSold").SelectedValue = "+";
+                Field<System.Windows.Forms.Control>(view, "txtOpeRandSold").Text = "5";
+                object ok = Field<object>(view, "btnOk");
+                typeof(Shopee.ZhuliItem.View.BatchEditPriceView).GetMethod("btnOk_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { ok, EventArgs.Empty });
+            }
+
+            Sp_pddItem saved = presenter.GetSpItem(item.Id);
+            Assert.Equal(105m, decimal.Parse(saved.Market_price));
+            Assert.Equal(20m, decimal.Parse(saved.minSinglePrice));
+            Assert.Equal(40m, decimal.Parse(saved.maxSinglePrice));
+            Sp_sku savedSku = Assert.Single(presenter.getSkuByItemId(item.Id));
+            // 10 * 2 = 20; its selling price 20 * 0.6 (MY rate) = 12, then the sold formula + 5 = 17
+            Assert.Equal(20m, decimal.Parse(savedSku.Price));
+            Assert.Equal(17m, decimal.Parse(savedSku.Selling_price));
         }
 
         [Fact]
