@@ -291,6 +291,36 @@ namespace Tests
         }
 
         [Fact]
+        public void CategoriesAreRefreshedFromShopeeIntoTheSiteTree()
+        {
+            string categories = "{\"response\":{\"category_list\":["
+                + "{\"category_id\":100,\"parent_category_id\":0,\"original_category_name\":\"Women Clothes\",\"display_category_name\":\"女装\",\"has_children\":true},"
+                + "{\"category_id\":101,\"parent_category_id\":100,\"original_category_name\":\"Dresses\",\"display_category_name\":\"连衣裙\",\"has_children\":false}]}}";
+            string file = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "AppConfig.xml";
+            using (LocalServer server = new LocalServer((r, b) => categories))
+            {
+                File.WriteAllText(file, "<config><Tool><Shopee><ServerUrl>" + server.Url.TrimEnd('/') + "</ServerUrl></Shopee></Tool></config>");
+                try
+                {
+                    IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+                    presenter.RefreshCate("MY", 5, 1);
+                    Assert.Contains("/api/v2/product/get_category", server.Urls[0]);
+                    Sp_pddCategory top = Assert.Single(presenter.getCategoryItemByParentKey(0, "MY", 0));
+                    Assert.Equal("女装", top.name);
+                    Assert.True(top.hasChildren);
+                    Assert.Equal("连衣裙", Assert.Single(presenter.getCategoryItemByParentKey(100, "MY", 0)).name);
+                    // a second refresh replaces the site's categories rather than adding to them
+                    presenter.RefreshCate("MY", 5, 1);
+                    Assert.Single(presenter.getCategoryItemByParentKey(0, "MY", 0));
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            }
+        }
+
+        [Fact]
         public void PictureIsMarkedIntoTheMiddleOfAWhiteSquare()
         {
             string src = Path.Combine(_dir, "wide.png");

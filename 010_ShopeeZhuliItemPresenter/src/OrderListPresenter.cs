@@ -313,9 +313,20 @@ namespace Shopee.ZhuliItem.Presenter
             {
                 return;
             }
-            V2_Get_categoryRequest request = new V2_Get_categoryRequest();
-            request.language = "zh-hans";
-            V2_Get_categoryResponse response = GetClient(shop).Execute(request);
+            // 全球商品店铺取全球商品类目，其它店铺取店铺站点的类目
+            V2_Get_categoryResponse response;
+            if (shopType == 2)
+            {
+                V2_Get_categoryRequest request = new V2_Get_categoryRequest();
+                request.language = "zh-hans";
+                response = GetClient(shop).Execute(request);
+            }
+            else
+            {
+                V21_Get_categoryRequest request = new V21_Get_categoryRequest();
+                request.language = "zh-hans";
+                response = GetClient(shop).Execute(request);
+            }
             if (response == null || response.Response == null || response.Response.Category_list == null)
             {
                 return;
