@@ -58,6 +58,7 @@ namespace Tests
         private readonly IContainer _oldContainer = ObjectGetter.Container;
         private readonly IShopData _oldShopData = ToolServer.ShopData;
         private readonly IConfigData _oldConfigData = ToolServer.ConfigData;
+        private readonly IAPIShopee _oldShopee = ToolServer.Shopee;
 
         public ShopeeZhuliItemPresenterTests()
         {
@@ -96,6 +97,7 @@ namespace Tests
             ObjectGetter.Container = _oldContainer;
             ToolServer.ShopData = _oldShopData;
             ToolServer.ConfigData = _oldConfigData;
+            ToolServer.Shopee = _oldShopee;
             _container.Dispose();
             try { Directory.Delete(_dir, true); } catch { }
         }
@@ -296,28 +298,25 @@ namespace Tests
             string categories = "{\"response\":{\"category_list\":["
                 + "{\"category_id\":100,\"parent_category_id\":0,\"original_category_name\":\"Women Clothes\",\"display_category_name\":\"女装\",\"has_children\":true},"
                 + "{\"category_id\":101,\"parent_category_id\":100,\"original_category_name\":\"Dresses\",\"display_category_name\":\"连衣裙\",\"has_children\":false}]}}";
-            string file = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "AppConfig.xml";
-            using (LocalServer server = new LocalServer((r, b) => categories))
+            List<string> calls = new List<string>();
+            IAPIShopeeItem item = Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
             {
-                File.WriteAllText(file, "<config><Tool><Shopee><ServerUrl>" + server.Url.TrimEnd('/') + "</ServerUrl></Shopee></Tool></config>");
-                try
-                {
-                    IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
-                    presenter.RefreshCate("MY", 5, 1);
-                    Assert.Contains("/api/v2/product/get_category", server.Urls[0]);
-                    Sp_pddCategory top = Assert.Single(presenter.getCategoryItemByParentKey(0, "MY", 0));
-                    Assert.Equal("女装", top.name);
-                    Assert.True(top.hasChildren);
-                    Assert.Equal("连衣裙", Assert.Single(presenter.getCategoryItemByParentKey(100, "MY", 0)).name);
-                    // a second refresh replaces the site's categories rather than adding to them
-                    presenter.RefreshCate("MY", 5, 1);
-                    Assert.Single(presenter.getCategoryItemByParentKey(0, "MY", 0));
-                }
-                finally
-                {
-                    File.Delete(file);
-                }
-            }
+                { "V21_Get_category", a => { calls.Add("V21_Get_category " + a[1]); return Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.V2_Get_categoryResponse>(categories); } },
+            });
+            ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => item } });
+            IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+            presenter.RefreshCate("MY", 5, 1);
+            Assert.Equal(new[] { "V21_Get_category 5" }, calls.ToArray());
+            Sp_pddCategory top = Assert.Single(presenter.getCategoryItemByParentKey(0, "MY", 0));
+            Assert.Equal("女装", top.name);
+            Assert.True(top.hasChildren);
+            Assert.Equal("连衣裙", Assert.Single(presenter.getCategoryItemByParentKey(100, "MY", 0)).name);
+            // a second refresh replaces the site's categories rather than adding to them, and a
+            // refresh that may keep what is there asks nothing
+            presenter.RefreshCate("MY", 5, 1);
+            presenter.RefreshCate("MY", 5, 0);
+            Assert.Equal(2, calls.Count);
+            Assert.Single(presenter.getCategoryItemByParentKey(0, "MY", 0));
         }
 
         [Fact]

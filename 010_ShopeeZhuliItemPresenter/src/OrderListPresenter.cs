@@ -260,7 +260,7 @@ namespace Shopee.ZhuliItem.Presenter
         {
             string siteNo = APIRequest.GetShopSiteNo(shop);
             int shopeeShopId = DataConvert.ToInt(APIRequest.GetShopAppkey(shop));
-            GetLogisticsResponse response = GetClient(shop).Execute(new GetLogisticsRequest());
+            GetLogisticsResponse response = ToolServer.Shopee.Item.GetLogistics(new GetLogisticsRequest(), shop.Id);
             IList<Pdd_template> list = new List<Pdd_template>();
             if (response != null && response.logistics != null)
             {
@@ -319,13 +319,13 @@ namespace Shopee.ZhuliItem.Presenter
             {
                 V2_Get_categoryRequest request = new V2_Get_categoryRequest();
                 request.language = "zh-hans";
-                response = GetClient(shop).Execute(request);
+                response = ToolServer.Shopee.Item.V2_Get_category(request, shop.Id);
             }
             else
             {
                 V21_Get_categoryRequest request = new V21_Get_categoryRequest();
                 request.language = "zh-hans";
-                response = GetClient(shop).Execute(request);
+                response = ToolServer.Shopee.Item.V21_Get_category(request, shop.Id);
             }
             if (response == null || response.Response == null || response.Response.Category_list == null)
             {
@@ -391,45 +391,35 @@ namespace Shopee.ZhuliItem.Presenter
         }
         #endregion
 
-        #region 虾皮接口
-        private static ShopeeClient GetClient(Sys_shop shop)
-        {
-            return new ShopeeClient(ConfigShopee.ServerUrl, ConfigShopee.AppKey, ConfigShopee.AppSecret, APIRequest.GetShopAppkey(shop), shop == null ? "" : shop.Access_token_shop);
-        }
-
-        private static ShopeeClient GetClient(int shopId)
-        {
-            return GetClient(ToolServer.ShopData.GetShopById(shopId));
-        }
-
+        #region 虾皮接口（经宿主的 ToolServer.Shopee，按店铺取授权）
         public V2_Get_attributesResponse V2_Get_attributes(int shopId, int categoryId, string language)
         {
             V2_Get_attributesRequest request = new V2_Get_attributesRequest();
             request.category_id = categoryId;
             request.language = language;
-            return GetClient(shopId).Execute(request);
+            return ToolServer.Shopee.Item.V2_Get_attributes(request, shopId);
         }
 
         public V2_Get_attributesResponse V21_Get_attributes(V21_Get_attributesRequest request, int shopId)
         {
-            return GetClient(shopId).Execute(request);
+            return ToolServer.Shopee.Item.V21_Get_attributes(request, shopId);
         }
 
         public V2_Get_global_item_limitResponse V2_Get_global_item_limit(int shopId)
         {
-            return GetClient(shopId).Execute(new V2_Get_global_item_limitRequest());
+            return ToolServer.Shopee.Item.V2_Get_global_item_limit(new V2_Get_global_item_limitRequest(), shopId);
         }
 
         public V21_Get_item_limitResponse V21_Get_item_limit(int shopId)
         {
-            return GetClient(shopId).Execute(new V21_Get_item_limitRequest());
+            return ToolServer.Shopee.Item.V21_Get_item_limit(new V21_Get_item_limitRequest(), shopId);
         }
 
         public V2_Get_dts_limitResponse V2_Get_dts_limit(int shopId, int categoryId)
         {
             V2_Get_dts_limitRequest request = new V2_Get_dts_limitRequest();
             request.category_id = categoryId;
-            return GetClient(shopId).Execute(request);
+            return ToolServer.Shopee.Item.V2_Get_dts_limit(request, shopId);
         }
 
         public V2_Get_brand_listResponse V2_Get_brand_list(int shopId, int categoryId, int status)
@@ -440,14 +430,14 @@ namespace Shopee.ZhuliItem.Presenter
             request.offset = 0;
             request.page_size = 100;
             request.language = "zh-hans";
-            return GetClient(shopId).Execute(request);
+            return ToolServer.Shopee.Item.V2_Get_brand_list(request, shopId);
         }
 
         public V2_Support_size_chartResponse V2_Support_size_chart(int shopId, int categoryId)
         {
             V2_Support_size_chartRequest request = new V2_Support_size_chartRequest();
             request.category_id = categoryId;
-            return GetClient(shopId).Execute(request);
+            return ToolServer.Shopee.Item.V2_Support_size_chart(request, shopId);
         }
 
         /// <summary>
@@ -481,7 +471,7 @@ namespace Shopee.ZhuliItem.Presenter
         {
             V2_Upload_imageRequest request = new V2_Upload_imageRequest();
             request.image = path;
-            return GetClient(shopId).Execute(request, new string[] { path });
+            return ToolServer.Shopee.Item.V2_Upload_image(request, shopId);
         }
         #endregion
     }
