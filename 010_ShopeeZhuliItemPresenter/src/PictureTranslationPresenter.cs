@@ -141,7 +141,6 @@ namespace Shopee.ZhuliItem.Presenter
             {
                 if (isFirst)
                 {
-                    // login always returns false as written, so this retry branch is never taken.
                     if (login())
                     {
                         Result = GetEntityFromUrl(url, false);
@@ -191,6 +190,7 @@ namespace Shopee.ZhuliItem.Presenter
                     streamWriter.Write(cookie);
                     // 关闭已经打开的文件
                     streamWriter.Close();
+                    result = true;
                 }
             }
             else
