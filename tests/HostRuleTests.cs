@@ -108,6 +108,7 @@ namespace Tests
             shop.Sysid = 26;
             shop.Appkey = "55501";
             shop.Access_token_shop = "tok";
+            shop.Refresh_token_shop = "refresh";
             shop.R2_expires_in = DateTime.Now.AddDays(30);
             shop.W2_expires_in = DateTime.Now.AddDays(30);
             shop.OrderDeadLine = DateTime.Now.AddDays(30);
