@@ -1,5 +1,3 @@
-using Renrafen.ToolBox.IPresenter;
-
 namespace Renrafen.ToolBox.Business.IPresenter.Shop
 {
     /// <summary>

@@ -1,6 +1,3 @@
-using Alibaba.Api.Request;
-using Alibaba.Api.Response;
-
 namespace Renrafen.ToolBox.Business.IService.ToolServer.Alibaba
 {
     /// <summary>
