@@ -18,7 +18,7 @@ namespace Renrafen.ToolBox.IPresenter
         /// <summary>
         /// 阿里巴巴
         /// </summary>
-        ShopPresenter_Alibaba = 12,
+        ShopPresenter_Alibaba = 7,
         /// <summary>
         /// 授权码网店（Shopee）
         /// </summary>

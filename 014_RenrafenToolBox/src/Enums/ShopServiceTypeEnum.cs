@@ -18,7 +18,7 @@ namespace Renrafen.ToolBox.IService
         /// <summary>
         /// 阿里巴巴
         /// </summary>
-        ShopService_Alibaba = 12,
+        ShopService_Alibaba = 7,
         /// <summary>
         /// 授权码网店（Shopee）
         /// </summary>

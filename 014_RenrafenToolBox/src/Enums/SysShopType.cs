@@ -10,6 +10,6 @@ namespace Renrafen.ToolBox
         /// 线下店铺
         /// </summary>
         XianXia = 100,
-        Alibaba = 12
+        Alibaba = 7
     }
 }

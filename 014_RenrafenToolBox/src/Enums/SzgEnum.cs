@@ -11,7 +11,7 @@ namespace Renrafen.ToolBox
         public enum ShopPlat
         {
             Taobao = 1,
-            Alibaba = 12
+            Alibaba = 7
         }
 
         /// <summary>
@@ -20,7 +20,7 @@ namespace Renrafen.ToolBox
         public enum PictureSpaceType
         {
             Taobao = 1,
-            Alibaba = 12
+            Alibaba = 7
         }
 
         /// <summary>
