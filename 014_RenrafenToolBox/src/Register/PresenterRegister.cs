@@ -119,6 +119,7 @@ namespace Renrafen.ToolBox.Register
             builder.RegisterType<Renrafen.ToolBox.Presenter.MsgRemindPresenter>().As<IMsgRemindPresenter>().SingleInstance();
             builder.RegisterType<Renrafen.ToolBox.Presenter.MsgPresenter>().As<IMsgPresenter>().SingleInstance();
             builder.RegisterType<Renrafen.ToolBox.Business.Presenter.Shop.WebCatchPresenter>().As<Business.IPresenter.Shop.IWebCatchPresenter>();
+            builder.RegisterType<Renrafen.ToolBox.Business.Presenter.Shop.PDDWebLoginPresenter>().As<Shopee.Common.IPresenter.IPDDWebLoginPresenter>();
             #endregion
 
         }
