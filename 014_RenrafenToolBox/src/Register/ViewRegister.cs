@@ -17,6 +17,7 @@ namespace Renrafen.ToolBox.Register
             builder.RegisterType<Business.View.Shop.ShopAlibabaView>().As<Business.IView.Shop.IShopAlibabaView>();
             builder.RegisterType<Business.View.Shop.ShopNewPDDView>().As<Business.IView.Shop.IShopNewPDDView>();
             builder.RegisterType<Business.View.Shop.ShopTBView>().As<Business.IView.Shop.IShopTBView>();
+            builder.RegisterType<Business.View.SelectStartupFileView>().As<Business.IView.ISelectStartupFileView>();
             builder.RegisterType<View.AboutView>().As<IView.IAboutView>();
             builder.RegisterType<View.DownOrUpgradeToolView>().As<IView.IDownOrUpgradeToolView>().SingleInstance();
             builder.RegisterType<View.MainView>().As<IView.IMainView>().SingleInstance();
