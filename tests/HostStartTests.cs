@@ -36,6 +36,15 @@ namespace Tests
             ObjectGetter.Container = Renrafen.ToolBox.Program.BuildContainer();
         }
 
+        private static int FreePort()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         private static Session Db()
         {
             return new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
@@ -109,14 +118,23 @@ namespace Tests
                 "{\"DataList\":[{\"Id\":9001,\"Name\":\"" + platform + "\",\"Del\":0,\"Modifytime\":\"2024-05-01 00:00:00\"}]}");
             File.WriteAllText(Path.Combine(dataDir, "GetToolProduct.json"),
                 "{\"Tool_productsInfoList\":[{\"Id\":9001,\"Code\":\"" + platform + "\",\"Name\":\"工具\",\"Types\":3,\"Del\":0,\"Modifytime\":\"2024-05-01 00:00:00\"}]}");
-            int port = ServiceStandIn.Program.PortFromSettings(AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName);
-            using (StandInServer server = new StandInServer(port, dataDir))
+            int port = FreePort();
+            string settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
+            File.WriteAllText(settings, "<config><AppConfig><Domain><Login>http://127.0.0.1:" + port + "</Login></Domain></AppConfig></config>");
+            try
             {
-                server.Start();
-                Renrafen.ApiClient.Upgrade.UpgradeService.Domain = AppConfig.GetConfig("AppConfig", "Domain", "Upgrade");
-                CurrentLoginUser.Sequence = "seq";
-                InitialToolServer();
-                ObjectGetter.GetPresenter<ISysBaseDataPresenter>().Start();
+                using (StandInServer server = new StandInServer(ServiceStandIn.Program.PortFromSettings(settings), dataDir))
+                {
+                    server.Start();
+                    Renrafen.ApiClient.Upgrade.UpgradeService.Domain = AppConfig.GetConfig("AppConfig", "Domain", "Login");
+                    CurrentLoginUser.Sequence = "seq";
+                    InitialToolServer();
+                    ObjectGetter.GetPresenter<ISysBaseDataPresenter>().Start();
+                }
+            }
+            finally
+            {
+                File.Delete(settings);
             }
             Sys_sysInfo info = Db().GetEntityByKey<Sys_sysInfo>(9001);
             Assert.Equal(platform, info.Name);
@@ -154,7 +172,7 @@ namespace Tests
                 }
             };
             timer.Start();
-            // nothing listens on the sign-in port: the sign-in is refused
+            // no sign-in service answers: the sign-in is refused
             bool signedIn = ObjectGetter.GetPresenter<ILoginPresenter>().LoginUseForm();
             timer.Dispose();
 
