@@ -18,10 +18,6 @@ using Renrafen.ToolBox.View;
 using ServiceStandIn;
 using Xunit;
 
-// The tests share the host's statics (ObjectGetter.Container, ToolServer and its invoke label, the
-// settings file): collections run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     /// <summary>
