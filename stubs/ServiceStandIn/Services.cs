@@ -37,12 +37,12 @@ namespace ServiceStandIn
             {
                 return WhiteList(query["userName"]);
             }
-            if (method != "POST")
+            if (method != "POST" || !(body ?? string.Empty).TrimStart().StartsWith("{"))
             {
                 status = 404;
                 return string.Empty;
             }
-            JObject req = string.IsNullOrEmpty(body) ? new JObject() : JObject.Parse(body);
+            JObject req = JObject.Parse(body);
             if (path.StartsWith("/api/Shop/", StringComparison.OrdinalIgnoreCase))
             {
                 return Cloud(name, req).ToString();
