@@ -50,7 +50,9 @@ namespace Shopee.ZhuliItem.View
             {
                 dgvSellPro.Columns.Add(new DataGridViewTextBoxColumn { Name = "规格一", HeaderText = "规格一", ReadOnly = true });
                 dgvSellPro.Columns.Add(new DataGridViewTextBoxColumn { Name = "规格二", HeaderText = "规格二", ReadOnly = true });
-                dgvSellPro.Columns.Add(new DataGridViewImageColumn { Name = "sku图", HeaderText = "sku图", Width = 50, ImageLayout = DataGridViewImageCellLayout.Zoom });
+                DataGridViewImageColumn colImg = new DataGridViewImageColumn { Name = "sku图", HeaderText = "sku图", Width = 50, ImageLayout = DataGridViewImageCellLayout.Zoom };
+                colImg.DefaultCellStyle.NullValue = null;
+                dgvSellPro.Columns.Add(colImg);
                 dgvSellPro.Columns.Add(new DataGridViewTextBoxColumn { Name = "原价(CNY)", HeaderText = "原价(CNY)" });
                 dgvSellPro.Columns.Add(new DataGridViewTextBoxColumn { Name = DiscountPriceNameOld, HeaderText = DiscountPriceNameOld, ReadOnly = true });
                 dgvSellPro.Columns.Add(new DataGridViewTextBoxColumn { Name = "团购价", HeaderText = "团购价", Visible = false });

@@ -1,0 +1,290 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using Autofac;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Shopee.ZhuliItem.DbEntity;
+using Shopee.ZhuliItem.IPresenter;
+using Shopee.ZhuliItem.IService;
+using Shopee.ZhuliItem.Register;
+using Shopee.ZhuliItem.View;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The goods tool's screens as the user drives them: the goods list from the tool's database, the
+    /// item editor and the batch edits opened from the list, each saving through its presenter.
+    /// Dialogs are modal: a timer fills the open dialog and presses its button.
+    /// </summary>
+    [Collection("CommonData")]
+    public class ShopeeZhuliItemViewTests : IDisposable
+    {
+        /// <summary>
+        /// Answers every call on an interface with its default value, or with the handler given for
+        /// the member's name.
+        /// </summary>
+        class Fake<T> : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> _members;
+
+            public Fake(Dictionary<string, Func<object[], object>> members) : base(typeof(T)) { _members = members; }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Type ret = ((MethodInfo)call.MethodBase).ReturnType;
+                object value = _members.ContainsKey(call.MethodName) ? _members[call.MethodName](call.InArgs)
+                    : (ret.IsValueType && ret != typeof(void) ? Activator.CreateInstance(ret) : null);
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
+
+            public static T Create(Dictionary<string, Func<object[], object>> members) { return (T)new Fake<T>(members).GetTransparentProxy(); }
+        }
+
+        private readonly string _dir;
+        private readonly IContainer _container;
+        private readonly IContainer _oldContainer = ObjectGetter.Container;
+        private readonly IShopData _oldShopData = ToolServer.ShopData;
+        private readonly IConfigData _oldConfigData = ToolServer.ConfigData;
+        private readonly Dictionary<string, string> _config = new Dictionary<string, string>();
+        private readonly IOrderListService _service;
+        private readonly Form _host = new Form();
+        private OrderListView _view;
+
+        public ShopeeZhuliItemViewTests()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "xpsp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            CommonData.ToolCode = "XPSPGGMK";
+            CommonData.ConnString = "Data Source=" + Path.Combine(_dir, "nsdata.sdf");
+            ContainerBuilder builder = new ContainerBuilder();
+            new DaoRegister().AddRegister(builder);
+            new ServiceRegister().AddRegister(builder);
+            new PresenterRegister().AddRegister(builder);
+            _container = builder.Build();
+            ObjectGetter.Container = _container;
+            _container.Resolve<IToolService>().CreateToolDb();
+            Sys_shop shop = new Sys_shop();
+            shop.Id = 7;
+            shop.Name = "台湾店";
+            shop.Region = "TW";
+            shop.Appkey = "700";
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetUserConfig", a => { string v; return _config.TryGetValue(a[0] + "/" + a[1] + "/" + a[2], out v) ? v : a[3]; } },
+                { "SetUserConfig", a => { _config[a[0] + "/" + a[1] + "/" + a[2]] = (string)a[3]; return null; } },
+                { "GetSysConfig", a => a[3] },
+            });
+            ToolServer.ShopData = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetShopsBySys", a => (IList<Sys_shop>)new List<Sys_shop> { shop } },
+                { "GetShopById", a => (int)a[0] == 7 ? shop : null },
+            });
+            _service = _container.Resolve<IOrderListService>();
+            for (int i = 1; i <= 3; i++)
+            {
+                Sp_pddItem item = new Sp_pddItem();
+                item.ShopId = 7;
+                item.Upload_state = 0;
+                item.Goods_name = "连衣裙" + i;
+                item.Goods_desc = "夏季连衣裙";
+                item.Goods_type = "1";
+                item.CatchUrl = "https://detail.1688.com/offer/" + i + ".html";
+                item.Category_name = "女装";
+                item.Category_name2 = "连衣裙";
+                item.Category_name3 = "长裙";
+                item.Cat_id = "102";
+                item.templateid = 1001;
+                item.Shipment_limit_second = "172800";
+                item.uploadTime = DateTime.Now;
+                item = _service.Insert(item);
+                _service.InsertSkuList(new List<Sp_sku> { Sku(item.Id, "颜色:红色", "10"), Sku(item.Id, "颜色:白色", "12") });
+            }
+        }
+
+        private static Sp_sku Sku(int itemId, string spec, string price)
+        {
+            Sp_sku sku = new Sp_sku();
+            sku.Itemid = itemId;
+            sku.Spec = spec;
+            sku.Price = price;
+            sku.Quantity_delta = "100";
+            sku.Is_onsale = "1";
+            sku.Thumb_url = "";
+            return sku;
+        }
+
+        public void Dispose()
+        {
+            _host.Dispose();
+            ObjectGetter.Container = _oldContainer;
+            ToolServer.ShopData = _oldShopData;
+            ToolServer.ConfigData = _oldConfigData;
+            _container.Dispose();
+            try { Directory.Delete(_dir, true); } catch { }
+        }
+
+        /// <summary>
+        /// The goods list as the tool opens it: the presenter creates the view, which searches when it loads.
+        /// </summary>
+        private OrderListView OpenList()
+        {
+            IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+            presenter.Start();
+            _view = (OrderListView)presenter.View;
+            _view.Dock = DockStyle.Fill;
+            _host.Controls.Add(_view);
+            _host.Size = new System.Drawing.Size(1200, 800);
+            _host.Show();
+            for (int i = 0; i < 20; i++) Application.DoEvents();
+            return _view;
+        }
+
+        private List<string> Titles()
+        {
+            return _view.dgvOrderList.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["colProductName"].Value)).ToList();
+        }
+
+        private void Select(string title)
+        {
+            _view.dgvOrderList.ClearSelection();
+            _view.dgvOrderList.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["colProductName"].Value) == title).Selected = true;
+        }
+
+        /// <summary>
+        /// Runs a list action that opens a modal dialog; once it is up, sets the named controls
+        /// (radio buttons are checked, tab controls switch to the page of that text) and presses the button.
+        /// </summary>
+        private string Drive(Action open, string button, params string[] values)
+        {
+            string dialogName = null;
+            Exception error = null;
+            Timer timer = new Timer();
+            timer.Interval = 300;
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host);
+                if (dialog == null || !dialog.Visible) return;
+                timer.Stop();
+                dialogName = dialog.Name;
+                try
+                {
+                for (int i = 0; i < values.Length; i += 2)
+                {
+                    Control c = dialog.Controls.Find(values[i], true).Single();
+                    if (c is RadioButton) ((RadioButton)c).Checked = true;
+                    else if (c is TabControl) ((TabControl)c).SelectedTab = ((TabControl)c).TabPages.Cast<TabPage>().Single(p => p.Text == values[i + 1]);
+                    else c.Text = values[i + 1];
+                    Application.DoEvents();
+                }
+                ((Button)dialog.Controls.Find(button, true).Single()).PerformClick();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                if (dialog.Visible) dialog.Close();
+            };
+            // A dialog left open (a message box the fields did not satisfy) fails the test instead of hanging it.
+            Timer watchdog = new Timer();
+            watchdog.Interval = 15000;
+            watchdog.Tick += delegate
+            {
+                watchdog.Stop();
+                List<Form> open2 = Application.OpenForms.Cast<Form>().Where(f => f != _host).ToList();
+                error = new Exception("left open: " + string.Join(" / ", open2.Select(f => f.Name + " " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))).ToArray()));
+                foreach (Form f in open2) f.Close();
+            };
+            timer.Start();
+            watchdog.Start();
+            open();
+            timer.Dispose();
+            watchdog.Dispose();
+            if (error != null) throw error;
+            return dialogName;
+        }
+
+        private void Click(string handler)
+        {
+            typeof(OrderListView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_view, new object[] { null, null });
+        }
+
+        private Sp_pddItem Item(string title)
+        {
+            return _service.GetItems(0, 0, "", 1, 100).Single(x => x.Goods_name == title);
+        }
+
+        [Fact]
+        public void GoodsListShowsTheToolsGoodsPageByPage()
+        {
+            _config["AppConfig/PDDZhuliItemPage/PDDZhuliItemPageCount"] = "2";
+            OpenList();
+            Assert.Equal(new[] { "连衣裙3", "连衣裙2" }, Titles());
+            Assert.Equal("台湾店", _view.dgvOrderList.Rows[0].Cells["colShop"].Value);
+            Assert.Equal("未提交", _view.dgvOrderList.Rows[0].Cells["colUploadState"].Value);
+
+            _view.Search(2);
+            Assert.Equal(new[] { "连衣裙1" }, Titles());
+        }
+
+        [Fact]
+        public void ItemEditorOpensFromTheListAndSavesTitleSpecsAndPackage()
+        {
+            Sp_pddCategory first = new Sp_pddCategory { keys = 100, parentKey = 0, name = "女装", nameTranslate = "女装", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now };
+            Sp_pddCategory second = new Sp_pddCategory { keys = 101, parentKey = 100, name = "连衣裙", nameTranslate = "连衣裙", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now };
+            Sp_pddCategory third = new Sp_pddCategory { keys = 102, parentKey = 101, name = "长裙", nameTranslate = "长裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now };
+            _service.GetCategory(new List<Sp_pddCategory> { first, second, third }, 0, "TW", 0);
+            string file = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
+            using (LocalServer shopee = new LocalServer((r, b) => r.Url.AbsolutePath.Contains("logistics") ? "{\"logistics\":[{\"logistic_id\":1001,\"logistic_name\":\"标准快递\",\"enabled\":true}]}" : "{}"))
+            {
+                File.WriteAllText(file, "<config><Tool><Shopee><ServerUrl>" + shopee.Url + "</ServerUrl></Shopee></Tool></config>");
+                try
+                {
+                    OpenList();
+                    Select("连衣裙2");
+                    string dialog = Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbGoodName", "新款连衣裙",
+                        "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
+                    Assert.Equal("PDDItemView", dialog);
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            }
+            Sp_pddItem item = Item("新款连衣裙");
+            Assert.Equal("0.5", item.weight);
+            Assert.Equal("30", item.packageLength);
+            Assert.Equal(1001, item.templateid);
+            Assert.Equal(new[] { "颜色:红色/10", "颜色:白色/12" }, _service.getSkuByItemId(item.Id).Select(s => s.Spec + "/" + s.Price).ToArray());
+            Assert.Contains("新款连衣裙", Titles());
+        }
+
+        [Fact]
+        public void BatchEditsOpenFromTheListAndSaveTheSelectedGoods()
+        {
+            OpenList();
+            Select("连衣裙1");
+            Assert.Equal("BatchEditNameView", Drive(() => Click("tsBatchEditGoodsName_Click"), "btnOk", "rdbADD", "", "txtPrefix", "新款"));
+            Assert.Equal("BatchEditPriceView", Drive(() => Click("tsBatchEditGoodsPrice_Click"), "btnOk", "rdoNewPriceSold", "", "txtNewPriceSold", "99"));
+            Assert.Equal("BatchEditPackageView", Drive(() => Click("tsBatchEditPackage_Click"), "btnOk", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10"));
+            Assert.Equal("BatchEditSpecNameView", Drive(() => Click("tsBatchEditGoodsSpec_Click"), "btnOk", "txtPrefix", "XL"));
+
+            Sp_pddItem item = Item("新款连衣裙1");
+            Assert.Equal("99", item.Market_price);
+            Assert.Equal("30x20x10", item.packageLength + "x" + item.packageWidth + "x" + item.packageHeight);
+            Assert.Equal(new[] { "颜色:XL红色", "颜色:XL白色" }, _service.getSkuByItemId(item.Id).Select(s => s.Spec).ToArray());
+            Assert.Equal("连衣裙2", Item("连衣裙2").Goods_name);
+            Assert.Contains("新款连衣裙1", Titles());
+        }
+    }
+}
