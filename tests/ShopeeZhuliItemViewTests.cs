@@ -30,8 +30,8 @@ namespace Tests
     public class ShopeeZhuliItemViewTests : IDisposable
     {
         /// <summary>
-        /// Answers every call on an interface with its default value, or with the handler given for
-        /// the member's name.
+        /// Answers every call on an interface with the handler given for the member's name, else with
+        /// an empty answer (a new object where the type has a parameterless constructor).
         /// </summary>
         class Fake<T> : RealProxy
         {
@@ -44,7 +44,7 @@ namespace Tests
                 IMethodCallMessage call = (IMethodCallMessage)msg;
                 Type ret = ((MethodInfo)call.MethodBase).ReturnType;
                 object value = _members.ContainsKey(call.MethodName) ? _members[call.MethodName](call.InArgs)
-                    : (ret.IsValueType && ret != typeof(void) ? Activator.CreateInstance(ret) : null);
+                    : (ret != typeof(void) && (ret.IsValueType || (ret.IsClass && ret.GetConstructor(Type.EmptyTypes) != null)) ? Activator.CreateInstance(ret) : null);
                 return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
             }
 
@@ -56,6 +56,7 @@ namespace Tests
         private readonly IContainer _oldContainer = ObjectGetter.Container;
         private readonly IShopData _oldShopData = ToolServer.ShopData;
         private readonly IConfigData _oldConfigData = ToolServer.ConfigData;
+        private readonly IAPIShopee _oldShopee = ToolServer.Shopee;
         private readonly Dictionary<string, string> _config = new Dictionary<string, string>();
         private readonly IOrderListService _service;
         private readonly Form _host = new Form();
@@ -130,6 +131,7 @@ namespace Tests
             ObjectGetter.Container = _oldContainer;
             ToolServer.ShopData = _oldShopData;
             ToolServer.ConfigData = _oldConfigData;
+            ToolServer.Shopee = _oldShopee;
             _container.Dispose();
             try { Directory.Delete(_dir, true); } catch { }
         }
@@ -244,23 +246,16 @@ namespace Tests
             Sp_pddCategory second = new Sp_pddCategory { keys = 101, parentKey = 100, name = "连衣裙", nameTranslate = "连衣裙", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now };
             Sp_pddCategory third = new Sp_pddCategory { keys = 102, parentKey = 101, name = "长裙", nameTranslate = "长裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now };
             _service.GetCategory(new List<Sp_pddCategory> { first, second, third }, 0, "TW", 0);
-            string file = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
-            using (LocalServer shopee = new LocalServer((r, b) => r.Url.AbsolutePath.Contains("logistics") ? "{\"logistics\":[{\"logistic_id\":1001,\"logistic_name\":\"标准快递\",\"enabled\":true}]}" : "{}"))
+            IAPIShopeeItem shopee = Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
             {
-                File.WriteAllText(file, "<config><Tool><Shopee><ServerUrl>" + shopee.Url + "</ServerUrl></Shopee></Tool></config>");
-                try
-                {
-                    OpenList();
-                    Select("连衣裙2");
-                    string dialog = Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbGoodName", "新款连衣裙",
-                        "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
-                    Assert.Equal("PDDItemView", dialog);
-                }
-                finally
-                {
-                    File.Delete(file);
-                }
-            }
+                { "GetLogistics", a => Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.GetLogisticsResponse>("{\"logistics\":[{\"logistic_id\":1001,\"logistic_name\":\"标准快递\",\"enabled\":true}]}") },
+            });
+            ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => shopee } });
+            OpenList();
+            Select("连衣裙2");
+            string dialog = Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbGoodName", "新款连衣裙",
+                "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
+            Assert.Equal("PDDItemView", dialog);
             Sp_pddItem item = Item("新款连衣裙");
             Assert.Equal("0.5", item.weight);
             Assert.Equal("30", item.packageLength);
