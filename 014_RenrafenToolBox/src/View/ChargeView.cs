@@ -26,6 +26,7 @@ namespace Renrafen.ToolBox.View
             txtInfo = new TextBox();
             txtInfo.Multiline = true;
             txtInfo.ReadOnly = true;
+            txtInfo.TabStop = false;
             txtInfo.SetBounds(12, 12, 376, 140);
 
             btnOrder = new SimpleButton();
