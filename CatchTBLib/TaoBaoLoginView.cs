@@ -40,12 +40,15 @@ namespace CatchTBLib
             this.btnLogin = new SimpleButton();
             this.btnCancel = new SimpleButton();
             this.SuspendLayout();
+            this.lblTip.Name = "lblTip";
             this.lblTip.Location = new System.Drawing.Point(20, 20);
             this.lblTip.Text = "抓取淘宝商品需要先登录淘宝账号";
+            this.btnLogin.Name = "btnLogin";
             this.btnLogin.Location = new System.Drawing.Point(20, 56);
             this.btnLogin.Size = new System.Drawing.Size(110, 26);
             this.btnLogin.Text = "登录淘宝";
             this.btnLogin.Click += new EventHandler(this.btnLogin_Click);
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(200, 56);
             this.btnCancel.Size = new System.Drawing.Size(85, 26);

@@ -63,15 +63,18 @@ namespace Shopee.ZhuliItem.View
             this.btnOk = new SimpleButton();
             this.btnClose = new SimpleButton();
             this.SuspendLayout();
+            this.lblPrice.Name = "lblPrice";
             this.lblPrice.Location = new System.Drawing.Point(20, 24);
             this.lblPrice.Text = "一口价(人民币)：";
             this.txtPrice.Location = new System.Drawing.Point(130, 21);
             this.txtPrice.Name = "txtPrice";
             this.txtPrice.Size = new System.Drawing.Size(120, 21);
+            this.btnOk.Name = "btnOk";
             this.btnOk.Location = new System.Drawing.Point(74, 60);
             this.btnOk.Size = new System.Drawing.Size(85, 26);
             this.btnOk.Text = "修改";
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnClose.Name = "btnClose";
             this.btnClose.Location = new System.Drawing.Point(165, 60);
             this.btnClose.Size = new System.Drawing.Size(85, 26);
             this.btnClose.Text = "关闭";

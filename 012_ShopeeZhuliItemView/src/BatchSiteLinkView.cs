@@ -55,6 +55,7 @@ namespace Shopee.ZhuliItem.View
             this.btnOk = new SimpleButton();
             this.btnClose = new SimpleButton();
             this.SuspendLayout();
+            this.lblTip.Name = "lblTip";
             this.lblTip.Location = new System.Drawing.Point(12, 10);
             this.lblTip.Text = "每行一个：商品编码 链接（匹配列表当前页的商品）";
             this.txtLines.Location = new System.Drawing.Point(12, 30);
@@ -62,10 +63,12 @@ namespace Shopee.ZhuliItem.View
             this.txtLines.Name = "txtLines";
             this.txtLines.ScrollBars = ScrollBars.Both;
             this.txtLines.Size = new System.Drawing.Size(520, 260);
+            this.btnOk.Name = "btnOk";
             this.btnOk.Location = new System.Drawing.Point(356, 300);
             this.btnOk.Size = new System.Drawing.Size(85, 26);
             this.btnOk.Text = "匹配";
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnClose.Name = "btnClose";
             this.btnClose.DialogResult = DialogResult.Cancel;
             this.btnClose.Location = new System.Drawing.Point(447, 300);
             this.btnClose.Size = new System.Drawing.Size(85, 26);

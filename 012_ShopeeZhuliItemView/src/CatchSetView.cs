@@ -45,10 +45,12 @@ namespace Shopee.ZhuliItem.View
             this.ckbGetDescFromWeb.Location = new System.Drawing.Point(20, 50);
             this.ckbGetDescFromWeb.Name = "ckbGetDescFromWeb";
             this.ckbGetDescFromWeb.Text = "商品描述从网页获取";
+            this.btnOk.Name = "btnOk";
             this.btnOk.Location = new System.Drawing.Point(150, 90);
             this.btnOk.Size = new System.Drawing.Size(85, 26);
             this.btnOk.Text = "保存";
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(241, 90);
             this.btnCancel.Size = new System.Drawing.Size(85, 26);

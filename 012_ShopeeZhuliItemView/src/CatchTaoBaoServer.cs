@@ -54,10 +54,12 @@ namespace Shopee.ZhuliItem.View
             this.SuspendLayout();
             this.lblState.Location = new System.Drawing.Point(20, 24);
             this.lblState.Name = "lblState";
+            this.btnLogin.Name = "btnLogin";
             this.btnLogin.Location = new System.Drawing.Point(20, 60);
             this.btnLogin.Size = new System.Drawing.Size(120, 26);
             this.btnLogin.Text = "登录淘宝授权";
             this.btnLogin.Click += new EventHandler(this.btnLogin_Click);
+            this.btnClose.Name = "btnClose";
             this.btnClose.DialogResult = DialogResult.Cancel;
             this.btnClose.Location = new System.Drawing.Point(200, 60);
             this.btnClose.Size = new System.Drawing.Size(85, 26);

@@ -34,6 +34,7 @@ namespace Shopee.ZhuliItem.View
             this.btnOk = new SimpleButton();
             this.btnCancel = new SimpleButton();
             this.SuspendLayout();
+            this.lblTip.Name = "lblTip";
             this.lblTip.Location = new System.Drawing.Point(12, 10);
             this.lblTip.Text = "每行一个违禁词：";
             this.txtWords.Location = new System.Drawing.Point(12, 30);
@@ -41,10 +42,12 @@ namespace Shopee.ZhuliItem.View
             this.txtWords.Name = "txtWords";
             this.txtWords.ScrollBars = ScrollBars.Vertical;
             this.txtWords.Size = new System.Drawing.Size(400, 260);
+            this.btnOk.Name = "btnOk";
             this.btnOk.Location = new System.Drawing.Point(236, 300);
             this.btnOk.Size = new System.Drawing.Size(85, 26);
             this.btnOk.Text = "保存";
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(327, 300);
             this.btnCancel.Size = new System.Drawing.Size(85, 26);

@@ -27,6 +27,7 @@ namespace Shopee.ZhuliItem.View
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            this.lblCount.Name = "lblCount";
             this.lblCount.Text = "共选中" + (ItemList == null ? 0 : ItemList.Count) + "个商品";
         }
 
@@ -74,10 +75,12 @@ namespace Shopee.ZhuliItem.View
             this.btnClose = new SimpleButton();
             this.SuspendLayout();
             this.lblCount.Location = new System.Drawing.Point(20, 24);
+            this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(110, 60);
             this.btnSave.Size = new System.Drawing.Size(85, 26);
             this.btnSave.Text = "导出";
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
+            this.btnClose.Name = "btnClose";
             this.btnClose.DialogResult = DialogResult.Cancel;
             this.btnClose.Location = new System.Drawing.Point(201, 60);
             this.btnClose.Size = new System.Drawing.Size(85, 26);

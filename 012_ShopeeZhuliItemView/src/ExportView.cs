@@ -61,10 +61,12 @@ namespace Shopee.ZhuliItem.View
             this.txtUrls.Name = "txtUrls";
             this.txtUrls.ScrollBars = ScrollBars.Both;
             this.txtUrls.Size = new System.Drawing.Size(520, 280);
+            this.btnSave.Name = "btnSave";
             this.btnSave.Location = new System.Drawing.Point(356, 300);
             this.btnSave.Size = new System.Drawing.Size(85, 26);
             this.btnSave.Text = "导出";
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
+            this.btnClose.Name = "btnClose";
             this.btnClose.DialogResult = DialogResult.Cancel;
             this.btnClose.Location = new System.Drawing.Point(447, 300);
             this.btnClose.Size = new System.Drawing.Size(85, 26);

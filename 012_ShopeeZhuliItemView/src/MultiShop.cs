@@ -68,10 +68,12 @@ namespace Shopee.ZhuliItem.View
             this.clbShop.Location = new System.Drawing.Point(12, 12);
             this.clbShop.Name = "clbShop";
             this.clbShop.Size = new System.Drawing.Size(360, 240);
+            this.btnOk.Name = "btnOk";
             this.btnOk.Location = new System.Drawing.Point(196, 262);
             this.btnOk.Size = new System.Drawing.Size(85, 26);
             this.btnOk.Text = "确定";
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(287, 262);
             this.btnCancel.Size = new System.Drawing.Size(85, 26);

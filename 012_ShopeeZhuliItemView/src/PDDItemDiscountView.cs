@@ -100,6 +100,7 @@ namespace Shopee.ZhuliItem.View
             this.SuspendLayout();
             this.lblName.Location = new System.Drawing.Point(12, 12);
             this.lblName.Name = "lblName";
+            this.lblRate.Name = "lblRate";
             this.lblRate.Location = new System.Drawing.Point(12, 42);
             this.lblRate.Text = "折扣率(%)：";
             this.txtDiscountRate.Location = new System.Drawing.Point(100, 39);
@@ -115,10 +116,12 @@ namespace Shopee.ZhuliItem.View
             this.dgvSku.Name = "dgvSku";
             this.dgvSku.ReadOnly = true;
             this.dgvSku.Size = new System.Drawing.Size(560, 300);
+            this.btnOk.Name = "btnOk";
             this.btnOk.Location = new System.Drawing.Point(396, 380);
             this.btnOk.Size = new System.Drawing.Size(85, 26);
             this.btnOk.Text = "保存";
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(487, 380);
             this.btnCancel.Size = new System.Drawing.Size(85, 26);

@@ -25,7 +25,9 @@ namespace Shopee.ZhuliItem.View
         {
             this.picBox.ImageLocation = imgUrl;
             this.picBox.Tag = link + "-" + goodsName;
+            this.lblPrice.Name = "lblPrice";
             this.lblPrice.Text = "¥" + price + "  销量:" + saleNum;
+            this.lblName.Name = "lblName";
             this.lblName.Text = goodsName;
         }
 

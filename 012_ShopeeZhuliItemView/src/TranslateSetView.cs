@@ -40,7 +40,9 @@ namespace Shopee.ZhuliItem.View
                 ckb.Checked = DataConvert.ToBoolean(ToolServer.ConfigData.GetUserConfig("PddCatch", site[0], site[0], ""));
                 this.flpSites.Controls.Add(ckb);
             }
+            this.txtBaiDuId.Name = "txtBaiDuId";
             this.txtBaiDuId.Text = ToolServer.ConfigData.GetUserConfig("PddCatch", "Translate", "BaiDuId", "");
+            this.txtBaiDuSecret.Name = "txtBaiDuSecret";
             this.txtBaiDuSecret.Text = ToolServer.ConfigData.GetUserConfig("PddCatch", "Translate", "BaiDuSecret", "");
         }
 
@@ -72,18 +74,22 @@ namespace Shopee.ZhuliItem.View
             this.flpSites.Location = new System.Drawing.Point(12, 12);
             this.flpSites.Name = "flpSites";
             this.flpSites.Size = new System.Drawing.Size(420, 90);
+            this.lblBaiDuId.Name = "lblBaiDuId";
             this.lblBaiDuId.Location = new System.Drawing.Point(12, 115);
             this.lblBaiDuId.Text = "百度翻译APPID：";
             this.txtBaiDuId.Location = new System.Drawing.Point(130, 112);
             this.txtBaiDuId.Size = new System.Drawing.Size(300, 21);
+            this.lblBaiDuSecret.Name = "lblBaiDuSecret";
             this.lblBaiDuSecret.Location = new System.Drawing.Point(12, 145);
             this.lblBaiDuSecret.Text = "百度翻译密钥：";
             this.txtBaiDuSecret.Location = new System.Drawing.Point(130, 142);
             this.txtBaiDuSecret.Size = new System.Drawing.Size(300, 21);
+            this.btnOk.Name = "btnOk";
             this.btnOk.Location = new System.Drawing.Point(256, 180);
             this.btnOk.Size = new System.Drawing.Size(85, 26);
             this.btnOk.Text = "保存";
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(347, 180);
             this.btnCancel.Size = new System.Drawing.Size(85, 26);

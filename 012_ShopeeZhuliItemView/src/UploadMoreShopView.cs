@@ -88,10 +88,12 @@ namespace Shopee.ZhuliItem.View
             this.flpShop.Location = new System.Drawing.Point(12, 12);
             this.flpShop.Name = "flpShop";
             this.flpShop.Size = new System.Drawing.Size(760, 400);
+            this.btnOk.Name = "btnOk";
             this.btnOk.Location = new System.Drawing.Point(596, 422);
             this.btnOk.Size = new System.Drawing.Size(85, 26);
             this.btnOk.Text = "确定";
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(687, 422);
             this.btnCancel.Size = new System.Drawing.Size(85, 26);
