@@ -14,6 +14,7 @@ namespace Renrafen.ToolBox.View
     {
         private int _sysId = 0;
         private int _shopId = 0;
+        private int _sortId = 0;
         private TextEdit txtKey;
         private SimpleButton btnSearch;
         private TreeView tvSort;
@@ -38,6 +39,7 @@ namespace Renrafen.ToolBox.View
             tvSort = new TreeView();
             tvSort.SetBounds(12, 42, 336, 330);
             tvSort.BeforeExpand += new TreeViewCancelEventHandler(tvSort_BeforeExpand);
+            tvSort.AfterSelect += delegate(object sender, TreeViewEventArgs e) { _sortId = ((Sys_sysSort)e.Node.Tag).Id; };
             btnOk = new SimpleButton();
             btnOk.Text = "确定";
             btnOk.SetBounds(194, 383, 74, 25);
@@ -62,14 +64,15 @@ namespace Renrafen.ToolBox.View
         {
             _sysId = sysId;
             _shopId = shopId;
+            _sortId = 0;
             txtKey.Text = string.Empty;
             tvSort.Nodes.Clear();
             AddNodes(tvSort.Nodes, GetSortList(0), true);
-            if (ShowDialog() != DialogResult.OK || tvSort.SelectedNode == null)
+            if (ShowDialog() != DialogResult.OK)
             {
                 return 0;
             }
-            return ((Sys_sysSort)tvSort.SelectedNode.Tag).Id;
+            return _sortId;
         }
 
         private IList<Sys_sysSort> GetSortList(int parentId)
