@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using Autofac;
@@ -8,6 +9,8 @@ using Renrafen.DataUtil;
 using Renrafen.ToolBox;
 using Renrafen.ToolBox.Business.IPresenter;
 using Renrafen.ToolBox.Business.IPresenter.Shop;
+using Renrafen.ToolBox.Business.IService.ToolServer.Shopee;
+using Renrafen.ToolBox.Business.Service.Cache;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
@@ -83,6 +86,42 @@ namespace Tests
 
             ObjectGetter.GetPresenter<IShopSetPresenter>().DelShop(saved.Id);
             Assert.Equal(1, Db().GetEntityByKey<Sys_shop>(saved.Id).Isdelete);
+        }
+
+        [Fact]
+        public void ShopeeTokenRefreshFromTheShopPageStoresTheNewTokensOfTheMerchantAndItsShops()
+        {
+            // 刷新授权码：主店铺(商户)与其两个子店铺的令牌经本机的开放平台替身换新，存入 sys_shop
+            int merchantId = new Random().Next(1000, 1000000000);
+            Sys_shop[] shops = new Sys_shop[2];
+            for (int i = 0; i < shops.Length; i++)
+            {
+                Sys_shop shop = new Sys_shop();
+                shop.Sysid = 26;
+                shop.Name = "虾皮" + merchantId + "-" + i;
+                shop.Appkey = merchantId + "0" + i;
+                shop.UseApi = merchantId;
+                shop.Isdelete = 0;
+                shop.Appsecret = "merchant-refresh";
+                shop.Refresh_token_shop = "shop-refresh-" + i;
+                shop.W2_expires_in = DateTime.Now.AddDays(20);
+                shops[i] = Db().Insert(shop);
+            }
+            using (ServiceStandIn.StandInServer server = new ServiceStandIn.StandInServer(0, Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))))
+            {
+                server.Start();
+                ShopeeAppInfo.RequestUrl = "http://127.0.0.1:" + server.Port;
+                DefaultShopeeClientExtendFactory.GetAccessToken(ToolServer.ShopData.GetShopById(shops[0].Id), 2, true);
+            }
+            Sys_shop first = Db().GetEntityByKey<Sys_shop>(shops[0].Id);
+            Sys_shop second = Db().GetEntityByKey<Sys_shop>(shops[1].Id);
+            Assert.NotEqual("merchant-refresh", first.Appsecret);
+            Assert.False(string.IsNullOrEmpty(first.Awssecret));
+            Assert.Equal(first.Appsecret, second.Appsecret);
+            Assert.True(first.R2_expires_in > DateTime.Now.AddHours(3));
+            Assert.NotEqual("shop-refresh-0", first.Refresh_token_shop);
+            Assert.NotEqual("shop-refresh-1", second.Refresh_token_shop);
+            Assert.NotEqual(first.Access_token_shop, second.Access_token_shop);
         }
 
         [Fact]

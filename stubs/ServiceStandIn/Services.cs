@@ -3,7 +3,8 @@
 // orders (none: unpaid), upgrade compares with the stored versions (none: no newer version),
 // base data and the tool catalogue come from the stored data set, messages from the stored list,
 // the white list from the stored names (none: not listed); error logs, use counts and cloud
-// reports are kept. Part of stubs/ServiceStandIn.
+// reports are kept; the Shopee v2 token refresh hands out new tokens per merchant or shop.
+// Part of stubs/ServiceStandIn.
 using System;
 using System.Collections.Specialized;
 using System.Linq;
@@ -43,6 +44,10 @@ namespace ServiceStandIn
                 return string.Empty;
             }
             JObject req = JObject.Parse(body);
+            if (path.Equals("/api/v2/auth/access_token/get", StringComparison.OrdinalIgnoreCase))
+            {
+                return ShopeeRefreshToken(req).ToString(Formatting.None);
+            }
             if (path.StartsWith("/api/Shop/", StringComparison.OrdinalIgnoreCase))
             {
                 return Cloud(name, req).ToString();
@@ -173,6 +178,28 @@ namespace ServiceStandIn
                 rsp[list.Name] = new JArray(((JArray)list.Value).Where(item => (DateTime)item["Modifytime"] > startTime));
             }
             rsp["LastUpdateTime"] = DateTime.Now.ToString(TimeFormat);
+            return rsp;
+        }
+
+        /// <summary>
+        /// Shopee v2 刷新令牌：按发来的 merchant_id 或 shop_id 存下发出的令牌；发来的 refresh_token
+        /// 与存下的不同时拒绝，否则发新的 access_token 和 refresh_token（access_token 四小时有效）。
+        /// 不知道合作方密钥，签名不查
+        /// </summary>
+        private JObject ShopeeRefreshToken(JObject req)
+        {
+            string id = req["merchant_id"] != null ? "merchant_" + req["merchant_id"] : "shop_" + req["shop_id"];
+            JObject tokens = (JObject)_store.Get("ShopeeTokens", new JObject());
+            JToken held = tokens[id];
+            if (string.IsNullOrEmpty((string)req["refresh_token"]) || (req["merchant_id"] == null && req["shop_id"] == null)
+                || (held != null && (string)held["refresh_token"] != (string)req["refresh_token"]))
+            {
+                return new JObject(new JProperty("error", "error_auth"), new JProperty("message", "Invalid refresh_token"));
+            }
+            JObject rsp = new JObject(new JProperty("access_token", Guid.NewGuid().ToString("N")), new JProperty("refresh_token", Guid.NewGuid().ToString("N")),
+                new JProperty("expire_in", 4 * 3600), new JProperty("error", ""), new JProperty("message", ""));
+            tokens[id] = rsp;
+            _store.Put("ShopeeTokens", tokens);
             return rsp;
         }
 

@@ -13,7 +13,9 @@ namespace Renrafen.ToolBox.Business.Service.Cache
 
         internal static string appSecret = "<shopee-app-secret>";
 
-        internal static string RequestUrl = "https://openplatform.shopee.cn";
+        // Shopee开放平台地址：取配置 AppConfig/Domain/Shopee，未配置时为官方地址
+        internal static string RequestUrl = string.IsNullOrEmpty(Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Domain", "Shopee"))
+            ? "https://openplatform.shopee.cn" : Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Domain", "Shopee");
 
         internal static string MyServerUrl = "http://203.0.113.10";
 

@@ -350,12 +350,12 @@ namespace Renrafen.ToolBox.Business.IService.ToolServer.Shopee
                                                 Shops[j].Awssecret = shop.Awssecret;
                                                 Shops[j].R2_expires_in = shop.R2_expires_in;
                                                 Shops[j].W2_expires_in = shop.W2_expires_in;
-                                                _shopSetDao.InsertOrUpdateShop(Shops[j], true);
+                                                ObjectGetter.GetDao<IShopSetDao>().InsertOrUpdateShop(Shops[j], true);
                                             }
                                         }
                                         else
                                         {
-                                            _shopSetDao.InsertOrUpdateShop(shop, true);
+                                            ObjectGetter.GetDao<IShopSetDao>().InsertOrUpdateShop(shop, true);
                                         }
 
                                         result = GetShopAccessToken(shop, shopType);
@@ -397,7 +397,7 @@ namespace Renrafen.ToolBox.Business.IService.ToolServer.Shopee
                     }
                     else
                     {
-                        shop = _shopSetDao.GetShopById(shop.Id);
+                        shop = ObjectGetter.GetDao<IShopSetDao>().GetShopById(shop.Id);
                     }
                 }
 
