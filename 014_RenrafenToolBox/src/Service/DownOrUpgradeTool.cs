@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Security.Cryptography;
 using System.Threading;
 using FileBean = Renrafen.ApiClient.Upgrade.FileBean;
 using Renrafen.CommonUtil;
@@ -64,7 +63,7 @@ namespace Renrafen.ToolBox.Service
                     {
                         client.DownloadFile(_downOrUpgradeToolDao.UpgradeDomain.TrimEnd('/') + "/DownloadFile?uuidName=" + Uri.EscapeDataString(file.UuidName), storedFile);
                     }
-                    if (!string.IsNullOrEmpty(file.Md5) && !string.Equals(file.Md5, FileMd5(storedFile), StringComparison.OrdinalIgnoreCase))
+                    if (!string.IsNullOrEmpty(file.Md5) && !string.Equals(file.Md5, MD5Crypt.Encrypt(File.ReadAllBytes(storedFile)), StringComparison.OrdinalIgnoreCase))
                     {
                         throw new Exception("文件" + file.Name + "校验失败");
                     }
@@ -90,15 +89,6 @@ namespace Renrafen.ToolBox.Service
             finally
             {
                 InExc = false;
-            }
-        }
-
-        private static string FileMd5(string file)
-        {
-            using (MD5 md5 = MD5.Create())
-            using (FileStream stream = File.OpenRead(file))
-            {
-                return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", string.Empty);
             }
         }
     }
