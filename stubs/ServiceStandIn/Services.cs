@@ -1,8 +1,9 @@
 // Stand-in server's answers, worked out from what each request sends and what the store holds:
-// sign-in hands out a new sequence to any user name, the user service answers from the stored
-// orders (none: unpaid), upgrade compares with the stored versions (none: no newer version),
-// base data and the tool catalogue come from the stored data set, messages from the stored list,
-// the white list from the stored names (none: not listed); error logs, use counts and cloud
+// sign-in hands out a new sequence to any user name, the user service answers unpaid and the
+// white list "not listed" (only a caller in the same process, a test, may add an order or a listed
+// name, kept in memory: no file of the data folder sets them), upgrade compares with the stored
+// versions (none: no newer version), base data and the tool catalogue come from the stored data
+// set, messages from the stored list; error logs, use counts and cloud
 // reports are kept; the Shopee v2 token refresh hands out new tokens per merchant or shop.
 // Part of stubs/ServiceStandIn.
 using System;
@@ -105,8 +106,34 @@ namespace ServiceStandIn
             return new JObject(new JProperty("Sequence", sequence));
         }
 
+        private static readonly JArray Orders = new JArray();
+        private static readonly JArray Listed = new JArray();
+
         /// <summary>
-        /// 按存下的订购记录回答；没有订购（或已过期）为 1006
+        /// 加一条订购记录，只在内存中（测试自己调用）
+        /// </summary>
+        public static void AddOrder(string userName, string serviceCode, string limitsName, DateTime expiryDate, int versionNum)
+        {
+            lock (Orders)
+            {
+                Orders.Add(new JObject(new JProperty("UserName", userName), new JProperty("ServiceCode", serviceCode), new JProperty("LimitsName", limitsName),
+                    new JProperty("ExpiryDate", expiryDate), new JProperty("VersionNum", versionNum)));
+            }
+        }
+
+        /// <summary>
+        /// 把用户名加入白名单，只在内存中（测试自己调用）
+        /// </summary>
+        public static void AddListedUser(string userName)
+        {
+            lock (Listed)
+            {
+                Listed.Add(userName);
+            }
+        }
+
+        /// <summary>
+        /// 按内存中的订购记录回答；没有订购（或已过期）为 1006
         /// </summary>
         private JObject UserService(JObject req)
         {
@@ -115,9 +142,12 @@ namespace ServiceStandIn
             {
                 return Error("1002", "序列号无效");
             }
-            JArray orders = (JArray)_store.Get("Orders", new JArray());
-            JToken order = orders.FirstOrDefault(o => (string)o["UserName"] == user && (string)o["ServiceCode"] == (string)req["ServiceCode"]
-                && (DateTime)o["ExpiryDate"] > DateTime.Now);
+            JToken order;
+            lock (Orders)
+            {
+                order = Orders.FirstOrDefault(o => (string)o["UserName"] == user && (string)o["ServiceCode"] == (string)req["ServiceCode"]
+                    && (DateTime)o["ExpiryDate"] > DateTime.Now);
+            }
             if (order == null)
             {
                 return Error("1006", "未订购");
@@ -215,8 +245,11 @@ namespace ServiceStandIn
 
         private string WhiteList(string userNames)
         {
-            JArray listed = (JArray)_store.Get("WhiteList", new JArray());
-            bool found = (userNames ?? string.Empty).Split(',').Any(u => listed.Any(l => (string)l == u));
+            bool found;
+            lock (Listed)
+            {
+                found = (userNames ?? string.Empty).Split(',').Any(u => Listed.Any(l => (string)l == u));
+            }
             return found ? "True" : "False";
         }
 
