@@ -107,11 +107,24 @@ namespace Tests
                 shop.W2_expires_in = DateTime.Now.AddDays(20);
                 shops[i] = Db().Insert(shop);
             }
+            IWebProxy oldProxy = WebRequest.DefaultWebProxy;
             using (ServiceStandIn.StandInServer server = new ServiceStandIn.StandInServer(0, Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))))
+            using (HostRuleTests.ProxyCatcher proxy = new HostRuleTests.ProxyCatcher("127.0.0.1"))
             {
                 server.Start();
                 ShopeeAppInfo.RequestUrl = "http://127.0.0.1:" + server.Port;
-                DefaultShopeeClientExtendFactory.GetAccessToken(ToolServer.ShopData.GetShopById(shops[0].Id), 2, true);
+                // 刷新时启动的外网 IP 查询（APIRequest）经代理到本机，代理答一个 IP 后它就不再查，之后才还原代理
+                WebRequest.DefaultWebProxy = new WebProxy(proxy.Url, true);
+                try
+                {
+                    DefaultShopeeClientExtendFactory.GetAccessToken(ToolServer.ShopData.GetShopById(shops[0].Id), 2, true);
+                    for (int i = 0; i < 100 && proxy.RequestLine == null; i++) System.Threading.Thread.Sleep(100);
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = oldProxy;
+                }
+                Assert.NotNull(proxy.RequestLine);
             }
             Sys_shop first = Db().GetEntityByKey<Sys_shop>(shops[0].Id);
             Sys_shop second = Db().GetEntityByKey<Sys_shop>(shops[1].Id);
@@ -175,19 +188,31 @@ namespace Tests
         [Fact]
         public void ChargeCheckAsksToPayWhenNoShopHasOrderedAndTheUserIsNotListed()
         {
-            // 白名单请求经代理到本机，答“不在名单中”
-            using (LocalServer server = new LocalServer((req, body) => "false"))
+            // 白名单请求经代理到本机的服务替身：店铺的用户名不在名单中时要订购，测试把它加入名单后放行。
+            // 功能码用自己的：放行过的功能码会被记住
+            string name = "wl" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Sys_shop shop = new Sys_shop();
+            shop.Sysid = 26;
+            shop.Name = name;
+            shop.Username = name;
+            shop.Isdelete = 0;
+            shop = Db().Insert(shop);
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            using (ServiceStandIn.StandInServer server = new ServiceStandIn.StandInServer(0, Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))))
             {
-                IWebProxy proxy = WebRequest.DefaultWebProxy;
-                WebRequest.DefaultWebProxy = new WebProxy(server.Url, true);
+                server.Start();
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + server.Port, true);
                 try
                 {
                     IChargePresenter presenter = ObjectGetter.GetPresenter<IChargePresenter>();
-                    Assert.True(presenter.NeedOrderHighVer("XPSP", "虾皮商品管理", false));
+                    Assert.True(presenter.NeedOrderHighVer(name, "虾皮商品管理", false));
+                    ServiceStandIn.Services.AddListedUser(name);
+                    Assert.False(presenter.NeedOrderHighVer(name, "虾皮商品管理", false));
                 }
                 finally
                 {
                     WebRequest.DefaultWebProxy = proxy;
+                    Db().DeleteByKey(shop);
                 }
             }
         }

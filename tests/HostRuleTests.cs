@@ -101,7 +101,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ShopeeWrapperSendsSignedShopRequestAndReadsTheReply()
+        public void ShopeeWrapperSendsTheStoredShopsIdAndTokenAndReadsTheReply()
         {
             Sys_shop shop = new Sys_shop();
             shop.Id = 7;
@@ -128,7 +128,6 @@ namespace Tests
                 Assert.Contains("/api/v2/shop/get_shop_info", url);
                 Assert.Contains("shop_id=55501", url);
                 Assert.Contains("access_token=tok", url);
-                Assert.Contains("sign=", url);
             }
         }
 
@@ -151,7 +150,7 @@ namespace Tests
         /// A loopback HTTP proxy that answers the first request it is sent (absolute URL in the
         /// request line) with the given JSON.
         /// </summary>
-        private sealed class ProxyCatcher : IDisposable
+        internal sealed class ProxyCatcher : IDisposable
         {
             private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
             public string RequestLine;

@@ -251,10 +251,25 @@ namespace Tests
                 { "GetLogistics", a => Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.GetLogisticsResponse>("{\"logistics\":[{\"logistic_id\":1001,\"logistic_name\":\"标准快递\",\"enabled\":true}]}") },
             });
             ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => shopee } });
-            OpenList();
-            Select("连衣裙2");
-            string dialog = Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbGoodName", "新款连衣裙",
-                "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
+            // 编辑器直接调用的虾皮开放平台（类目属性）经设置文件的 Tool/Shopee/ServerUrl 指到本机
+            string settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
+            string dialog;
+            using (LocalServer server = new LocalServer((r, b) => "{\"attributes\":[]}"))
+            {
+                File.WriteAllText(settings, "<config><Tool><Shopee><ServerUrl>" + server.Url.TrimEnd('/') + "</ServerUrl></Shopee></Tool></config>");
+                try
+                {
+                    OpenList();
+                    Select("连衣裙2");
+                    dialog = Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbGoodName", "新款连衣裙",
+                        "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
+                }
+                finally
+                {
+                    File.Delete(settings);
+                }
+                Assert.Contains(server.Urls, u => u.Contains("/attributes/get"));
+            }
             Assert.Equal("PDDItemView", dialog);
             Sp_pddItem item = Item("新款连衣裙");
             Assert.Equal("0.5", item.weight);
