@@ -43,12 +43,13 @@ namespace Tests
             step.AddOperate(new BaseOperate { OperateType = OperateTypeEnum.Click, TotalCount = 0 });
             BaseOperate list = new BaseOperate { OperateType = OperateTypeEnum.OperateList, TotalCount = 2 };
             step.AddOperate(list);
-            list.AddChildOpe(new BaseOperate { OperateType = OperateTypeEnum.Click, CssSelection = "a.next" });
+            // 店铺尺寸输入要读同一步骤中【特殊输入】操作的结果，步骤中没有时是配置错误
+            list.AddChildOpe(new BaseOperate { OperateType = OperateTypeEnum.SelectCapacityCountry, CssSelection = "#size" });
 
             Exception ex = operater.ExcuteStep(step);
 
-            Assert.NotNull(ex);
-            Assert.Equal("a.next", operater.CurOpe.CssSelection);
+            Assert.Contains("特殊输入", ex.Message);
+            Assert.Equal("#size", operater.CurOpe.CssSelection);
             Assert.Equal(1, list.OpeIndex);
             Assert.False(operater.InOperate);
         }

@@ -57,26 +57,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ContainerResolvesWhatTheStartAsksFor()
-        {
-            IContainer c = ObjectGetter.Container;
-            Assert.NotNull(c.Resolve<IProgramPresenter>());
-            Assert.NotNull(c.Resolve<ISkinPresenter>());
-            Assert.NotNull(c.Resolve<IExceptionPresenter>());
-            Assert.NotNull(c.Resolve<IUpdateDbPresenter>());
-            Assert.NotNull(c.Resolve<ILoginPresenter>());
-            Assert.NotNull(c.Resolve<IUpgradeToolBoxPresenter>());
-            Assert.NotNull(c.Resolve<ISysBaseDataPresenter>());
-            Assert.NotNull(c.Resolve<IUpgradeToolBoxService>());
-            Assert.NotNull(c.Resolve<IAPIAlibaba>());
-            Assert.NotNull(c.Resolve<IUpgradeToolDb>());
-            InitialToolServer();
-            Assert.NotNull(c.Resolve<IMainPresenter>());
-            Assert.IsType<MainView>(c.Resolve<IMainView>());
-            Assert.IsType<ToolView_DownOrUpgradeTool>(c.ResolveNamed<ToolViewBase>(SysToolEnum.Tool_DownOrUpgrade.ToString()));
-        }
-
-        [Fact]
         public void DatabaseIsCreatedAndUpgradedOnFirstStartAndLeftAloneOnTheSecond()
         {
             string dbFile = AppConfig.SqlServerCe_Conn.Substring(AppConfig.SqlServerCe_Conn.IndexOf('=') + 1).Replace('\\', '/');

@@ -166,18 +166,15 @@ namespace Tests
         [Fact]
         public void CaughtGoodsAreSplitAcrossTheMultiShopSetting()
         {
-            APIRequest.Category2Txt("MultiShop", "3,4");
-            using (LocalServer server = new LocalServer((r, b) => VvicPage))
-            {
-                IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
-                presenter.CatchVVICUrls(server.Url + "vvic/item/1\n" + server.Url + "vvic/item/2", Property(), null);
-                presenter.Search(3, 0, "");
-                Assert.Single(presenter.ItemList);
-                presenter.Search(4, 0, "");
-                Assert.Single(presenter.ItemList);
-                presenter.Search(7, 0, "");
-                Assert.Empty(presenter.ItemList);
-            }
+            // 5 links over the shops "3, ,4,5": shares 2, 2, 1 (the remainder to the first shops), one drawn per caught item
+            APIRequest.Category2Txt("MultiShop", "3, ,4,5");
+            ICommonPresenter presenter = new CommonPresenter();
+            List<CatchAllot> allot = presenter.GetMultiShopList(new List<string> { "1", "2", "3", "4", "5" });
+            List<int> drawn = new List<int>();
+            for (int i = 0; i < 5; i++) drawn.Add(presenter.SetMultiShopRandom(allot));
+            drawn.Sort();
+            Assert.Equal(new[] { 3, 3, 4, 4, 5 }, drawn.ToArray());
+            Assert.Empty(allot);
         }
 
         [Fact]

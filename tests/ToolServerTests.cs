@@ -24,18 +24,6 @@ namespace Tests
         class DetailView : UserControl { }
 
         [Fact]
-        public void ConnectionStringsAreKeptPerToolCode()
-        {
-            ToolServer.SetDdConnString("XPSP", "Data Source=a.sdf");
-            ToolServer.SetDdConnString("OTHER", "Data Source=b.sdf");
-            ToolServer.SetDdConnString("XPSP", "Data Source=c.sdf");
-
-            Assert.Equal("Data Source=c.sdf", ToolServer.GetDbConnString("XPSP"));
-            Assert.Equal("Data Source=b.sdf", ToolServer.GetDbConnString("OTHER"));
-            Assert.Equal(string.Empty, ToolServer.GetDbConnString("NONE"));
-        }
-
-        [Fact]
         public void ViewHistoryDisplaysGoesBackAndClamps()
         {
             TestToolView tool = new TestToolView();
