@@ -14,7 +14,7 @@ using Newtonsoft.Json.Linq;
 
 namespace ServiceStandIn
 {
-    public class Services
+    public partial class Services
     {
         private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
         private readonly Store _store;
@@ -37,6 +37,10 @@ namespace ServiceStandIn
             if (name.Equals("IsWhiteListUser.ashx", StringComparison.OrdinalIgnoreCase))
             {
                 return WhiteList(query["userName"]);
+            }
+            if (method == "POST" && path.StartsWith("/ssfx/", StringComparison.OrdinalIgnoreCase))
+            {
+                return Ssfx(name, body);
             }
             if (method != "POST" || !(body ?? string.Empty).TrimStart().StartsWith("{"))
             {
@@ -61,6 +65,7 @@ namespace ServiceStandIn
                 case "UpdateProductUseCount": rsp = UseCount(req); break;
                 case "AddUserErrorLog":
                 case "UserSortRelUpload":
+                case "UploadFunUse":
                     _store.Append(name, req);
                     rsp = new JObject();
                     break;

@@ -69,11 +69,12 @@ namespace ServiceStandIn
                     }
                     string target = requestLine[1];
                     Uri url = target.StartsWith("/") ? new Uri("http://127.0.0.1" + target) : new Uri(target);
-                    int status;
-                    string reply = _services.Answer(requestLine[0], url, Encoding.UTF8.GetString(body), out status);
-                    byte[] data = Encoding.UTF8.GetBytes(reply);
+                    int status = 200;
+                    byte[] data = _services.Picture(requestLine[0], url);
+                    string reply = data != null ? null : _services.Answer(requestLine[0], url, Encoding.UTF8.GetString(body), out status);
+                    data = data ?? Encoding.UTF8.GetBytes(reply);
                     string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\n"
-                        + "Content-Type: application/json; charset=utf-8\r\n"
+                        + "Content-Type: " + (reply == null ? "image/jpeg" : "application/json; charset=utf-8") + "\r\n"
                         + "Content-Length: " + data.Length + "\r\nConnection: close\r\n\r\n";
                     byte[] headData = Encoding.ASCII.GetBytes(head);
                     stream.Write(headData, 0, headData.Length);

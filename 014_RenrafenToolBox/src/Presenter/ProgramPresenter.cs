@@ -374,6 +374,11 @@ namespace Renrafen.ToolBox.Presenter
             ApiClient.Item.ItemService.Domain = AppConfig.GetConfig("AppConfig", "Domain", "Login");
             ApiClient.Shop.ShopService.Domain = AppConfig.GetConfig("AppConfig", "Domain", "Login");
             ApiClient.TopPicMove.TopPicMoveService.Domain = AppConfig.GetConfig("AppConfig", "Domain", "PicMove");
+            Business.Service.Cache.SSFXAppInfo.SSFX_REST_URL = AppConfig.GetConfig("AppConfig", "Domain", "SSFX");
+            Business.Service.Cache.SSFXAppInfo.SSFX_login_URL = AppConfig.GetConfig("AppConfig", "Domain", "SSFXLogin");
+            Business.Service.Cache.SSFXAppInfo.SSFXAppKey = AppConfig.GetConfig("AppConfig", "SSFX", "AppKey");
+            Business.Service.Cache.SSFXAppInfo.SSFXAppSecret = AppConfig.GetConfig("AppConfig", "SSFX", "AppSecret");
+            user.Analysis.SDK.ApiClient.ServerUrl = AppConfig.GetConfig("AppConfig", "Domain", "Analysis");
 
             //Engine初始化
             BaseEngine.Initial(new Tool.Engine.DataOperate.DataOperateFactory()
