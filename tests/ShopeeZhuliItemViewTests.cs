@@ -240,6 +240,24 @@ namespace Tests
         }
 
         [Fact]
+        public void EditLinkOpensTheEditorOnGoodsWithAPicture()
+        {
+            using (LocalServer pictures = new LocalServer((r, b) => ""))
+            {
+                Sp_pddItem item = Item("连衣裙2");
+                item.Image_url = pictures.Url + "2.jpg";
+                _service.SaveItem(item);
+                _service.GetCategory(new List<Sp_pddCategory> { new Sp_pddCategory { keys = 100, parentKey = 0, name = "女装", nameTranslate = "女装", remark = "TW", shopType = 0, modifyTime = DateTime.Now } }, 0, "TW", 0);
+                ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
+                    { { "GetLogistics", b => Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.GetLogisticsResponse>("{\"logistics\":[{\"logistic_id\":1001,\"enabled\":true}]}") } }) } });
+                OpenList();
+                Select("连衣裙2"); // the mouse-down on the link selects the row, then the link's click selects it again
+                DataGridViewCellEventArgs link = new DataGridViewCellEventArgs(_view.dgvOrderList.Columns["colEdit"].Index, _view.dgvOrderList.SelectedRows[0].Index);
+                Assert.Equal("PDDItemView", Drive(() => typeof(OrderListView).GetMethod("dgvOrderList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_view, new object[] { null, link }), "btnLineBreak"));
+            }
+        }
+
+        [Fact]
         public void ItemEditorOpensFromTheListAndSavesTitleSpecsAndPackage()
         {
             Sp_pddCategory first = new Sp_pddCategory { keys = 100, parentKey = 0, name = "女装", nameTranslate = "女装", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now };

@@ -162,7 +162,9 @@ namespace Shopee.ZhuliItem.View
             this.txtSinglePrice.Text = PriceRange(item.minSinglePrice, item.maxSinglePrice);
             this.txtTeamPrice.Text = PriceRange(item.minTeamPrice, item.maxTeamPrice);
             this.txtPostFee.Text = item.PostFee;
-            this.pictureBoxImg.ImageLocation = string.IsNullOrEmpty(item.Image_url) ? item.Thumb_url : item.Image_url;
+            // set only when the picture changes: a second set while the first load runs throws
+            string imageLocation = string.IsNullOrEmpty(item.Image_url) ? item.Thumb_url : item.Image_url;
+            if (this.pictureBoxImg.ImageLocation != imageLocation) this.pictureBoxImg.ImageLocation = imageLocation;
             List<string> first = new List<string>();
             List<string> second = new List<string>();
             IList<Sp_sku> skus = OrderListPresenter.getSkuByItemId(item.Id);

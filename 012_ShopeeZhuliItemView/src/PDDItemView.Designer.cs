@@ -134,7 +134,7 @@ namespace Shopee.ZhuliItem.View
             this.tabPage1.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.lblShop, this.cmbShop, this.lblTemplate, this.cmbTemplate, this.btnAddnewTemplate,
                 this.lblSort, this.cmbSortFirst, this.cmbSortSecond, this.cmbSortThird, this.cmbSortFourth, this.cmbSortFive, this.btnRreshSort,
-                this.lblGoodName, this.txbGoodName, this.lblDesc, this.txbDesc, this.btnLineBreak,
+                this.lblGoodName, this.txbGoodName, this.lblDesc, this.txbDesc, this.btnLineBreak, this.btnTranslate,
                 this.lblMarketPrice, this.txbMarketPrice, this.lblOutGoodsSn, this.txbOutGoodsSn,
                 this.lblWeight, this.txbWeight, this.lblPackage, this.txbPackageLength, this.txbPackageWidth, this.txbPackageHeight,
                 this.lblPostFee, this.txbPostFee, this.rdbNormal, this.rdbImport, this.panelCountry, this.panelShipment,
@@ -510,7 +510,6 @@ namespace Shopee.ZhuliItem.View
             // panel5 底部按钮
             // 
             this.panel5.Controls.Add(this.labProp);
-            this.panel5.Controls.Add(this.btnTranslate);
             this.panel5.Controls.Add(this.btnOk);
             this.panel5.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel5.Name = "panel5";
@@ -520,8 +519,8 @@ namespace Shopee.ZhuliItem.View
             this.labProp.Location = new System.Drawing.Point(12, 15);
             this.labProp.Name = "labProp";
             this.labProp.Visible = false;
-            this.btnTranslate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnTranslate.Location = new System.Drawing.Point(790, 10);
+            // 翻译预览 sits on 基本信息 (panel5 is hidden in preview); preview moves it 81 pixels right, onto 根据分号换行's place
+            this.btnTranslate.Location = new System.Drawing.Point(744, 106);
             this.btnTranslate.Name = "btnTranslate";
             this.btnTranslate.Size = new System.Drawing.Size(80, 26);
             this.btnTranslate.Text = "翻译预览";
