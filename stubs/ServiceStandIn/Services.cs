@@ -1,6 +1,6 @@
 // Stand-in server's answers, worked out from what each request sends and what the store holds:
 // sign-in hands out a new sequence to any user name, the user service answers from the stored
-// orders (none: unpaid), upgrade compares with the stored versions (none: no newer version),
+// orders (none: unpaid), upgrade compares with the stored versions and serves the files they list,
 // base data and the tool catalogue come from the stored data set, messages from the stored list,
 // the white list from the stored names (none: not listed); error logs, use counts and cloud
 // reports are kept; the Shopee v2 token refresh hands out new tokens per merchant or shop.
@@ -38,6 +38,7 @@ namespace ServiceStandIn
             {
                 return WhiteList(query["userName"]);
             }
+            if (name.Equals("DownloadFile", StringComparison.OrdinalIgnoreCase)) return DownloadFile(query["uuidName"], out status);
             if (method != "POST" || !(body ?? string.Empty).TrimStart().StartsWith("{"))
             {
                 status = 404;
@@ -141,8 +142,24 @@ namespace ServiceStandIn
                 rsp["Url"] = latest["Url"];
                 rsp["Files"] = latest["Files"];
             }
+            rsp["Version"] = latest != null ? latest["Version"] : req["CurVersion"];
             return rsp;
         }
+
+        #region 工具文件下载
+        /// <summary>
+        /// 工具文件下载（GET DownloadFile?uuidName=）：存下的版本里列出的文件，内容取自数据目录中同名的文件；
+        /// 没有列出的为 404
+        /// </summary>
+        private string DownloadFile(string uuidName, out int status)
+        {
+            JObject versions = (JObject)_store.Get("Versions", new JObject());
+            bool listed = versions.Properties().Any(v => v.Value["Files"] != null && v.Value["Files"].Any(f => (string)f["UuidName"] == uuidName));
+            string text = listed ? _store.ReadFile(uuidName) : null;
+            status = text == null ? 404 : 200;
+            return text ?? string.Empty;
+        }
+        #endregion
 
         private static int Compare(string a, string b)
         {

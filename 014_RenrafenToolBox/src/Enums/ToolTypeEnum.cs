@@ -16,6 +16,6 @@ namespace Renrafen.ToolBox.Enums
         /// <summary>
         /// 客户端工具，在主窗体中加载
         /// </summary>
-        ClientType = 3
+        ClientType = 0
     }
 }

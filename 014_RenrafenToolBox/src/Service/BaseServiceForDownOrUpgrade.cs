@@ -66,13 +66,13 @@ namespace Renrafen.ToolBox.Service
         private static void EnsureWithinFolder(string baseDir, string fullName)
         {
             string basePath = System.IO.Path.GetFullPath(baseDir);
-            if (!basePath.EndsWith(@"\"))
+            if (!basePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
             {
-                basePath += @"\";
+                basePath += System.IO.Path.DirectorySeparatorChar;
             }
             string targetPath = System.IO.Path.GetFullPath(fullName);
             if (!targetPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase) &&
-                !string.Equals(targetPath + @"\", basePath, StringComparison.OrdinalIgnoreCase))
+                !string.Equals(targetPath + System.IO.Path.DirectorySeparatorChar, basePath, StringComparison.OrdinalIgnoreCase))
             {
                 throw new InvalidOperationException("File path is outside of the target folder: " + fullName);
             }

@@ -4,8 +4,9 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using FileBean = Renrafen.ApiClient.Upgrade.FileBean;
+using Renrafen.ApiClient.Request.Upgrade;
+using Renrafen.ApiClient.Response.Upgrade;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
 
 namespace Renrafen.ToolBox.Service
@@ -13,7 +14,7 @@ namespace Renrafen.ToolBox.Service
     /// <summary>
     /// 下载或升级一个工具（DownOrUpgradeToolService 的工作线程）：逐个从升级服务下载文件
     /// （{升级域名}/DownloadFile?uuidName=…）暂存为 temp\UuidName，校验 MD5 后装到安装目录，
-    /// 全部完成后把工具的当前版本记为最新版本。状态由 DownOrUpgradeToolService 轮询。
+    /// 全部完成后把工具的当前版本记为服务端报告的最新版本。状态由 DownOrUpgradeToolService 轮询。
     /// </summary>
     internal class DownOrUpgradeTool : BaseServiceForDownOrUpgrade
     {
@@ -53,6 +54,17 @@ namespace Renrafen.ToolBox.Service
         {
             try
             {
+                // 服务端报告的最新版本与完整文件列表；没有待下载的文件时（首次安装）下载完整列表
+                NeedUpdateResponse server = new NeedUpdateRequest(_downOrUpgradeToolDao.UpgradeDomain) { ToolCode = ToolCode, CurVersion = "0.00.00" }.GetResponse();
+                if (server.IsError)
+                {
+                    throw new Exception(server.ErrorMessage);
+                }
+                if (_files.Count == 0 && server.Files != null)
+                {
+                    _files = server.Files;
+                    MaxValue = Math.Max(_files.Count, 1);
+                }
                 for (int i = 0; i < _files.Count; i++)
                 {
                     FileBean file = _files[i];
@@ -71,10 +83,9 @@ namespace Renrafen.ToolBox.Service
                     File.Delete(storedFile);
                     CurValue = i + 1;
                 }
-                Tool_productsInfo tool = _downOrUpgradeToolDao.GetProduct(ToolCode);
-                if (tool != null && !string.IsNullOrEmpty(tool.Newver))
+                if (!string.IsNullOrEmpty(server.Version))
                 {
-                    _downOrUpgradeToolDao.InsertOrUpdateToolVersion(ToolCode, tool.Newver);
+                    _downOrUpgradeToolDao.InsertOrUpdateToolVersion(ToolCode, server.Version);
                 }
                 CurValue = MaxValue;
                 CurProgress = "完成";

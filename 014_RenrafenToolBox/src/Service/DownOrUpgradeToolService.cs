@@ -532,15 +532,15 @@ namespace Renrafen.ToolBox.Service
         private static bool IsInsideFolder(string baseFolder, string path)
         {
             string basePath = Path.GetFullPath(baseFolder);
-            if (!basePath.EndsWith("\\"))
+            if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                basePath += "\\";
+                basePath += Path.DirectorySeparatorChar;
             }
             string fullPath = Path.GetFullPath(path);
             // This allows the base folder itself, for example "C:\A" against base "C:\A\". The
             // trailing separator on basePath stops a sibling such as "C:\AB" from matching a
             // prefix.
-            if (!fullPath.EndsWith("\\") && string.Equals(fullPath + "\\", basePath, StringComparison.OrdinalIgnoreCase))
+            if (!fullPath.EndsWith(Path.DirectorySeparatorChar.ToString()) && string.Equals(fullPath + Path.DirectorySeparatorChar, basePath, StringComparison.OrdinalIgnoreCase))
             {
                 return true;
             }

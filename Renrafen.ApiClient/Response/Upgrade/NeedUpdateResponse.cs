@@ -22,5 +22,10 @@ namespace Renrafen.ApiClient.Response.Upgrade
         public string Url { get; set; }
 
         public List<FileBean> Files { get; set; }
+
+        /// <summary>
+        /// 服务端的最新版本
+        /// </summary>
+        public string Version { get; set; }
     }
 }
