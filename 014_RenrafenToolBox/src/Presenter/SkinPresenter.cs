@@ -25,7 +25,7 @@ namespace Renrafen.ToolBox.Presenter
         /// </summary>
         private string SkinPath
         {
-            get { return AppConfig.CurrentDomainDirectory + "Skin\\"; }
+            get { return Path.Combine(AppConfig.CurrentDomainDirectory, "Skin"); }
         }
 
         /// <summary>

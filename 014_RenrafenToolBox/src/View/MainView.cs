@@ -23,6 +23,7 @@ namespace Renrafen.ToolBox.View
         private StatusStrip statusMsg;
         private ToolStripStatusLabel lblMsg;
         private ToolStripStatusLabel lblVer;
+        private ToolStripStatusLabel lblDeadLines;
         private Timer timerMsg;
 
         /// <summary>
@@ -43,13 +44,14 @@ namespace Renrafen.ToolBox.View
 
             menuMain = new MenuStrip();
             ToolStripMenuItem menuSys = new ToolStripMenuItem("系统");
+            menuSys.DropDownItems.Add(MenuItem("起始页", delegate { Presenter.OnOpenStartPage(); }));
             menuSys.DropDownItems.Add(MenuItem("网店管理", delegate { Presenter.OnOpenShopSet(); }));
             menuSys.DropDownItems.Add(MenuItem("设置", delegate { Presenter.OnSet(); }));
             menuSys.DropDownItems.Add(MenuItem("换肤", delegate { Presenter.OnChangeSkin(); }));
             menuSys.DropDownItems.Add(MenuItem("修改密码", delegate { Presenter.OnChangePwd(); }));
             menuSys.DropDownItems.Add(new ToolStripSeparator());
             menuSys.DropDownItems.Add(MenuItem("关闭当前页", delegate { CloseCurrentTool(); }));
-            menuSys.DropDownItems.Add(MenuItem("退出", delegate { Close(); }));
+            menuSys.DropDownItems.Add(MenuItem("退出", delegate { Presenter.OnEixt(false); _exiting = true; Close(); }));
             ToolStripMenuItem menuMsg = MenuItem("消息", delegate { Presenter.OnViewMsg(); });
             ToolStripMenuItem menuHelp = new ToolStripMenuItem("帮助");
             menuHelp.DropDownItems.Add(MenuItem("使用帮助", delegate { Presenter.OnHelp(); }));
@@ -68,7 +70,8 @@ namespace Renrafen.ToolBox.View
             lblMsg.IsLink = true;
             lblMsg.Click += delegate { Presenter.OnViewMsg(); };
             lblVer = new ToolStripStatusLabel();
-            statusMsg.Items.AddRange(new ToolStripItem[] { lblMsg, lblVer });
+            lblDeadLines = new ToolStripStatusLabel();
+            statusMsg.Items.AddRange(new ToolStripItem[] { lblMsg, lblDeadLines, lblVer });
 
             timerMsg = new Timer();
             timerMsg.Interval = 5000;
@@ -97,9 +100,23 @@ namespace Renrafen.ToolBox.View
             Image back = null;
             if (!string.IsNullOrEmpty(skinBackFile) && File.Exists(skinBackFile))
             {
-                back = Image.FromFile(skinBackFile);
+                try
+                {
+                    back = Image.FromFile(skinBackFile);
+                }
+                catch (Exception ex)
+                {
+                    // 读不出的皮肤图：保持默认皮肤
+                    Log.WriteLog(ex);
+                }
             }
-            BackgroundImage = back;
+            menuMain.BackgroundImage = back;
+            List<string> deadLines = new List<string>();
+            foreach (KeyValuePair<string, DateTime> deadLine in Presenter.OnGetShopDeadLines())
+            {
+                deadLines.Add(deadLine.Key + " " + deadLine.Value.ToString("yyyy-MM-dd"));
+            }
+            lblDeadLines.Text = deadLines.Count == 0 ? string.Empty : "店铺订购到期：" + string.Join("，", deadLines);
             if (maxMsgNoReadCount > 0)
             {
                 lblMsg.Text = "您有" + maxMsgNoReadCount + "条未读消息";
@@ -133,6 +150,10 @@ namespace Renrafen.ToolBox.View
             if (cancelClose)
             {
                 return;
+            }
+            if (tabTools.TabPages.Count == 1)
+            {
+                tabTools.SelectedIndex = -1;
             }
             tabTools.TabPages.Remove(page);
             toolView.Close();
@@ -236,7 +257,10 @@ namespace Renrafen.ToolBox.View
             int result = 0;
             try
             {
-                result = Presenter.OnEixt(true);
+                if (!_exiting)
+                {
+                    result = Presenter.OnEixt(true);
+                }
             }
             catch (Exception ex)
             {
