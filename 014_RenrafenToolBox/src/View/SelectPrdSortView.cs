@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Renrafen.CommonUtil;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Renrafen.ToolBox.DbEntity;
@@ -85,7 +86,7 @@ namespace Renrafen.ToolBox.View
         }
 
         /// <summary>
-        /// canExpand 时每个节点先挂一个空子节点，展开时再取下一级
+        /// canExpand 时有下级的节点（hasChild）先挂一个空子节点，展开时再取下一级
         /// </summary>
         private void AddNodes(TreeNodeCollection nodes, IList<Sys_sysSort> sortList, bool canExpand)
         {
@@ -93,7 +94,7 @@ namespace Renrafen.ToolBox.View
             {
                 TreeNode node = new TreeNode(canExpand ? sort.Name : sort.Path + " " + sort.Name);
                 node.Tag = sort;
-                if (canExpand)
+                if (canExpand && DataConvert.ToBoolean(sort.EntityCustom["hasChild"]))
                 {
                     node.Nodes.Add(new TreeNode());
                 }

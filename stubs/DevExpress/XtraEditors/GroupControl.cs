@@ -1,11 +1,12 @@
 // Stand-in for DevExpress.XtraEditors.GroupControl (DevExpress suite): a Windows Forms GroupBox
 // that draws no frame or caption when its BorderStyle is NoBorder.
+using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
         private BorderStyles _borderStyle = BorderStyles.Default;
 
@@ -22,6 +23,14 @@ namespace DevExpress.XtraEditors
                 return;
             }
             base.OnPaint(e);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

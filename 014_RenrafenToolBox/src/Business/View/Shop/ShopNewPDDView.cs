@@ -39,12 +39,15 @@ namespace Renrafen.ToolBox.Business.View.Shop
             AddRow("网店名称", txtShopName, 12, 22);
             AddRow("网店账号", txtAcount, 42, 22);
             AddRow("授权信息", txtAuthCode, 72, 110);
+            string lastAcount = string.Empty;
             txtAcount.TextChanged += delegate
             {
-                if (txtShopName.Text.Trim().Length == 0 && txtAcount.Enabled)
+                // 名称未自行填写（空，或仍是上次的账号）时跟着账号走
+                if ((txtShopName.Text.Trim().Length == 0 || txtShopName.Text.Trim() == lastAcount) && txtAcount.Enabled)
                 {
                     txtShopName.Text = txtAcount.Text.Trim();
                 }
+                lastAcount = txtAcount.Text.Trim();
             };
 
             btnSave = new SimpleButton();
