@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
-# Installs what is missing (Mono, Xvfb), builds the solution and runs the tests under Mono.
+# Installs what is missing (Mono, Xvfb, a CJK font), builds the solution and runs the tests under Mono.
 set -euo pipefail
 cd "$(dirname "$0")"
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || [ ! -d /usr/share/fonts/truetype/wqy ]; then
   sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
   $sudo apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq mono-devel libgdiplus xvfb xauth >/dev/null
+  DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq mono-devel libgdiplus xvfb xauth fonts-wqy-zenhei >/dev/null
 fi
 dotnet build RenrafenToolBox.slnx -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)

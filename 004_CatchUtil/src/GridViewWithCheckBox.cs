@@ -53,6 +53,8 @@ namespace CatchUtil {
             this.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.RowHeadersWidth = 65;
             this.RowTemplate.Height = 18;
+            // Mono 画不下行高的格子就整格不画：用装有的中文字体、放得进 18 像素行的字号
+            if (Type.GetType("Mono.Runtime") != null) this.DefaultCellStyle.Font = new Font("WenQuanYi Zen Hei", 7.5F);
             this.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.CheckedChangedWithRowSelected = true;
