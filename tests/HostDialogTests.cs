@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Windows.Forms;
 using Autofac;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
@@ -13,6 +14,7 @@ using Renrafen.ToolBox.Business.IService.ToolServer.Shopee;
 using Renrafen.ToolBox.Business.Service.Cache;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Enums;
 using Renrafen.ToolBox.IDao;
 using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IService;
@@ -190,6 +192,122 @@ namespace Tests
                     WebRequest.DefaultWebProxy = proxy;
                 }
             }
+        }
+
+        private static string NewTool(ToolTypeEnum type)
+        {
+            string code = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Db().Insert(new Tool_productsInfo { Code = code, Name = "工具", Types = (int)type, Modifytime = DateTime.Now });
+            return code;
+        }
+
+        [Fact]
+        public void ToolTypeDecidesWhetherTheToolIsDownloaded()
+        {
+            // 客户端工具没装过（无版本记录）要下载；网页链接工具不下载
+            IDownOrUpgradeToolPresenter presenter = ObjectGetter.GetPresenter<IDownOrUpgradeToolPresenter>();
+            IList<Renrafen.ApiClient.Upgrade.FileBean> files;
+            string startFile;
+            Assert.True(presenter.NeedDownloadOrUpgrade(NewTool(ToolTypeEnum.ClientType), out files, out startFile));
+            Assert.False(presenter.NeedDownloadOrUpgrade(NewTool(ToolTypeEnum.WebType), out files, out startFile));
+        }
+
+        [Fact]
+        public void ToolFilesInsideTheToolFolderAreDownloadedAndOnesOutsideAreRefused()
+        {
+            string code = NewTool(ToolTypeEnum.ClientType);
+            ObjectGetter.GetDao<IDownOrUpgradeToolDao>().InsertOrUpdateToolVersion(code, "1.00.00");
+            string folder = Path.Combine(AppConfig.CurrentDomainDirectory, "Tool", code);
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (LocalServer server = new LocalServer((req, body) => "{\"NeedUpdate\":false,\"Files\":["
+                    + "{\"Path\":\"sub\",\"Name\":\"in.dll\"},{\"Path\":\"..\\\\..\",\"Name\":\"out.dll\"}]}"))
+                {
+                    Renrafen.ApiClient.Upgrade.UpgradeService.Domain = server.Url;
+                    IList<Renrafen.ApiClient.Upgrade.FileBean> files;
+                    string startFile;
+                    Assert.True(ObjectGetter.GetPresenter<IDownOrUpgradeToolPresenter>().NeedDownloadOrUpgrade(code, out files, out startFile));
+                    Assert.Equal(new[] { "in.dll" }, files.Select(f => f.Name));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static void ClickMenu(Form form, string text)
+        {
+            ((ToolStripMenuItem)form.MainMenuStrip.Items[0]).DropDownItems.OfType<ToolStripItem>().First(i => i.Text == text).PerformClick();
+        }
+
+        [Fact]
+        public void ExitFromTheMenuEndsTheProgramWithMinimiseSaved()
+        {
+            ISetService setService = ObjectGetter.GetService<ISetService>();
+            setService.SelectOpeWhenExit = 1;
+            setService.NoRemindNextTimeWhenExit = true;
+            Renrafen.ToolBox.View.MainView view = new Renrafen.ToolBox.View.MainView();
+            view.Presenter = ObjectGetter.GetPresenter<IMainPresenter>();
+            view.Show();
+            ClickMenu(view, "退出");
+            Assert.True(view.IsDisposed);
+            Assert.Equal(1, setService.SelectOpeWhenExit);
+        }
+
+        [Fact]
+        public void UnreadableSkinLeavesTheDefaultSkin()
+        {
+            string skinDir = Path.Combine(AppConfig.CurrentDomainDirectory, "Skin");
+            Directory.CreateDirectory(skinDir);
+            File.WriteAllText(Path.Combine(skinDir, "Broken.png"), "not a picture");
+            ISkinPresenter skin = ObjectGetter.GetPresenter<ISkinPresenter>();
+            try
+            {
+                skin.OnChangeSkin("Broken");
+                string file = skin.GetCurSkinBackFile();
+                Assert.Equal(Path.Combine(skinDir, "Broken.png"), file);
+                using (Renrafen.ToolBox.View.MainView view = new Renrafen.ToolBox.View.MainView())
+                {
+                    view.Presenter = ObjectGetter.GetPresenter<IMainPresenter>();
+                    view.Initial("LINGGOU", "1.0", file, "", 0);
+                    Assert.Null(view.MainMenuStrip.BackgroundImage);
+                }
+            }
+            finally
+            {
+                skin.OnChangeSkin(null);
+                File.Delete(Path.Combine(skinDir, "Broken.png"));
+            }
+        }
+
+        [Fact]
+        public void TaobaoShopDialogOpensFromTheToolServer()
+        {
+            // 淘宝（平台 1）在可配置的平台中
+            if (Db().GetEntityByKey<Sys_sysInfo>(1) == null)
+            {
+                Db().ExecuteNonQuery("insert into sys_sysInfo(id, name, del) values({0}, {1}, {2})", 1, "淘宝", 0);
+            }
+            string seen = null;
+            Timer timer = new Timer();
+            timer.Interval = 300;
+            timer.Tick += delegate
+            {
+                Form view = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "ShopTBView" && f.Visible);
+                if (view != null)
+                {
+                    timer.Stop();
+                    seen = view.Text;
+                    view.Close();
+                }
+            };
+            timer.Start();
+            bool added = ToolServer.ShopData.AddNewTBShop();
+            timer.Dispose();
+            Assert.False(added);
+            Assert.NotNull(seen);
         }
     }
 }
