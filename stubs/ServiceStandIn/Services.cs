@@ -2,8 +2,8 @@
 // sign-in hands out a new sequence to any user name, the user service answers unpaid and the
 // white list "not listed" (only a caller in the same process, a test, may add an order or a listed
 // name, kept in memory: no file of the data folder sets them), upgrade compares with the stored
-// versions (none: no newer version), base data and the tool catalogue come from the stored data
-// set, messages from the stored list; error logs, use counts and cloud
+// versions and serves the files they list, base data and the tool catalogue come from the stored
+// data set, messages from the stored list; error logs, use counts and cloud
 // reports are kept; the Shopee v2 token refresh hands out new tokens per merchant or shop.
 // Part of stubs/ServiceStandIn.
 using System;
@@ -43,6 +43,7 @@ namespace ServiceStandIn
             {
                 return Ssfx(name, body);
             }
+            if (name.Equals("DownloadFile", StringComparison.OrdinalIgnoreCase)) return DownloadFile(query["uuidName"], out status);
             if (method != "POST" || !(body ?? string.Empty).TrimStart().StartsWith("{"))
             {
                 status = 404;
@@ -176,8 +177,24 @@ namespace ServiceStandIn
                 rsp["Url"] = latest["Url"];
                 rsp["Files"] = latest["Files"];
             }
+            rsp["Version"] = latest != null ? latest["Version"] : req["CurVersion"];
             return rsp;
         }
+
+        #region 工具文件下载
+        /// <summary>
+        /// 工具文件下载（GET DownloadFile?uuidName=）：存下的版本里列出的文件，内容取自数据目录中同名的文件；
+        /// 没有列出的为 404
+        /// </summary>
+        private string DownloadFile(string uuidName, out int status)
+        {
+            JObject versions = (JObject)_store.Get("Versions", new JObject());
+            bool listed = versions.Properties().Any(v => v.Value["Files"] != null && v.Value["Files"].Any(f => (string)f["UuidName"] == uuidName));
+            string text = listed ? _store.ReadFile(uuidName) : null;
+            status = text == null ? 404 : 200;
+            return text ?? string.Empty;
+        }
+        #endregion
 
         private static int Compare(string a, string b)
         {
