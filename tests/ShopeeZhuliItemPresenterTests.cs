@@ -102,7 +102,7 @@ namespace Tests
             try { Directory.Delete(_dir, true); } catch { }
         }
 
-        private const string VvicPage = "<!DOCTYPE html><html><head><title>连衣裙A-红 - 搜款网</title></head><body>"
+        internal const string VvicPage = "<!DOCTYPE html><html><head><title>连衣裙A-红 - 搜款网</title></head><body>"
             + "<h1>site</h1><h1 class=\"detail-title\">夏季连衣裙</h1>"
             + "<ul id=\"thumblist\" class=\"tb-thumb\"><li><img src=\"//img.vvic.com/a.jpg_60x60.jpg\"></li><li><img src=\"//img.vvic.com/b.jpg_60x60.jpg\"></li></ul>"
             + "<dl><dd class=\"choice\" id=\"c\"><ul><li data-index=\"0\"><img src=\"//img.vvic.com/red.jpg\"></li><li data-index=\"1\"><img src=\"//img.vvic.com/white.jpg\"></li></ul></dd>"
@@ -290,33 +290,6 @@ namespace Tests
             // 10 * 2 = 20; its selling price 20 * 0.6 (MY rate) = 12, then the sold formula + 5 = 17
             Assert.Equal(20m, decimal.Parse(savedSku.Price));
             Assert.Equal(17m, decimal.Parse(savedSku.Selling_price));
-        }
-
-        [Fact]
-        public void CategoriesAreRefreshedFromShopeeIntoTheSiteTree()
-        {
-            string categories = "{\"response\":{\"category_list\":["
-                + "{\"category_id\":100,\"parent_category_id\":0,\"original_category_name\":\"Women Clothes\",\"display_category_name\":\"女装\",\"has_children\":true},"
-                + "{\"category_id\":101,\"parent_category_id\":100,\"original_category_name\":\"Dresses\",\"display_category_name\":\"连衣裙\",\"has_children\":false}]}}";
-            List<string> calls = new List<string>();
-            IAPIShopeeItem item = Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
-            {
-                { "V21_Get_category", a => { calls.Add("V21_Get_category " + a[1]); return Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.V2_Get_categoryResponse>(categories); } },
-            });
-            ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => item } });
-            IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
-            presenter.RefreshCate("MY", 5, 1);
-            Assert.Equal(new[] { "V21_Get_category 5" }, calls.ToArray());
-            Sp_pddCategory top = Assert.Single(presenter.getCategoryItemByParentKey(0, "MY", 0));
-            Assert.Equal("女装", top.name);
-            Assert.True(top.hasChildren);
-            Assert.Equal("连衣裙", Assert.Single(presenter.getCategoryItemByParentKey(100, "MY", 0)).name);
-            // a second refresh replaces the site's categories rather than adding to them, and a
-            // refresh that may keep what is there asks nothing
-            presenter.RefreshCate("MY", 5, 1);
-            presenter.RefreshCate("MY", 5, 0);
-            Assert.Equal(2, calls.Count);
-            Assert.Single(presenter.getCategoryItemByParentKey(0, "MY", 0));
         }
 
         [Fact]

@@ -16,7 +16,11 @@ namespace Shopee.ZhuliItem.Common
 
         public static string ServerUrl
         {
-            get { return Get("ServerUrl", "https://openplatform.shopee.cn"); }
+            get
+            {
+                string host = AppConfig.GetConfig("AppConfig", "Domain", "Shopee");
+                return Get("ServerUrl", string.IsNullOrEmpty(host) ? "https://openplatform.shopee.cn" : host);
+            }
         }
 
         public static string AppKey

@@ -12,13 +12,13 @@ namespace DorteZa
         /// <summary>
         /// Contains short description of error condition
         /// </summary>
-        [JsonProperty("Error")]
+        [JsonProperty("error")]
         public string Error { get; set; }
         
         /// <summary>
         /// Contains detailed message associated with error
         /// </summary>
-        [JsonProperty("Message")]
+        [JsonProperty("message")]
         public string Message { get; set; }
         
         /// <summary>

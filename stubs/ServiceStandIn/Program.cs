@@ -1,5 +1,5 @@
 // Stand-in for the vendor's remote services (sign-in, user service, upgrade, base data, messages,
-// white list, error log): a small HTTP server on 127.0.0.1 only. The port is the one of the
+// white list, error log) and the Shopee open platform (Shopee.cs): a small HTTP server on 127.0.0.1 only. The port is the one of the
 // AppConfig/Domain/Login address in the host's settings file (AppConfig.xml).
 // Usage: ServiceStandIn.exe <AppConfig.xml> [data folder]
 using System;

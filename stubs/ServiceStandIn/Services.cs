@@ -14,7 +14,7 @@ using Newtonsoft.Json.Linq;
 
 namespace ServiceStandIn
 {
-    public class Services
+    public partial class Services
     {
         private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
         private readonly Store _store;

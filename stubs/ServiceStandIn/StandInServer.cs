@@ -68,11 +68,11 @@ namespace ServiceStandIn
                         read += n;
                     }
                     string target = requestLine[1];
-                    Uri url = target.StartsWith("/") ? new Uri("http://127.0.0.1" + target) : new Uri(target);
+                    Uri url = target.StartsWith("/") ? new Uri("http://" + (headers.ContainsKey("Host") ? headers["Host"] : "127.0.0.1") + target) : new Uri(target);
                     int status;
-                    string reply = _services.Answer(requestLine[0], url, Encoding.UTF8.GetString(body), out status);
+                    string reply = _services.Answer(requestLine[0], url, body, headers, out status);
                     byte[] data = Encoding.UTF8.GetBytes(reply);
-                    string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\n"
+                    string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : status == 403 ? " Forbidden" : " Not Found") + "\r\n"
                         + "Content-Type: application/json; charset=utf-8\r\n"
                         + "Content-Length: " + data.Length + "\r\nConnection: close\r\n\r\n";
                     byte[] headData = Encoding.ASCII.GetBytes(head);

@@ -43,6 +43,18 @@ namespace ServiceStandIn
         }
 
         /// <summary>
+        /// Keeps a file (raw bytes) in a sub-folder of the data folder
+        /// </summary>
+        public void PutFile(string folder, string fileName, byte[] data)
+        {
+            lock (_lock)
+            {
+                Directory.CreateDirectory(Path.Combine(_dir, folder));
+                File.WriteAllBytes(Path.Combine(Path.Combine(_dir, folder), fileName), data);
+            }
+        }
+
+        /// <summary>
         /// Appends an item to the list stored under the name
         /// </summary>
         public void Append(string name, JToken item)

@@ -325,7 +325,7 @@ namespace Renrafen.ToolBox.View
                 Sys_shop tempShop = ToolServer.ShopData.GetShopById(shopId);
                 if (tempShop != null)
                 {
-                    Business.IService.ToolServer.Shopee.DefaultShopeeClientExtendFactory.GetAccessToken(tempShop, 2, true);
+                    Business.IService.ToolServer.Shopee.DefaultShopeeClientExtendFactory.GetAccessToken(tempShop, Business.IService.ToolServer.Shopee.DefaultShopeeClientExtendFactory.GetShopType(tempShop), true);
                 }
             }
         }
