@@ -116,6 +116,9 @@ namespace Tests
             builder.RegisterInstance(new OneShopDao(shop)).As<IShopSetDao>();
             builder.RegisterType<Renrafen.ToolBox.Dao.ToolServer.ShopDataDao>().As<Renrafen.ToolBox.IDao.ToolServer.IShopDataDao>();
             ObjectGetter.Container = builder.Build();
+            // the client factory keeps the first shop DAO it resolves (another test's may be the real one)
+            typeof(Renrafen.ToolBox.Business.IService.ToolServer.Shopee.DefaultShopeeClientExtendFactory).GetField("_shopSetDao",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 
             using (LocalServer server = new LocalServer((r, b) => "{\"shop_name\":\"Test shop\",\"region\":\"MY\"}"))
             {
