@@ -155,12 +155,17 @@ namespace Tests
             property.merchant_id = "100";
             using (LocalServer page = new LocalServer((r, b) => ShopeeZhuliItemPresenterTests.VvicPage))
             {
-                _presenter.CatchVVICUrls(page.Url + "vvic/item/1", property, null);
+                _presenter.CatchVVICUrls(page.Url + "vvic/item/1\r\n" + page.Url + "vvic/item/2", property, null);
             }
             _presenter.Search(shop.Id, 0, "");
-            IList<Sp_property> props = _container.Resolve<IOrderListService>().getPropertyByItemId(Assert.Single(_presenter.ItemList).Id);
-            Assert.Equal(new[] { "Brand", "材质", "风格" }, props.Select(p => p.Name_alias).OrderBy(n => n, StringComparer.Ordinal).ToArray());
-            Assert.Equal("No Brand", props.Single(p => p.Name_alias == "Brand").Value);
+            // 第二件取第一件存下的属性（缓存）
+            Assert.Equal(2, _presenter.ItemList.Count);
+            foreach (Sp_pddItem item in _presenter.ItemList)
+            {
+                IList<Sp_property> props = _container.Resolve<IOrderListService>().getPropertyByItemId(item.Id);
+                Assert.Equal(new[] { "Brand", "材质", "风格" }, props.Select(p => p.Name_alias).OrderBy(n => n, StringComparer.Ordinal).ToArray());
+                Assert.Equal("No Brand", props.Single(p => p.Name_alias == "Brand").Value);
+            }
         }
 
         [Fact]

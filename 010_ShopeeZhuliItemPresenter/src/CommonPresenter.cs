@@ -146,6 +146,7 @@ namespace Shopee.ZhuliItem.Presenter
                         //修改所有的itemid
                         foreach (var item in listPropLocal)
                         {
+                            item.Id = 0;
                             item.Itemid = pddItem.Id;
                         }
                         OrderListPresenter.InsertPropertyList(listPropLocal);
@@ -273,6 +274,7 @@ namespace Shopee.ZhuliItem.Presenter
                         //修改所有的itemid
                         foreach (var item in listPropLocal)
                         {
+                            item.Id = 0;
                             item.Itemid = pddItem.Id;
                         }
                         OrderListPresenter.InsertPropertyList(listPropLocal);
