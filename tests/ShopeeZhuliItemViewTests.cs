@@ -61,6 +61,7 @@ namespace Tests
         private readonly IOrderListService _service;
         private readonly Form _host = new Form();
         private OrderListView _view;
+        private Form _dialog;
 
         public ShopeeZhuliItemViewTests()
         {
@@ -179,6 +180,7 @@ namespace Tests
                 if (dialog == null || !dialog.Visible) return;
                 timer.Stop();
                 dialogName = dialog.Name;
+                _dialog = dialog;
                 try
                 {
                 for (int i = 0; i < values.Length; i += 2)
@@ -247,13 +249,17 @@ namespace Tests
                 Sp_pddItem item = Item("连衣裙2");
                 item.Image_url = pictures.Url + "2.jpg";
                 _service.SaveItem(item);
+                _service.InsertImgList(new List<Sp_img> { new Sp_img { Itemid = item.Id, Url = pictures.Url + "3.jpg", Type = "1" } });
                 _service.GetCategory(new List<Sp_pddCategory> { new Sp_pddCategory { keys = 100, parentKey = 0, name = "女装", nameTranslate = "女装", remark = "TW", shopType = 0, modifyTime = DateTime.Now } }, 0, "TW", 0);
                 ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
                     { { "GetLogistics", b => Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.GetLogisticsResponse>("{\"logistics\":[{\"logistic_id\":1001,\"enabled\":true}]}") } }) } });
                 OpenList();
                 Select("连衣裙2"); // the mouse-down on the link selects the row, then the link's click selects it again
                 DataGridViewCellEventArgs link = new DataGridViewCellEventArgs(_view.dgvOrderList.Columns["colEdit"].Index, _view.dgvOrderList.SelectedRows[0].Index);
-                Assert.Equal("PDDItemView", Drive(() => typeof(OrderListView).GetMethod("dgvOrderList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_view, new object[] { null, link }), "btnLineBreak"));
+                Assert.Equal("PDDItemView", Drive(() => typeof(OrderListView).GetMethod("dgvOrderList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_view, new object[] { null, link }), "btnLineBreak", "tabControl1", "图片管理"));
+                // the carousel tile's 重选 (replace with a local picture) lies inside the tile
+                Control tile = _dialog.Controls.Find("flpLunbo", true).Single().Controls[0];
+                Assert.InRange(tile.Controls.Find("linkChange", true).Single().Bottom, 1, tile.Height);
             }
         }
 

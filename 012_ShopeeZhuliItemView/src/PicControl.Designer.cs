@@ -165,7 +165,7 @@ namespace Shopee.ZhuliItem.View
             // PicControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.linkChange);
             this.Controls.Add(this.linkTranslation);
             this.Controls.Add(this.linkSort);
