@@ -151,8 +151,8 @@ namespace Tests
                 Assert.Equal("http://img.vvic.com/red.jpg", redM.Thumb_url);
 
                 IList<Sp_img> imgs = service.getImgByItemId(item.Id);
-                Assert.Equal(new[] { "http://img.vvic.com/a.jpg", "http://img.vvic.com/b.jpg" }, FindUrls(imgs, "1"));
-                Assert.Equal(new[] { "http://img.vvic.com/d1.jpg" }, FindUrls(imgs, "2"));
+                // the description pictures follow the main ones in the carousel (Type 1), the only type the item editor shows
+                Assert.Equal(new[] { "http://img.vvic.com/a.jpg", "http://img.vvic.com/b.jpg", "http://img.vvic.com/d1.jpg" }, FindUrls(imgs, "1"));
             }
         }
 

@@ -86,7 +86,7 @@ namespace Shopee.ZhuliItem.Presenter
             info.Goods_desc = PDDZhuliUtil.SimplifiedToTraditional(desc.Length > 3000 ? desc.Substring(0, 3000) : desc);
             info.Share_desc = info.Goods_desc;
 
-            #region 图片：主图为轮播图（Type 1），详情图 Type 2
+            #region 图片：主图和详情图都为轮播图（Type 1），与 SaveAliPresenter 相同
             List<Sp_img> list_Sp_img = new List<Sp_img>();
             int priority = 0;
             if (entity.imgList != null)
@@ -100,7 +100,7 @@ namespace Shopee.ZhuliItem.Presenter
             {
                 foreach (string img in entity.goodsContentImgList)
                 {
-                    list_Sp_img.Add(NewImg(img, "2", priority++));
+                    list_Sp_img.Add(NewImg(img, "1", priority++));
                 }
             }
             if (list_Sp_img.Count > 0)
