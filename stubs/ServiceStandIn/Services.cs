@@ -1,7 +1,7 @@
 // Stand-in server's answers, worked out from what each request sends and what the store holds:
 // sign-in hands out a new sequence to any user name, the user service answers unpaid and the
-// white list "not listed" (only a caller in the same process, a test, may add an order or a listed
-// name, kept in memory: no file of the data folder sets them), upgrade compares with the stored
+// white list "not listed" (only a caller in the same process, a test, may add a listed name, kept
+// in memory: no file of the data folder sets it), upgrade compares with the stored
 // versions and serves the files they list, base data and the tool catalogue come from the stored
 // data set, messages from the stored list; error logs, use counts and cloud
 // reports are kept; the Shopee v2 token refresh hands out new tokens per merchant or shop.
@@ -112,20 +112,7 @@ namespace ServiceStandIn
             return new JObject(new JProperty("Sequence", sequence));
         }
 
-        private static readonly JArray Orders = new JArray();
         private static readonly JArray Listed = new JArray();
-
-        /// <summary>
-        /// 加一条订购记录，只在内存中（测试自己调用）
-        /// </summary>
-        public static void AddOrder(string userName, string serviceCode, string limitsName, DateTime expiryDate, int versionNum)
-        {
-            lock (Orders)
-            {
-                Orders.Add(new JObject(new JProperty("UserName", userName), new JProperty("ServiceCode", serviceCode), new JProperty("LimitsName", limitsName),
-                    new JProperty("ExpiryDate", expiryDate), new JProperty("VersionNum", versionNum)));
-            }
-        }
 
         /// <summary>
         /// 把用户名加入白名单，只在内存中（测试自己调用）
@@ -139,27 +126,15 @@ namespace ServiceStandIn
         }
 
         /// <summary>
-        /// 按内存中的订购记录回答；没有订购（或已过期）为 1006
+        /// 已登录的用户一律未订购（1006）
         /// </summary>
         private JObject UserService(JObject req)
         {
-            string user = UserOf(req);
-            if (user == null)
+            if (UserOf(req) == null)
             {
                 return Error("1002", "序列号无效");
             }
-            JToken order;
-            lock (Orders)
-            {
-                order = Orders.FirstOrDefault(o => (string)o["UserName"] == user && (string)o["ServiceCode"] == (string)req["ServiceCode"]
-                    && (DateTime)o["ExpiryDate"] > DateTime.Now);
-            }
-            if (order == null)
-            {
-                return Error("1006", "未订购");
-            }
-            return new JObject(new JProperty("LimitsName", order["LimitsName"]), new JProperty("ExpiryDate", order["ExpiryDate"]),
-                new JProperty("VersionNum", order["VersionNum"]));
+            return Error("1006", "未订购");
         }
 
         /// <summary>
