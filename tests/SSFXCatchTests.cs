@@ -39,14 +39,11 @@ namespace Tests
                 File.Copy(Path.Combine(AppConfig.CurrentDomainDirectory, "Data", name + ".json"), Path.Combine(_dataDir, name + ".json"));
             }
             File.WriteAllText(Path.Combine(_dataDir, "Sequences.json"), "{\"seq-ssfx\":\"ssfx-user\"}");
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            _server = new StandInServer(0, _dataDir);
+            _server.Start();
+            string url = "http://127.0.0.1:" + _server.Port;
             File.WriteAllText(_settings, "<config><AppConfig><Domain><Login>" + url + "</Login><Upgrade>" + url + "</Upgrade><SSFX>" + url
                 + "/ssfx</SSFX><Analysis>" + url + "</Analysis></Domain><SSFX><AppKey>ssfx-local</AppKey><AppSecret>ssfx-local-secret</AppSecret></SSFX></AppConfig></config>");
-            _server = new StandInServer(ServiceStandIn.Program.PortFromSettings(_settings), _dataDir);
-            _server.Start();
             // the 1688 picture addresses reach the stand-in as through the program's proxy setting
             System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(url);
             ObjectGetter.Container = Renrafen.ToolBox.Program.BuildContainer();
