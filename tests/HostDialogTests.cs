@@ -334,5 +334,26 @@ namespace Tests
             Assert.False(added);
             Assert.NotNull(seen);
         }
+
+        [Fact]
+        public void ShopsWithoutAnOrderDeadlineAreLeftOutOfTheDeadlineList()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Db().ExecuteNonQuery("insert into sys_shop(name, isdelete, orderDeadLine) values({0}, 0, {1})", "有期" + tag, new DateTime(2027, 3, 31));
+            Db().ExecuteNonQuery("insert into sys_shop(name, isdelete) values({0}, 0)", "无期" + tag);
+
+            Dictionary<string, DateTime> deadLines = ObjectGetter.GetService<IMainService>().GetShopDeadLines();
+            Assert.Equal(new DateTime(2027, 3, 31), deadLines["有期" + tag]);
+            Assert.False(deadLines.ContainsKey("无期" + tag));
+        }
+
+        [Fact]
+        public void EmptyAccountInTheTaobaoDialogPutsItsCheckOnTheEntity()
+        {
+            ShopViewEntity shop = new ShopViewEntity();
+            ObjectGetter.GetPresenter<IShopTBPresenter>().OnSave(shop);
+            object control = null;
+            Assert.Equal("网店账号不能为空", shop.GetError(ref control));
+        }
     }
 }

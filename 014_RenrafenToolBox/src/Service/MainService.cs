@@ -61,7 +61,8 @@ namespace Renrafen.ToolBox.Service
             {
                 foreach (Sys_shop shop in shops)
                 {
-                    deadLines[shop.Name ?? string.Empty] = shop.OrderDeadLine;
+                    if (shop.OrderDeadLine > DateTime.MinValue)
+                        deadLines[shop.Name ?? string.Empty] = shop.OrderDeadLine;
                 }
             }
             return deadLines;

@@ -90,8 +90,12 @@ namespace Renrafen.ToolBox.Business.Presenter.Shop
            string msg = this._ShopTBService.CheckShop(viewEntity);
            if (!string.IsNullOrEmpty(msg))
            {
-               // The message from CheckShop is not put on the entity here, and no phone-code check
-               // is offered.
+               // No phone-code check is offered.
+               object obj = null;
+               if (viewEntity.GetError(ref obj) != msg)
+               {
+                   viewEntity.SetErrInfo(msg, null);
+               }
                this._ShopTBView.OnSaveFail(viewEntity);
            }
            else
