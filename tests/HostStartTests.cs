@@ -158,5 +158,34 @@ namespace Tests
             Assert.Null(Db().GetFristEntityByWhere<Sys_user>("username={0}", userName));
             Assert.Empty(Application.OpenForms.OfType<MainView>());
         }
+
+        [Fact]
+        public void SignInNamesTheUserOfTheHostsUseRecords()
+        {
+            ObjectGetter.GetDao<Renrafen.ToolBox.IDao.IUpdateDbDao>().UpdateDb(new List<string>(), new Dictionary<string, bool>());
+            string settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
+            using (LocalServer server = new LocalServer((req, body) => req.Url.AbsolutePath.EndsWith("/Login") ? "{\"Sequence\":\"s\",\"UserId\":7}" : "{}"))
+            {
+                File.WriteAllText(settings, "<config><AppConfig><Domain><Login>" + server.Url.TrimEnd('/') + "</Login></Domain></AppConfig></config>");
+                string errMsg;
+                try
+                {
+                    Assert.True(((LoginPresenter)ObjectGetter.GetPresenter<ILoginPresenter>()).Login("record-user", "pwd", false, false, out errMsg));
+                }
+                finally
+                {
+                    File.Delete(settings);
+                }
+                Assert.Equal(7, Renrafen.ToolBox.Business.ViewEntity.GatherBaseInfo.LoginId);
+                user.Analysis.SDK.ApiClient.ServerUrl = server.Url;
+                IMainPresenter main = ObjectGetter.GetPresenter<IMainPresenter>();
+                main.GetType().GetMethod("UploadFunUse", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(main, new object[] { new Tool_productsInfo { Code = "XPSP", Name = "虾皮商品管理" } });
+                user.Analysis.SDK.ApiClient.ServerUrl = null;
+                Newtonsoft.Json.Linq.JObject record = Newtonsoft.Json.Linq.JObject.Parse(server.Bodies.Last());
+                Assert.Equal("record-user", (string)record["AdminName"]);
+                Assert.Equal("7", (string)record["LoginId"]);
+            }
+        }
     }
 }

@@ -112,6 +112,7 @@ namespace Tests
             JObject record = (JObject)Assert.Single(JArray.Parse(File.ReadAllText(Path.Combine(_dataDir, "UploadFunUse.json"))));
             Assert.Equal("XPSPGGMK", (string)record["FunCode"]);
             Assert.Equal("商品链接抓取", (string)record["FunName"]);
+            Assert.Equal("ssfx-user", (string)record["AdminName"]);
         }
     }
 }

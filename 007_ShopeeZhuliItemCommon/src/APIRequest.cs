@@ -256,7 +256,7 @@ namespace Shopee.ZhuliItem.Common
         public static void QueryCount(string funName)
         {
             user.Analysis.SDK.Response.FunUseResponse response;
-            user.Analysis.SDK.ApiClient.UploadFunUse("", "", "", "XPSPGGMK", funName, 1, "", DateTime.Now, true, out response);
+            user.Analysis.SDK.ApiClient.UploadFunUse(Renrafen.ToolBox.Common.CurrentLoginUser.UserName, "", Renrafen.ToolBox.Common.CurrentLoginUser.UserId.ToString(), "XPSPGGMK", funName, 1, "", DateTime.Now, true, out response);
         }
 
         /// <summary>

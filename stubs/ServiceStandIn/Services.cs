@@ -1,5 +1,5 @@
 // Stand-in server's answers, worked out from what each request sends and what the store holds:
-// sign-in hands out a new sequence to any user name, the user service answers unpaid and the
+// sign-in hands out a new sequence and the name's user id to any user name, the user service answers unpaid and the
 // white list "not listed" (only a caller in the same process, a test, may add a listed name, kept
 // in memory: no file of the data folder sets it), upgrade compares with the stored
 // versions and serves the files they list, base data and the tool catalogue come from the stored
@@ -109,7 +109,10 @@ namespace ServiceStandIn
             JObject users = (JObject)_store.Get("Sequences", new JObject());
             users[sequence] = userName;
             _store.Put("Sequences", users);
-            return new JObject(new JProperty("Sequence", sequence));
+            JObject ids = (JObject)_store.Get("UserIds", new JObject());
+            if (ids[userName] == null) ids[userName] = ids.Count + 1;
+            _store.Put("UserIds", ids);
+            return new JObject(new JProperty("Sequence", sequence), new JProperty("UserId", ids[userName]));
         }
 
         private static readonly JArray Listed = new JArray();

@@ -11,7 +11,7 @@ using Renrafen.ToolBox.View;
 namespace Renrafen.ToolBox.Presenter
 {
     /// <summary>
-    /// 登录：带出最后登录的用户，记住密码时自动登录可跳过登录窗体；登录成功后记下当前用户和本次的序列号
+    /// 登录：带出最后登录的用户，记住密码时自动登录可跳过登录窗体；登录成功后记下当前用户（及使用统计的账号）和本次的序列号
     /// </summary>
     class LoginPresenter : ILoginPresenter
     {
@@ -73,6 +73,10 @@ namespace Renrafen.ToolBox.Presenter
             }
             CurrentLoginUser.UserName = userName;
             CurrentLoginUser.Sequence = response.Sequence;
+            CurrentLoginUser.UserId = response.UserId;
+            Renrafen.ToolBox.Business.ViewEntity.GatherBaseInfo.AdminName = userName;
+            Renrafen.ToolBox.Business.ViewEntity.GatherBaseInfo.AdminPwd = MD5Crypt.Encrypt(userPwd);
+            Renrafen.ToolBox.Business.ViewEntity.GatherBaseInfo.LoginId = response.UserId;
             _loginDao.SaveLoginInfo(userName, rememberPwd, rememberPwd ? RijndaelCrypt.EncryptTo(userPwd) : string.Empty, autoLogin);
             return true;
         }

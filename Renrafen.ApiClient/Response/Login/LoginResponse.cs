@@ -11,5 +11,9 @@ namespace Renrafen.ApiClient.Response.Login
         /// 登录序列号，其它接口以它识别用户
         /// </summary>
         public string Sequence { get; set; }
+        /// <summary>
+        /// 用户编号
+        /// </summary>
+        public int UserId { get; set; }
     }
 }
