@@ -2,13 +2,16 @@
 // sign-in hands out a new sequence and the name's user id to any user name, the user service answers unpaid and the
 // white list "not listed" (only a caller in the same process, a test, may add a listed name, kept
 // in memory: no file of the data folder sets it), upgrade compares with the stored
-// versions and serves the files they list, base data and the tool catalogue come from the stored
-// data set, messages from the stored list; error logs, use counts and cloud
+// versions and serves the tool package read at start from the built tool's folder, base data and
+// the tool catalogue come from the stored data set, messages from the stored list; error logs, use counts and cloud
 // reports are kept; the Shopee v2 token refresh hands out new tokens per merchant or shop.
 // Part of stubs/ServiceStandIn.
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -43,7 +46,6 @@ namespace ServiceStandIn
             {
                 return Ssfx(name, body);
             }
-            if (name.Equals("DownloadFile", StringComparison.OrdinalIgnoreCase)) return DownloadFile(query["uuidName"], out status);
             if (method != "POST" || !(body ?? string.Empty).TrimStart().StartsWith("{"))
             {
                 status = 404;
@@ -147,6 +149,10 @@ namespace ServiceStandIn
         {
             JObject versions = (JObject)_store.Get("Versions", new JObject());
             JToken latest = versions[(string)req["ToolCode"] ?? string.Empty];
+            if (latest != null && _packages.ContainsKey((string)req["ToolCode"]))
+            {
+                latest["Files"] = _packages[(string)req["ToolCode"]];
+            }
             bool newer = latest != null && Compare((string)latest["Version"], (string)req["CurVersion"]) > 0;
             JObject rsp = new JObject(new JProperty("NeedUpdate", newer));
             if (newer)
@@ -160,17 +166,38 @@ namespace ServiceStandIn
         }
 
         #region 工具文件下载
+        private readonly Dictionary<string, JArray> _packages = new Dictionary<string, JArray>();
+        private readonly Dictionary<string, byte[]> _packageFiles = new Dictionary<string, byte[]>();
+
         /// <summary>
-        /// 工具文件下载（GET DownloadFile?uuidName=）：存下的版本里列出的文件，内容取自数据目录中同名的文件；
-        /// 没有列出的为 404
+        /// 把工具目录下的文件（含子目录）读进该工具的安装包：每个文件一个 uuid 名和 MD5，内容留在内存，
+        /// 目录之后被清空也照样提供；目录不存在时安装包保持存下的文件列表
         /// </summary>
-        private string DownloadFile(string uuidName, out int status)
+        public void ReadToolPackage(string toolCode, string folder)
         {
-            JObject versions = (JObject)_store.Get("Versions", new JObject());
-            bool listed = versions.Properties().Any(v => v.Value["Files"] != null && v.Value["Files"].Any(f => (string)f["UuidName"] == uuidName));
-            string text = listed ? _store.ReadFile(uuidName) : null;
-            status = text == null ? 404 : 200;
-            return text ?? string.Empty;
+            if (!Directory.Exists(folder)) return;
+            JArray files = new JArray();
+            string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            foreach (string file in Directory.GetFiles(root, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
+            {
+                string uuidName = Guid.NewGuid().ToString("N");
+                byte[] data = File.ReadAllBytes(file);
+                _packageFiles[uuidName] = data;
+                string dir = Path.GetDirectoryName(file.Substring(root.Length));
+                files.Add(new JObject(new JProperty("Path", dir.Replace(Path.DirectorySeparatorChar, '\\')), new JProperty("Name", Path.GetFileName(file)),
+                    new JProperty("UuidName", uuidName), new JProperty("Md5", string.Concat(MD5.Create().ComputeHash(data).Select(b => b.ToString("x2"))))));
+            }
+            _packages[toolCode] = files;
+        }
+
+        /// <summary>
+        /// 工具文件下载（GET DownloadFile?uuidName=）：安装包中该 uuid 名的文件；不是下载或没有该文件时为 null（404）
+        /// </summary>
+        public byte[] ToolFile(Uri url)
+        {
+            if (!url.AbsolutePath.EndsWith("/DownloadFile", StringComparison.OrdinalIgnoreCase)) return null;
+            byte[] data;
+            return _packageFiles.TryGetValue(HttpUtility.ParseQueryString(url.Query)["uuidName"] ?? string.Empty, out data) ? data : null;
         }
         #endregion
 

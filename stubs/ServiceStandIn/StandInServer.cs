@@ -23,6 +23,14 @@ namespace ServiceStandIn
             _services = new Services(new Store(dataDir));
         }
 
+        /// <summary>
+        /// 工具的安装包取自该目录的文件（见 Services.ReadToolPackage）
+        /// </summary>
+        public void ReadToolPackage(string toolCode, string folder)
+        {
+            _services.ReadToolPackage(toolCode, folder);
+        }
+
         public int Port
         {
             get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
@@ -70,7 +78,7 @@ namespace ServiceStandIn
                     string target = requestLine[1];
                     Uri url = target.StartsWith("/") ? new Uri("http://" + (headers.ContainsKey("Host") ? headers["Host"] : "127.0.0.1") + target) : new Uri(target);
                     int status = 200;
-                    byte[] data = _services.Picture(requestLine[0], url);
+                    byte[] data = _services.Picture(requestLine[0], url) ?? _services.ToolFile(url);
                     string reply = data != null ? null : _services.Answer(requestLine[0], url, body, headers, out status);
                     data = data ?? Encoding.UTF8.GetBytes(reply);
                     string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : status == 403 ? " Forbidden" : " Not Found") + "\r\n"

@@ -34,15 +34,6 @@ namespace ServiceStandIn
             }
         }
 
-        /// <summary>
-        /// The text of a file kept in the data folder under the name, or null when there is none
-        /// </summary>
-        public string ReadFile(string fileName)
-        {
-            string file = Path.Combine(_dir, fileName);
-            return File.Exists(file) ? File.ReadAllText(file, new UTF8Encoding(false)) : null;
-        }
-
         public void Put(string name, JToken value)
         {
             lock (_lock)
