@@ -11,7 +11,7 @@ dotnet build RenrafenToolBox.slnx -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 out=$(mktemp)
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Debug/Tests.dll -noshadow 2>&1 | tee "$out"
+xvfb-run -a mono "$runner" tests/bin/Debug/Tests.dll -noshadow 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E "Total: [0-9]+" "$out" | tail -1)

@@ -247,7 +247,7 @@ namespace Tests
             try
             {
                 using (LocalServer server = new LocalServer((req, body) => "{\"NeedUpdate\":false,\"Files\":["
-                    + "{\"Path\":\"sub\",\"Name\":\"in.dll\"},{\"Path\":\"..\\\\..\",\"Name\":\"out.dll\"}]}"))
+                    + "{\"Path\":\"sub\",\"Name\":\"in.dll\"},{\"Path\":\"../..\",\"Name\":\"out.dll\"}]}"))
                 {
                     Renrafen.ApiClient.Upgrade.UpgradeService.Domain = server.Url;
                     IList<Renrafen.ApiClient.Upgrade.FileBean> files;

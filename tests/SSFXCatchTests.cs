@@ -63,8 +63,7 @@ namespace Tests
             try { Directory.Delete(_dataDir, true); } catch { }
         }
 
-        [Fact]
-        public void OfferLinksAreCaughtThroughTheDistributionServiceIntoGoodsWithTheirSkus()
+        private IOrderListPresenter Catch(string links, int shopType)
         {
             // the 1688 link rule comes with the base data (a new user's first download)
             new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn).ExecuteNonQuery("delete from sys_dataUpdateInfo");
@@ -83,13 +82,19 @@ namespace Tests
             Directory.CreateDirectory(AppConfig.CurrentDomainDirectory + "downloadPic");
             PDDCommonProperty property = new PDDCommonProperty();
             property.shopId = 9;
+            property.shopType = shopType;
             property.Warehouse = "";
-
-            ObjectGetter.GetPresenter<ISaveAliPresenter>().CatchAndSaveAliUrls("https://detail.1688.com/offer/623400000001.html\n"
-                + "https://detail.1688.com/offer/623499999999.html\nhttps://detail.1688.com/offer/623400000002.html", property, null);
-
+            ObjectGetter.GetPresenter<ISaveAliPresenter>().CatchAndSaveAliUrls(links, property, null);
             IOrderListPresenter presenter = ObjectGetter.GetPresenter<IOrderListPresenter>();
             presenter.Search(9, 0, "");
+            return presenter;
+        }
+
+        [Fact]
+        public void OfferLinksAreCaughtThroughTheDistributionServiceIntoGoodsWithTheirSkus()
+        {
+            IOrderListPresenter presenter = Catch("https://detail.1688.com/offer/623400000001.html\n"
+                + "https://detail.1688.com/offer/623499999999.html\nhttps://detail.1688.com/offer/623400000002.html", 0);
             Assert.Equal(new[] { "623400000001", "623400000002" }, presenter.ItemList.Select(i => i.out_goods_sn).OrderBy(s => s).ToArray());
             IOrderListService service = ObjectGetter.GetService<IOrderListService>();
             Sp_pddItem shirt = presenter.ItemList.Single(i => i.out_goods_sn == "623400000001");
@@ -102,6 +107,16 @@ namespace Tests
             // the unknown offer is reported by the catch with the service's error reply
             string log = File.ReadAllText(Path.Combine(AppConfig.CurrentDomainDirectory, "Log", DateTime.Now.ToString("yyyyMMdd") + ".log"));
             Assert.Contains("GetAliEntityFromSSPH() {\"Code\":\"1004\",\"Msg\":\"商品不存在:623499999999\"}", log);
+        }
+
+        [Fact]
+        public void OffersCaughtIntoAShopeeShopAreSavedWithTheirDownloadedPictures()
+        {
+            IOrderListPresenter presenter = Catch("https://detail.1688.com/offer/623400000001.html\n"
+                + "https://detail.1688.com/offer/623400000002.html\nhttps://detail.1688.com/offer/623400000003.html", 2);
+
+            Assert.Equal(new[] { "623400000001", "623400000002", "623400000003" }, presenter.ItemList.Select(i => i.out_goods_sn).OrderBy(s => s).ToArray());
+            Assert.All(presenter.ItemList, i => Assert.True(File.Exists(i.Image_url), i.Image_url));
         }
 
         [Fact]

@@ -181,7 +181,7 @@ namespace Renrafen.ToolBox.Presenter
         {
             // Assumes CurrentDomainDirectory ends with a backslash. With "D:\Box\" and code "XPSP"
             // the result is "D:\Box\Tool\XPSP\".
-            return AppConfig.CurrentDomainDirectory + "Tool\\" + toolCode+ "\\";
+            return AppConfig.CurrentDomainDirectory + "Tool" + Path.DirectorySeparatorChar + toolCode + Path.DirectorySeparatorChar;
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace Renrafen.ToolBox.Service
             {
                 return assemblys;
             }
-            string toolPath = AppConfig.CurrentDomainDirectory + "Tool\\" + toolCode + "\\";
+            string toolPath = AppConfig.CurrentDomainDirectory + "Tool" + Path.DirectorySeparatorChar + toolCode + Path.DirectorySeparatorChar;
             if (!Directory.Exists(toolPath))
             {
                 return new List<Assembly>();

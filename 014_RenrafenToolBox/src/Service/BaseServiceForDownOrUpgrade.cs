@@ -13,7 +13,7 @@ namespace Renrafen.ToolBox.Service
         /// <returns></returns>
         protected string GetToolStartPath(string toolCode)
         {
-            return Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + @"Tool\" + toolCode + @"\";
+            return Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "Tool" + System.IO.Path.DirectorySeparatorChar + toolCode + System.IO.Path.DirectorySeparatorChar;
         }
 
         /// <summary>

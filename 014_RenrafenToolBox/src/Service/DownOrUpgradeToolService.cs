@@ -554,7 +554,7 @@ namespace Renrafen.ToolBox.Service
         /// <returns></returns>
         private string GetStartPath(string toolCode)
         {
-            return AppConfig.CurrentDomainDirectory + "Tool\\" + toolCode + "\\";
+            return AppConfig.CurrentDomainDirectory + "Tool" + Path.DirectorySeparatorChar + toolCode + Path.DirectorySeparatorChar;
         }
 
         #region 安全事件触发

@@ -108,14 +108,14 @@ namespace Renrafen.ToolBox.Service
         /// </summary>
         private string UpdateConfigFile
         {
-            get { return this.UpdateAppPath + @"\updateConfig.xml"; }
+            get { return Path.Combine(this.UpdateAppPath, "updateConfig.xml"); }
         }
         /// <summary>
         /// 升级程序路径
         /// </summary>
         private string UpdateAppFile
         {
-            get { return this.UpdateAppPath + @"\UpdateApp.exe"; }
+            get { return Path.Combine(this.UpdateAppPath, "UpdateApp.exe"); }
         }
         /// <summary>
         /// 升级程序目录
