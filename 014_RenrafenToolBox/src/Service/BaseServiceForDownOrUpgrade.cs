@@ -89,8 +89,8 @@ namespace Renrafen.ToolBox.Service
             string storeFileFullPath = null;
             if (updateFile != null)
             {
-                storeFileFullPath = GetToolStartPath(toolCode) + @"temp\" + updateFile.UuidName;
-                EnsureWithinFolder(GetToolStartPath(toolCode) + @"temp\", storeFileFullPath);
+                storeFileFullPath = GetToolStartPath(toolCode) + "temp" + System.IO.Path.DirectorySeparatorChar + updateFile.UuidName;
+                EnsureWithinFolder(GetToolStartPath(toolCode) + "temp" + System.IO.Path.DirectorySeparatorChar, storeFileFullPath);
             }
 
             return storeFileFullPath;
