@@ -13,7 +13,7 @@ namespace Renrafen.ToolBox.Service
         /// <returns></returns>
         protected string GetToolStartPath(string toolCode)
         {
-            return Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + @"Tool\" + toolCode + @"\";
+            return Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "Tool" + System.IO.Path.DirectorySeparatorChar + toolCode + System.IO.Path.DirectorySeparatorChar;
         }
 
         /// <summary>
@@ -89,8 +89,8 @@ namespace Renrafen.ToolBox.Service
             string storeFileFullPath = null;
             if (updateFile != null)
             {
-                storeFileFullPath = GetToolStartPath(toolCode) + @"temp\" + updateFile.UuidName;
-                EnsureWithinFolder(GetToolStartPath(toolCode) + @"temp\", storeFileFullPath);
+                storeFileFullPath = GetToolStartPath(toolCode) + "temp" + System.IO.Path.DirectorySeparatorChar + updateFile.UuidName;
+                EnsureWithinFolder(GetToolStartPath(toolCode) + "temp" + System.IO.Path.DirectorySeparatorChar, storeFileFullPath);
             }
 
             return storeFileFullPath;
