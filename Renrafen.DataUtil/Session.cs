@@ -30,6 +30,11 @@ namespace Renrafen.DataUtil
 
         private static readonly Dictionary<string, HashSet<string>> _schemas = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>
+        /// 主键 id 为自增列的表（键同 _schemas）：插入时由数据库给 id
+        /// </summary>
+        private static readonly HashSet<string> _identityTables = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
         private readonly DbTypeEnum _dbType;
         private readonly string _connString;
 
@@ -357,11 +362,11 @@ namespace Renrafen.DataUtil
         #region 实体增删改
 
         /// <summary>
-        /// 插入实体；没有给 id 时取数据库生成的 id 写回实体
+        /// 插入实体；id 为自增列或没有给 id 时取数据库生成的 id 写回实体
         /// </summary>
         public T Insert<T>(T entity) where T : BaseEntity
         {
-            return Run((conn, tran) => InsertOne(conn, tran, entity));
+            return Run((conn, tran) => InsertOne(conn, tran, entity, false));
         }
 
         public IList<T> InsertList<T>(IList<T> list) where T : BaseEntity
@@ -419,7 +424,7 @@ namespace Renrafen.DataUtil
         }
 
         /// <summary>
-        /// id 已在表中时更新，否则插入
+        /// id 已在表中时更新，否则按给定的 id 插入
         /// </summary>
         public T InsertOrUpdateByKey<T>(T entity) where T : BaseEntity
         {
@@ -431,7 +436,7 @@ namespace Renrafen.DataUtil
                 {
                     return UpdateByKey(entity);
                 }
-                return Insert(entity);
+                return Run((conn, tran) => InsertOne(conn, tran, entity, true));
             });
         }
 
@@ -471,14 +476,19 @@ namespace Renrafen.DataUtil
             }
         }
 
-        private T InsertOne<T>(DbConnection conn, DbTransaction tran, T entity) where T : BaseEntity
+        private T InsertOne<T>(DbConnection conn, DbTransaction tran, T entity, bool keepKey) where T : BaseEntity
         {
             EntityCustom ec = entity.EntityCustom;
-            bool hasKey = KeyValue(ec) != 0;
+            IList<Field> fields = Columns(conn, tran, ec);
+            bool hasKey;
+            lock (_schemas)
+            {
+                hasKey = KeyValue(ec) != 0 && (keepKey || !_identityTables.Contains((_connString ?? string.Empty) + "|" + ec.Name));
+            }
             List<string> names = new List<string>();
             List<string> parms = new List<string>();
             List<object> values = new List<object>();
-            foreach (Field field in Columns(conn, tran, ec))
+            foreach (Field field in fields)
             {
                 if (!hasKey && string.Equals(field.FieldName, KeyName, StringComparison.OrdinalIgnoreCase)) continue;
                 names.Add("[" + field.FieldName + "]");
@@ -521,6 +531,7 @@ namespace Renrafen.DataUtil
             if (columns == null)
             {
                 columns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                bool identity = false;
                 using (DbCommand cmd = CreateCommand(conn, tran, "select * from [" + ec.Name + "] where 1=0", null))
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
@@ -528,10 +539,16 @@ namespace Renrafen.DataUtil
                     {
                         columns.Add(reader.GetName(i));
                     }
+                    foreach (DataRow row in reader.GetSchemaTable().Rows)
+                    {
+                        identity |= string.Equals(DataConvert.ToString(row["ColumnName"]), KeyName, StringComparison.OrdinalIgnoreCase)
+                            && DataConvert.ToBoolean(row["IsAutoIncrement"]);
+                    }
                 }
                 lock (_schemas)
                 {
                     _schemas[key] = columns;
+                    if (identity) _identityTables.Add(key); else _identityTables.Remove(key);
                 }
             }
             List<Field> fields = new List<Field>();

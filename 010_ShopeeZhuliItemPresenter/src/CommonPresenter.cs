@@ -219,7 +219,9 @@ namespace Shopee.ZhuliItem.Presenter
                                             proAdd.Itemid = pddItem.Id;
                                             proAdd.Propertyid = item.Attribute_id.ToString();
                                             proAdd.Name_alias = item.Display_attribute_name;
-                                            proAdd.Vid = "0";
+                                            // The editor selects by "value id*original name" (Value_format), as it saves it
+                                            proAdd.Vid = DataConvert.ToString(item.Attribute_value_list[0].Value_id);
+                                            proAdd.Value_format = item.Attribute_value_list[0].Original_value_name;
                                             proAdd.Value = item.Attribute_value_list[0].Display_value_name;
 
                                             proAdd.Pid = DataConvert.ToString(item.Is_mandatory);

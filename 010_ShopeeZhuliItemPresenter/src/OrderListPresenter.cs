@@ -254,12 +254,19 @@ namespace Shopee.ZhuliItem.Presenter
         }
 
         /// <summary>
-        /// 从虾皮取店铺的物流渠道存为模板，返回店铺的模板数
+        /// 从虾皮取店铺的物流渠道存为模板（按店铺自己的类型存，调用方按它读），返回店铺的模板数；
+        /// isDel 为 0 且已存有模板时不再去取
         /// </summary>
         public int RefreshTemplate(Sys_shop shop, int isDel, int shopType)
         {
             string siteNo = APIRequest.GetShopSiteNo(shop);
             int shopeeShopId = DataConvert.ToInt(APIRequest.GetShopAppkey(shop));
+            shopType = APIRequest.GetShopType(shop);
+            int count = _service.getTemplateCountByShop(shopeeShopId, siteNo, shopType);
+            if (isDel == 0 && count > 0)
+            {
+                return count;
+            }
             GetLogisticsResponse response = ToolServer.Shopee.Item.GetLogistics(new GetLogisticsRequest(), shop.Id);
             IList<Pdd_template> list = new List<Pdd_template>();
             if (response != null && response.logistics != null)
@@ -455,16 +462,17 @@ namespace Shopee.ZhuliItem.Presenter
         }
 
         /// <summary>
-        /// 上传本地图片，返回图片编号；失败时为空
+        /// 上传本地图片，返回平台给的图片地址；失败时为空
         /// </summary>
         public string ImageUploadV2(string path, int shopId)
         {
             V2_Upload_imageResponse response = Upload(path, shopId);
-            if (response == null || response.Response == null || response.Response.Image_info == null)
+            if (response == null || response.Response == null || response.Response.Image_info == null
+                || response.Response.Image_info.Image_url_list == null || response.Response.Image_info.Image_url_list.Count == 0)
             {
                 return "";
             }
-            return response.Response.Image_info.Image_id;
+            return response.Response.Image_info.Image_url_list[0].Image_url;
         }
 
         private V2_Upload_imageResponse Upload(string path, int shopId)

@@ -117,7 +117,7 @@ namespace Shopee.ZhuliItem.View
         {
 
             IList<Pdd_template> ItemListAll = new List<Pdd_template>();
-            // The legacy path always passes 0 as the last argument, whatever ShopType holds.
+            // RefreshTemplate stores and counts under the shop's own type, whatever is passed.
             _TemplateCount = Presenter.RefreshTemplate(shop, isDel, 0);
 
             // -2, -1 and 0 are distinct outcomes of the refresh (authorization failed, no

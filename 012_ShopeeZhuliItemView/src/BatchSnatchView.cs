@@ -1674,7 +1674,7 @@ namespace Shopee.ZhuliItem.View
         /// <param name="isDel"></param>
         private void InitCmbTemplate(Sys_shop shop, int isDel = 0)
         {
-            // Global shops pass their ShopType to RefreshTemplate, while other shops pass 0. The
+            // RefreshTemplate stores the templates under the shop's own type (what is read back). The
             // result codes are -2 (fetch failed, re-authorise), -1 (no logistics data) and 0
             // (empty). A positive count loads the list.
             if (ShopType == 2)

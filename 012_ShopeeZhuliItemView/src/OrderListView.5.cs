@@ -142,6 +142,22 @@ namespace Shopee.ZhuliItem.View
             row.Cells["colUploadTime"].Value = item.uploadTime == DateTime.MinValue ? "" : item.uploadTime.ToString("yyyy-MM-dd HH:mm");
         }
 
+        private string _pictureWanted;
+        private bool _pictureLoading;
+
+        private void ShowWantedPicture()
+        {
+            if (this.pictureBoxImg.ImageLocation == _pictureWanted) return;
+            _pictureLoading = !string.IsNullOrEmpty(_pictureWanted);
+            this.pictureBoxImg.ImageLocation = _pictureWanted;
+        }
+
+        private void pictureBoxImg_LoadCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            _pictureLoading = false;
+            ShowWantedPicture();
+        }
+
         private static string PriceRange(string min, string max)
         {
             if (string.IsNullOrEmpty(max) || min == max) return min;
@@ -162,9 +178,10 @@ namespace Shopee.ZhuliItem.View
             this.txtSinglePrice.Text = PriceRange(item.minSinglePrice, item.maxSinglePrice);
             this.txtTeamPrice.Text = PriceRange(item.minTeamPrice, item.maxTeamPrice);
             this.txtPostFee.Text = item.PostFee;
-            // set only when the picture changes: a second set while the first load runs throws
-            string imageLocation = string.IsNullOrEmpty(item.Image_url) ? item.Thumb_url : item.Image_url;
-            if (this.pictureBoxImg.ImageLocation != imageLocation) this.pictureBoxImg.ImageLocation = imageLocation;
+            // a new load while one runs throws under Mono (CancelAsync doesn't end it in time): the
+            // picture waits for the running load's LoadCompleted
+            _pictureWanted = string.IsNullOrEmpty(item.Image_url) ? item.Thumb_url : item.Image_url;
+            if (!_pictureLoading) ShowWantedPicture();
             List<string> first = new List<string>();
             List<string> second = new List<string>();
             IList<Sp_sku> skus = OrderListPresenter.getSkuByItemId(item.Id);

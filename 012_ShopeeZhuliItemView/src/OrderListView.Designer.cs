@@ -635,6 +635,7 @@ namespace Shopee.ZhuliItem.View
             this.pictureBoxImg.Name = "pictureBoxImg";
             this.pictureBoxImg.Size = new System.Drawing.Size(200, 200);
             this.pictureBoxImg.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pictureBoxImg.LoadCompleted += new System.ComponentModel.AsyncCompletedEventHandler(this.pictureBoxImg_LoadCompleted);
             this.tableLayoutPanel2.ColumnCount = 4;
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));

@@ -1,6 +1,7 @@
 // Stand-in for the Shopee open platform's goods-side calls that the goods tool sends (through the
 // host's ToolServer.Shopee and the views' own ShopeeClient): categories, attributes, brands,
-// logistics channels, item limits, shop info and picture upload, v1 and v2, answered from the
+// logistics channels, item limits, shop info and picture upload (the picture then served at its
+// /file/ address), v1 and v2, answered from the
 // Shopee*.json data set in the data folder. v2 calls are checked like the platform does: the sign
 // (HMAC-SHA256 of partner_id + path + timestamp [+ access_token + shop_id/merchant_id] with the
 // partner key of ShopeePartners), then the access_token against the one the stand-in's own token

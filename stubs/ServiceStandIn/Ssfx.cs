@@ -84,11 +84,15 @@ namespace ServiceStandIn
         }
 
         /// <summary>
-        /// 1688图片：/img/ibank/ 下的 .jpg 画成 800x800 的图，其它请求为 null
+        /// 1688图片：/img/ibank/ 下的 .jpg 画成 800x800 的图；/file/ 下为虾皮上传存下的图；其它请求为 null
         /// </summary>
         public byte[] Picture(string method, Uri url)
         {
             string path = url.AbsolutePath;
+            if (method == "GET" && path.StartsWith("/file/"))
+            {
+                return _store.ReadBytes(System.IO.Path.Combine("ShopeeImages", System.IO.Path.GetFileName(path) + ".jpg"));
+            }
             if (method != "GET" || !path.StartsWith("/img/ibank/", StringComparison.OrdinalIgnoreCase) || !path.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase))
             {
                 return null;

@@ -43,6 +43,15 @@ namespace ServiceStandIn
             return File.Exists(file) ? File.ReadAllText(file, new UTF8Encoding(false)) : null;
         }
 
+        /// <summary>
+        /// The bytes of a file kept in the data folder under the name, or null when there is none
+        /// </summary>
+        public byte[] ReadBytes(string fileName)
+        {
+            string file = Path.Combine(_dir, fileName);
+            return File.Exists(file) ? File.ReadAllBytes(file) : null;
+        }
+
         public void Put(string name, JToken value)
         {
             lock (_lock)
