@@ -95,20 +95,21 @@ namespace Tests
         }
 
         /// <summary>
-        /// 台湾的本地店铺（替身数据集中的 880001），令牌按 accessToken 存：与替身发出的相同或不同
+        /// 台湾的本地店铺（替身数据集中的 880001，或给定的店铺），令牌按 accessToken 存：与替身发出的相同或不同
         /// </summary>
-        private Sys_shop Shop(string accessToken)
+        private Sys_shop Shop(string accessToken, string appkey = "880001", string region = "TW", bool cb = false)
         {
             if (accessToken == "handed-out")
             {
-                File.WriteAllText(Path.Combine(_dir, "standin", "ShopeeTokens.json"), "{\"shop_880001\":{\"access_token\":\"handed-out\",\"refresh_token\":\"r\"}}");
+                File.WriteAllText(Path.Combine(_dir, "standin", "ShopeeTokens.json"), "{\"shop_" + appkey + "\":{\"access_token\":\"handed-out\",\"refresh_token\":\"r\"}}");
             }
             Sys_shop shop = new Sys_shop();
             shop.Sysid = 26;
             shop.Name = "台湾本地店";
-            shop.Appkey = "880001";
+            shop.Appkey = appkey;
             shop.UseApi = 100;
-            shop.Region = "TW";
+            shop.Region = region;
+            shop.Is_cb = cb;
             shop.Access_token_shop = accessToken;
             shop.Refresh_token_shop = "r";
             shop.R2_expires_in = DateTime.Now.AddHours(3);
@@ -142,6 +143,28 @@ namespace Tests
             Assert.Equal(2, _presenter.RefreshTemplate(shop, 1, 0));
             Assert.Equal(new[] { "30005 7-ELEVEN", "30006 全家" },
                 _presenter.getTemplateByShop(880001, "TW", 0).Select(t => t.Templateid + " " + t.Templatename).OrderBy(t => t).ToArray());
+        }
+
+        [Fact]
+        public void CrossBorderShopsChannelsAreListedOnceUnderItsTypeAfterARefreshAndTwoOpenings()
+        {
+            Sys_shop shop = Shop("handed-out", "880003", "MY", true);
+            _presenter.RefreshTemplate(shop, 1, 0);
+            _presenter.RefreshTemplate(shop, 0, 0);
+            Assert.Equal(2, _presenter.RefreshTemplate(shop, 0, 0));
+            Assert.Equal(new[] { "2000 Standard Delivery", "2001 J&T Express" },
+                _presenter.getTemplateByShop(880003, "MY", 1).Select(t => t.Templateid + " " + t.Templatename).OrderBy(t => t).ToArray());
+        }
+
+        [Fact]
+        public void SizeChartPictureUploadAnswersThePicturesUrl()
+        {
+            Sys_shop shop = Shop("handed-out");
+            string local = Path.Combine(_dir, "chart.jpg");
+            File.WriteAllBytes(local, new byte[] { 0xFF, 0xD8, 1, 2, 3, 0xFF, 0xD9 });
+            string url = _presenter.ImageUploadV2(local, shop.Id);
+            string kept = Assert.Single(Directory.GetFiles(Path.Combine(_dir, "standin", "ShopeeImages")));
+            Assert.Equal(ShopeeAppInfo.RequestUrl + "/file/" + Path.GetFileNameWithoutExtension(kept), url);
         }
 
         [Fact]

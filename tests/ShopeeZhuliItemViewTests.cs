@@ -304,6 +304,55 @@ namespace Tests
         }
 
         [Fact]
+        public void BatchPropertyEditOfTwoGoodsSavesTheValueOnBoth()
+        {
+            string settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
+            using (LocalServer server = new LocalServer((r, b) => "{\"attributes\":[{\"attribute_id\":100001,\"attribute_name\":\"材质\",\"is_mandatory\":false,"
+                + "\"attribute_type\":\"STRING_TYPE\",\"input_type\":\"TEXT_FILED\",\"options\":[],\"values\":[]}]}"))
+            {
+                File.WriteAllText(settings, "<config><Tool><Shopee><ServerUrl>" + server.Url.TrimEnd('/') + "</ServerUrl></Shopee></Tool></config>");
+                try
+                {
+                    OpenList();
+                    Select("连衣裙1");
+                    _view.dgvOrderList.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["colProductName"].Value) == "连衣裙2").Selected = true;
+                    Assert.Equal("BatchEditPropertyView", Drive(() => Click("tsBatchEditProperty_Click"), "btnOk", "txbProperty", "棉"));
+                }
+                finally
+                {
+                    File.Delete(settings);
+                }
+            }
+            foreach (string title in new[] { "连衣裙1", "连衣裙2" })
+            {
+                Assert.Equal("材质=棉", _service.getPropertyByItemId(Item(title).Id).Select(p => p.Name_alias + "=" + p.Value).Single());
+            }
+        }
+
+        [Fact]
+        public void ACaughtGoodsStoredChoiceAttributeIsSelectedInTheEditorsControl()
+        {
+            string style = "{\"response\":{\"attribute_list\":[{\"attribute_id\":100002,\"display_attribute_name\":\"风格\",\"is_mandatory\":false,\"input_type\":\"COMBO_BOX\","
+                + "\"attribute_value_list\":[{\"value_id\":3,\"original_value_name\":\"Casual\",\"display_value_name\":\"休闲\"},{\"value_id\":4,\"original_value_name\":\"Elegant\",\"display_value_name\":\"优雅\"}]}]}}";
+            ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
+                { { "V21_Get_attributes", b => Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.V2_Get_attributesResponse>(style) } }) } });
+            // the catch into a global shop stores the category's attributes with their first value
+            Sp_pddItem item = Item("连衣裙2");
+            item.Warehouse = "TW-1";
+            _container.Resolve<ICommonPresenter>().SetCatAndProperty(item, 2, null);
+            // the editor's control for the attribute, as PDDItemView builds it from the same answer
+            DorteZa.V2_Get_attributesResponse_Three_Attribute_listItem attribute = Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.V2_Get_attributesResponse>(style).Response.Attribute_list[0];
+            Shopee.PDDZhuliItem.View.cmbPropertyControl control = new Shopee.PDDZhuliItem.View.cmbPropertyControl();
+            control.Property = new DorteZa.AttributesItem { attribute_id = attribute.Attribute_id, attribute_name = attribute.Display_attribute_name, input_type = attribute.Input_type,
+                values = attribute.Attribute_value_list.Select(v => new DorteZa.Attributes_options { Value_id = v.Value_id, Original_value_name = v.Original_value_name, Display_value_name = v.Display_value_name }).ToList() };
+            control.InitCmb(1, "zh-hans");
+            _host.Controls.Add(control);
+            _host.Show();
+            control.SetPropertyValue(_service.getPropertyByItemId(item.Id).Single());
+            Assert.Equal("3*Casual:休闲", control.GetValue());
+        }
+
+        [Fact]
         public void BatchEditsOpenFromTheListAndSaveTheSelectedGoods()
         {
             OpenList();
