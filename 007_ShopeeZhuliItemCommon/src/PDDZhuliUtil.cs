@@ -36,12 +36,13 @@ namespace Shopee.ZhuliItem.Common
         }
 
         /// <summary>
-        /// 取店铺在拼多多商家后台（本地登录）的运费模板。商家后台的模板接口不在本程序中，这里取不到模板，
-        /// 调用方（OrderListService.reflushCastTemplate）因此改用开放平台接口的结果。
+        /// 取店铺在拼多多商家后台（带店铺的登录 cookie）的运费模板；取不到时为空，
+        /// 调用方（OrderListService.reflushCastTemplate）改用开放平台接口的结果。
         /// </summary>
         public static List<PDDZHULISDK.Response.CostTemplate> GetCastTemplateListByid(int shopId)
         {
-            return null;
+            pddLogisticsTemplateGetResponse response = Call<pddLogisticsTemplateGetResponse>("GetCostTemplateList", new Dictionary<string, object>(), ShopCookie(shopId));
+            return response.UploadResult == null ? null : response.UploadResult.costTemplateList;
         }
 
         private static string ConvertChinese(string text, VbStrConv conversion)

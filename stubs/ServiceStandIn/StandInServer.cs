@@ -71,7 +71,7 @@ namespace ServiceStandIn
                     Uri url = target.StartsWith("/") ? new Uri("http://" + (headers.ContainsKey("Host") ? headers["Host"] : "127.0.0.1") + target) : new Uri(target);
                     int status = 200;
                     byte[] data = _services.Picture(requestLine[0], url);
-                    string reply = data != null ? null : _services.Answer(requestLine[0], url, body, headers, out status);
+                    string reply = data != null ? null : _services.Pdd(requestLine[0], url, body, headers, out status) ?? _services.Answer(requestLine[0], url, body, headers, out status);
                     data = data ?? Encoding.UTF8.GetBytes(reply);
                     string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : status == 403 ? " Forbidden" : " Not Found") + "\r\n"
                         + "Content-Type: " + (reply == null ? "image/jpeg" : "application/json; charset=utf-8") + "\r\n"

@@ -379,6 +379,8 @@ namespace Renrafen.ToolBox.Presenter
             Business.Service.Cache.SSFXAppInfo.SSFXAppKey = AppConfig.GetConfig("AppConfig", "SSFX", "AppKey");
             Business.Service.Cache.SSFXAppInfo.SSFXAppSecret = AppConfig.GetConfig("AppConfig", "SSFX", "AppSecret");
             user.Analysis.SDK.ApiClient.ServerUrl = AppConfig.GetConfig("AppConfig", "Domain", "Analysis");
+            Business.Service.Cache.PddAppInfo.RequestUrl = AppConfig.GetConfig("AppConfig", "Domain", "Pdd");
+            PDDSDK.AppInfo.RequestUrl = AppConfig.GetConfig("AppConfig", "Domain", "PddMms");
 
             //Engine初始化
             BaseEngine.Initial(new Tool.Engine.DataOperate.DataOperateFactory()
