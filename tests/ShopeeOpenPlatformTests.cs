@@ -157,6 +157,14 @@ namespace Tests
         }
 
         [Fact]
+        public void ACrossBorderShopsAttributesComeWithItsOwnToken()
+        {
+            Sys_shop shop = Shop("handed-out", "880003", "MY", true);
+            DorteZa.V2_Get_attributesResponse response = _presenter.V2_Get_attributes(shop.Id, 101, "zh-hans");
+            Assert.Equal(new[] { "材质", "风格" }, response.Response.Attribute_list.Select(a => a.Display_attribute_name).ToArray());
+        }
+
+        [Fact]
         public void SizeChartPictureUploadAnswersThePicturesUrl()
         {
             Sys_shop shop = Shop("handed-out");

@@ -401,6 +401,11 @@ namespace Shopee.ZhuliItem.Presenter
         #region 虾皮接口（经宿主的 ToolServer.Shopee，按店铺取授权）
         public V2_Get_attributesResponse V2_Get_attributes(int shopId, int categoryId, string language)
         {
+            // 全球店铺（类型 2）取商户的全球商品属性，其它店铺取店铺自己的
+            if (APIRequest.GetShopType(ToolServer.ShopData.GetShopById(shopId)) < 2)
+            {
+                return V21_Get_attributes(new V21_Get_attributesRequest { category_id = categoryId, language = language }, shopId);
+            }
             V2_Get_attributesRequest request = new V2_Get_attributesRequest();
             request.category_id = categoryId;
             request.language = language;
