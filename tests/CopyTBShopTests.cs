@@ -46,7 +46,9 @@ namespace Tests
             // the Pinduoduo services' fixed addresses reach the stand-in as through the program's proxy setting
             System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(url);
             ObjectGetter.Container = Renrafen.ToolBox.Program.BuildContainer();
-            ObjectGetter.GetDao<Renrafen.ToolBox.IDao.IUpdateDbDao>().UpdateDb(new List<string>(), new Dictionary<string, bool>());
+            string curVer, lastVer;
+            ObjectGetter.GetService<Renrafen.ToolBox.IService.IUpgradeToolBoxService>().GetToolBoxCode(out curVer, out lastVer);
+            ObjectGetter.GetService<Renrafen.ToolBox.IService.IUpdateDbService>().UpdateDb(curVer, lastVer);
             CurrentLoginUser.UserName = "pdd-test";
             IProgramPresenter program = ObjectGetter.GetPresenter<IProgramPresenter>();
             program.GetType().GetMethod("Initial", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(program, null);
