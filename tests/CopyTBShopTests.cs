@@ -23,55 +23,22 @@ namespace Tests
     /// Pinduoduo data set, at the addresses the start's settings give.
     /// </summary>
     [Collection("ToolServer")]
-    public class CopyTBShopTests : IDisposable
+    public class CopyTBShopTests : StandInHostTests
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "pdd-" + Guid.NewGuid().ToString("N"));
-        private readonly string _settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
-        private readonly StandInServer _server;
-        private readonly System.Net.IWebProxy _oldProxy = System.Net.WebRequest.DefaultWebProxy;
         private Sys_shop _shop;
 
         public CopyTBShopTests()
+            : base("pdd-test", new[] { "PddShops", "PddCategories" },
+                url => "<Domain><Login>" + url + "</Login><Pdd>" + url + "/pdd/router</Pdd><PddMms>" + url + "/pdd/mms</PddMms></Domain>")
         {
-            Directory.CreateDirectory(_dataDir);
-            foreach (string name in new[] { "PddShops", "PddCategories" })
-            {
-                File.Copy(Path.Combine(AppConfig.CurrentDomainDirectory, "Data", name + ".json"), Path.Combine(_dataDir, name + ".json"));
-            }
-            _server = new StandInServer(0, _dataDir);
-            _server.Start();
-            string url = "http://127.0.0.1:" + _server.Port;
-            File.WriteAllText(_settings, "<config><AppConfig><Domain><Login>" + url + "</Login><Pdd>" + url + "/pdd/router</Pdd><PddMms>" + url
-                + "/pdd/mms</PddMms></Domain></AppConfig></config>");
-            // the Pinduoduo services' fixed addresses reach the stand-in as through the program's proxy setting
-            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(url);
-            ObjectGetter.Container = Renrafen.ToolBox.Program.BuildContainer();
-            string curVer, lastVer;
-            ObjectGetter.GetService<Renrafen.ToolBox.IService.IUpgradeToolBoxService>().GetToolBoxCode(out curVer, out lastVer);
-            ObjectGetter.GetService<Renrafen.ToolBox.IService.IUpdateDbService>().UpdateDb(curVer, lastVer);
-            CurrentLoginUser.UserName = "pdd-test";
-            IProgramPresenter program = ObjectGetter.GetPresenter<IProgramPresenter>();
-            program.GetType().GetMethod("Initial", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(program, null);
-            ContainerBuilder builder = new ContainerBuilder();
-            new Shopee.ZhuliItem.Register.DaoRegister().AddRegister(builder);
-            new Shopee.ZhuliItem.Register.ServiceRegister().AddRegister(builder);
-            new Shopee.ZhuliItem.Register.PresenterRegister().AddRegister(builder);
-#pragma warning disable 618
-            builder.Update(ObjectGetter.Container);
-#pragma warning restore 618
-            CommonData.ToolCode = "XPSPGGMK";
-            CommonData.ConnString = "Data Source=" + Path.Combine(_dataDir, "tool.sdf");
-            ObjectGetter.GetService<IToolService>().CreateToolDb();
+            JoinTool();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            System.Net.WebRequest.DefaultWebProxy = _oldProxy;
             // the host's other tests read the shop list
             new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn).DeleteByKey<Sys_shop>(_shop.Id);
-            _server.Dispose();
-            File.Delete(_settings);
-            try { Directory.Delete(_dataDir, true); } catch { }
+            base.Dispose();
         }
 
         [Fact]

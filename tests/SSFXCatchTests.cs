@@ -24,43 +24,13 @@ namespace Tests
     /// 1688 catch through the distribution service (SSFX) and the tool-use records.
     /// </summary>
     [Collection("ToolServer")]
-    public class SSFXCatchTests : IDisposable
+    public class SSFXCatchTests : StandInHostTests
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "ssfx-" + Guid.NewGuid().ToString("N"));
-        private readonly string _settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
-        private readonly StandInServer _server;
-        private readonly System.Net.IWebProxy _oldProxy = System.Net.WebRequest.DefaultWebProxy;
-
         public SSFXCatchTests()
+            : base("ssfx-user", new[] { "SysConfigGetUpdate", "SsfxApps", "SsfxOffers" },
+                url => "<Domain><Login>" + url + "</Login><Upgrade>" + url + "</Upgrade><SSFX>" + url + "/ssfx</SSFX><Analysis>" + url
+                    + "</Analysis></Domain><SSFX><AppKey>ssfx-local</AppKey><AppSecret>ssfx-local-secret</AppSecret></SSFX>")
         {
-            Directory.CreateDirectory(_dataDir);
-            foreach (string name in new[] { "SysConfigGetUpdate", "SsfxApps", "SsfxOffers" })
-            {
-                File.Copy(Path.Combine(AppConfig.CurrentDomainDirectory, "Data", name + ".json"), Path.Combine(_dataDir, name + ".json"));
-            }
-            File.WriteAllText(Path.Combine(_dataDir, "Sequences.json"), "{\"seq-ssfx\":\"ssfx-user\"}");
-            _server = new StandInServer(0, _dataDir);
-            _server.Start();
-            string url = "http://127.0.0.1:" + _server.Port;
-            File.WriteAllText(_settings, "<config><AppConfig><Domain><Login>" + url + "</Login><Upgrade>" + url + "</Upgrade><SSFX>" + url
-                + "/ssfx</SSFX><Analysis>" + url + "</Analysis></Domain><SSFX><AppKey>ssfx-local</AppKey><AppSecret>ssfx-local-secret</AppSecret></SSFX></AppConfig></config>");
-            // the 1688 picture addresses reach the stand-in as through the program's proxy setting
-            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(url);
-            ObjectGetter.Container = Renrafen.ToolBox.Program.BuildContainer();
-            ObjectGetter.GetDao<Renrafen.ToolBox.IDao.IUpdateDbDao>().UpdateDb(new List<string>(), new Dictionary<string, bool>());
-            CurrentLoginUser.UserName = "ssfx-user";
-            CurrentLoginUser.Sequence = "seq-ssfx";
-            // the start's own settings step: service domains, SSFX app, statistics address, ToolServer
-            IProgramPresenter program = ObjectGetter.GetPresenter<IProgramPresenter>();
-            program.GetType().GetMethod("Initial", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(program, null);
-        }
-
-        public void Dispose()
-        {
-            System.Net.WebRequest.DefaultWebProxy = _oldProxy;
-            _server.Dispose();
-            File.Delete(_settings);
-            try { Directory.Delete(_dataDir, true); } catch { }
         }
 
         private IOrderListPresenter Catch(string links, int shopType)
@@ -68,15 +38,7 @@ namespace Tests
             // the 1688 link rule comes with the base data (a new user's first download)
             new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn).ExecuteNonQuery("delete from sys_dataUpdateInfo");
             ObjectGetter.GetPresenter<ISysBaseDataPresenter>().Start();
-            // the goods tool joins the host's container as the tool loader does
-            ContainerBuilder builder = new ContainerBuilder();
-            new Shopee.ZhuliItem.Register.DaoRegister().AddRegister(builder);
-            new Shopee.ZhuliItem.Register.ServiceRegister().AddRegister(builder);
-            new Shopee.ZhuliItem.Register.PresenterRegister().AddRegister(builder);
-            builder.Update(ObjectGetter.Container);
-            CommonData.ToolCode = "XPSPGGMK";
-            CommonData.ConnString = "Data Source=" + Path.Combine(_dataDir, "tool.sdf");
-            ObjectGetter.GetService<IToolService>().CreateToolDb();
+            JoinTool();
             APIRequest.Category2Txt("MultiShop", "");
             // as the goods list does before a catch
             Directory.CreateDirectory(AppConfig.CurrentDomainDirectory + "downloadPic");
