@@ -483,7 +483,7 @@ namespace Renrafen.DataUtil
             bool hasKey;
             lock (_schemas)
             {
-                hasKey = KeyValue(ec) != 0 && (keepKey || !_identityTables.Contains((_connString ?? string.Empty) + "|" + ec.Name));
+                hasKey = KeyValue(ec) != 0 && (keepKey || !_identityTables.Contains(SchemaKey(ec)));
             }
             List<string> names = new List<string>();
             List<string> parms = new List<string>();
@@ -518,11 +518,19 @@ namespace Renrafen.DataUtil
         }
 
         /// <summary>
+        /// _schemas 与 _identityTables 中表的键：连接串和表名
+        /// </summary>
+        private string SchemaKey(EntityCustom ec)
+        {
+            return (_connString ?? string.Empty) + "|" + ec.Name;
+        }
+
+        /// <summary>
         /// 实体中已设置、且表中存在的列
         /// </summary>
         private IList<Field> Columns(DbConnection conn, DbTransaction tran, EntityCustom ec)
         {
-            string key = (_connString ?? string.Empty) + "|" + ec.Name;
+            string key = SchemaKey(ec);
             HashSet<string> columns;
             lock (_schemas)
             {

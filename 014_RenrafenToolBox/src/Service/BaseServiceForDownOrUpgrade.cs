@@ -89,8 +89,9 @@ namespace Renrafen.ToolBox.Service
             string storeFileFullPath = null;
             if (updateFile != null)
             {
-                storeFileFullPath = GetToolStartPath(toolCode) + "temp" + System.IO.Path.DirectorySeparatorChar + updateFile.UuidName;
-                EnsureWithinFolder(GetToolStartPath(toolCode) + "temp" + System.IO.Path.DirectorySeparatorChar, storeFileFullPath);
+                string tempFolder = GetToolStartPath(toolCode) + "temp" + System.IO.Path.DirectorySeparatorChar;
+                storeFileFullPath = tempFolder + updateFile.UuidName;
+                EnsureWithinFolder(tempFolder, storeFileFullPath);
             }
 
             return storeFileFullPath;
