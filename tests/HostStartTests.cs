@@ -1,9 +1,12 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autofac;
+using Microsoft.CSharp;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.ToolBox;
@@ -80,6 +83,59 @@ namespace Tests
             Assert.Equal(tables, Db().ExecuteScalarToInt("select count(*) from INFORMATION_SCHEMA.TABLES"));
             Assert.NotNull(Db().GetFristEntityByWhere<Sys_user>("username={0}", "first-start"));
             Assert.Equal("123", Db().GetEntityByKey<Sys_shop>(shop.Id).ShopeeShopId);
+        }
+
+        [Fact]
+        public void UpgradeHasTheUpdaterRecordTheServicesNewVersionOnceTheProgramHasEnded()
+        {
+            string settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
+            string record = AppConfig.CurrentDomainDirectory + "updateConfig.xml";
+            // the program (Upgrade hands the updater the running exe, which here must end): it calls Upgrade as
+            // the start does and ends; started again (without arguments) it only leaves a mark
+            string program = AppConfig.CurrentDomainDirectory + "UpgradeRun.exe";
+            string restarted = program + ".restarted";
+            CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateExecutable = true, OutputAssembly = program },
+                "static class P { static void Main(string[] a) { if (a.Length == 0) { System.IO.File.WriteAllText(\"" + restarted + "\", \"\"); return; }"
+                + " System.Type t = System.Type.GetType(\"Renrafen.ToolBox.Service.UpgradeToolBoxService, RenrafenToolBox\", true);"
+                + " t.GetMethod(\"Upgrade\").Invoke(System.Activator.CreateInstance(t), null); } }");
+            Assert.Empty(built.Errors);
+            string dataDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dataDir);
+            File.WriteAllText(Path.Combine(dataDir, "Versions.json"), "{\"LINGGOU\":{\"Version\":\"5.02.13\",\"MustUpdate\":false,\"Url\":\"\",\"Files\":[]}}");
+            File.WriteAllText(record, "<config><proCode>LINGGOU</proCode><curVer>5.02.12</curVer><lastVer></lastVer></config>");
+            try
+            {
+                using (StandInServer server = new StandInServer(0, dataDir))
+                {
+                    server.Start();
+                    File.WriteAllText(settings, "<config><AppConfig><Domain><Upgrade>http://127.0.0.1:" + server.Port + "</Upgrade></Domain></AppConfig></config>");
+                    Renrafen.ApiClient.Upgrade.UpgradeService.Domain = AppConfig.GetConfig("AppConfig", "Domain", "Upgrade");
+                    IUpgradeToolBoxService service = ObjectGetter.GetService<IUpgradeToolBoxService>();
+                    bool mustUpgrade;
+                    Assert.True(service.NeedUpgrade(out mustUpgrade));
+
+                    Process.Start("mono", "\"" + program + "\" upgrade");
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    while (!File.Exists(restarted) && DateTime.Now < end)
+                    {
+                        System.Threading.Thread.Sleep(200);
+                    }
+                    Assert.True(File.Exists(restarted));
+                    string curVersion, lastVersion;
+                    service.GetToolBoxCode(out curVersion, out lastVersion);
+                    Assert.Equal("5.02.13", curVersion);
+                    Assert.Equal("5.02.12", lastVersion);
+                    Assert.False(service.NeedUpgrade(out mustUpgrade));
+                }
+            }
+            finally
+            {
+                File.Delete(settings);
+                File.Delete(record);
+                File.Delete(program);
+                File.Delete(restarted);
+                Directory.Delete(dataDir, true);
+            }
         }
 
         [Fact]
