@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -62,6 +64,7 @@ namespace Tests
         private readonly Form _host = new Form();
         private OrderListView _view;
         private Form _dialog;
+        private Action<Form> _inDialog;
 
         public ShopeeZhuliItemViewTests()
         {
@@ -191,6 +194,7 @@ namespace Tests
                     else c.Text = values[i + 1];
                     Application.DoEvents();
                 }
+                if (_inDialog != null) _inDialog(dialog);
                 ((Button)dialog.Controls.Find(button, true).Single()).PerformClick();
                 }
                 catch (Exception ex)
@@ -301,6 +305,56 @@ namespace Tests
             Assert.Equal(1001, item.templateid);
             Assert.Equal(new[] { "颜色:红色/10", "颜色:白色/12" }, _service.getSkuByItemId(item.Id).Select(s => s.Spec + "/" + s.Price).ToArray());
             Assert.Contains("新款连衣裙", Titles());
+        }
+
+        [Fact]
+        public void TheEditorShowsTheGoodsLocalPicturesAndSavesThemUnchanged()
+        {
+            // a catch stores its pictures as files named downloadPic\… in the program folder
+            string folder = AppConfig.CurrentDomainDirectory + "downloadPic\\" + Guid.NewGuid().ToString("N") + "\\";
+            string[] files = { folder + "main.png", folder + "1.png", folder + "2.png", folder + "2-en.png" };
+            foreach (string file in files) using (Bitmap b = new Bitmap(33, 22)) b.Save(file, ImageFormat.Png);
+            Sp_pddItem item = _service.GetSpItem(Item("连衣裙2").Id);
+            item.Image_url = files[0];
+            item.weight = item.packageLength = item.packageWidth = item.packageHeight = "1";
+            _service.SaveItem(item);
+            _service.GetCategory(new List<Sp_pddCategory> { new Sp_pddCategory { keys = 100, parentKey = 0, name = "女装", nameTranslate = "女装", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now },
+                new Sp_pddCategory { keys = 101, parentKey = 100, name = "连衣裙", nameTranslate = "连衣裙", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now }, new Sp_pddCategory { keys = 102, parentKey = 101, name = "长裙", nameTranslate = "长裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now } }, 0, "TW", 0);
+            // the second tile was translated and saved before
+            _service.InsertImgList(new List<Sp_img> { new Sp_img { Itemid = item.Id, Url = files[1], Type = "1" }, new Sp_img { Itemid = item.Id, Url = files[2], UrlWatermark = files[3], Type = "1" } });
+            ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
+                { { "GetLogistics", b => Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.GetLogisticsResponse>("{\"logistics\":[{\"logistic_id\":1001,\"logistic_name\":\"标准快递\",\"enabled\":true}]}") } }) } });
+            string settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
+            Size[] shown = null;
+            using (LocalServer server = new LocalServer((r, b) => "{\"attributes\":[]}"))
+            {
+                File.WriteAllText(settings, "<config><Tool><Shopee><ServerUrl>" + server.Url.TrimEnd('/') + "</ServerUrl></Shopee></Tool></config>");
+                try
+                {
+                    OpenList();
+                    Select("连衣裙2");
+                    _inDialog = dialog =>
+                    {
+                        Control[] tiles = dialog.Controls.Find("flpLunbo", true).Single().Controls.Cast<Control>().ToArray();
+                        LinkLabel restore = (LinkLabel)tiles[1].Controls.Find("linkTranslation", true).Single();
+                        Assert.Equal("还原", restore.Text);
+                        typeof(PicControl).GetMethod("linkTranslation_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tiles[1], new object[] { restore, null });
+                        shown = new[] { dialog.Controls.Find("picBoxImg", true).Single(), tiles[0], tiles[1] }.Select(c => ((PictureBox)(c as PictureBox ?? c.Controls.Find("picBox", true).Single())).Image.Size).ToArray();
+                    };
+                    Assert.Equal("PDDItemView", Drive(_view.EditItem, "btnOk", "tabControl1", "图片管理"));
+                }
+                finally
+                {
+                    File.Delete(settings);
+                    foreach (string file in files) File.Delete(file);
+                }
+            }
+            Assert.Equal(new[] { new Size(33, 22), new Size(33, 22), new Size(33, 22) }, shown);
+            Assert.Equal(files[0], Item("连衣裙2").Image_url);
+            IList<Sp_img> saved = _service.getImgByItemId(item.Id);
+            Assert.Equal(new[] { files[1], files[2] }, saved.Select(i => i.Url).ToArray());
+            // 还原 left the second tile as it was before its translation: the original alone
+            Assert.Equal("", string.Concat(saved.Select(i => i.UrlWatermark)));
         }
 
         [Fact]

@@ -148,8 +148,7 @@ namespace Shopee.ZhuliItem.View
         private void ShowWantedPicture()
         {
             if (this.pictureBoxImg.ImageLocation == _pictureWanted) return;
-            _pictureLoading = !string.IsNullOrEmpty(_pictureWanted);
-            this.pictureBoxImg.ImageLocation = _pictureWanted;
+            _pictureLoading = !LocalPicture.Show(this.pictureBoxImg, _pictureWanted) && !string.IsNullOrEmpty(_pictureWanted);
         }
 
         private void pictureBoxImg_LoadCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)

@@ -202,7 +202,7 @@ namespace Shopee.ZhuliItem.View
         {
             if (!string.IsNullOrEmpty(_item.Image_url))
             {
-                picBoxImg.ImageLocation = _item.Image_url;
+                LocalPicture.Show(picBoxImg, _item.Image_url);
             }
             else
             {
@@ -219,7 +219,7 @@ namespace Shopee.ZhuliItem.View
                 // site's image host prefix is prepended to it.
                 if (HdurlImg.Length == 32)
                     HdurlImg = APIRequest.DictionToImageUrl(SiteNo) + HdurlImg;
-                this.picBoxHDThumb.ImageLocation = HdurlImg;
+                LocalPicture.Show(this.picBoxHDThumb, HdurlImg);
             }
             else
             {
@@ -316,7 +316,7 @@ namespace Shopee.ZhuliItem.View
                                 // The image is downloaded synchronously. A 40x40 copy is shown in
                                 // the cell, and the full-size image is kept on the 商家编码 cell's
                                 // Tag.
-                                Image imgtemp = Image.FromStream(System.Net.WebRequest.Create(imgurl).GetResponse().GetResponseStream());
+                                Image imgtemp = Image.FromStream(LocalPicture.Open(imgurl));
                                 Image img = new Bitmap(n, n);
                                 Graphics g = Graphics.FromImage(img);
                                 g.DrawImage(imgtemp, 0, 0, n, n);

@@ -205,7 +205,7 @@ namespace Shopee.ZhuliItem.View
                 product_img.Visible = false;
                 return;
             }
-            product_img.ImageLocation = pic.GetImg();
+            LocalPicture.Show(product_img, pic.GetImg());
             product_img.Visible = true;
             product_img.BringToFront();
         }
@@ -217,7 +217,7 @@ namespace Shopee.ZhuliItem.View
         {
             PicControl pic = GetPicControl(sender);
             if (pic == null) return;
-            picBoxImg.ImageLocation = pic.GetImg();
+            LocalPicture.Show(picBoxImg, pic.GetImg());
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace Shopee.ZhuliItem.View
         {
             PicControl pic = GetPicControl(sender);
             if (pic == null) return;
-            picBoxHDThumb.ImageLocation = pic.GetImg();
+            LocalPicture.Show(picBoxHDThumb, pic.GetImg());
         }
 
         /// <summary>
@@ -257,6 +257,7 @@ namespace Shopee.ZhuliItem.View
             if (link != null && link.Text == "还原")
             {
                 pic.SetOldImg(oldImg);
+                pic.Tag = null;
                 return;
             }
             string img = pic.GetImg();

@@ -59,12 +59,12 @@ namespace Shopee.ZhuliItem.View
             // This caption marks that the translated image is showing, so the same link then
             // offers to restore it.
             linkTranslation.Text = "还原";
-            picBox.ImageLocation = url;
+            LocalPicture.Show(picBox, url);
         }
         public void SetOldImg(string url)
         {
             linkTranslation.Text = "翻译";
-            picBox.ImageLocation = url;
+            LocalPicture.Show(picBox, url);
         }
 
         public string GetImg()
@@ -75,7 +75,7 @@ namespace Shopee.ZhuliItem.View
 
         public void SetImg(string urlPath)
         {
-            picBox.ImageLocation = urlPath;
+            LocalPicture.Show(picBox, urlPath);
             // SetNewImg and SetOldImg change only ImageLocation, so Tag keeps the path from the
             // last SetImg call.
             picBox.Tag = urlPath;
