@@ -113,7 +113,8 @@ namespace Tests
                 item.Shipment_limit_second = "172800";
                 item.uploadTime = DateTime.Now;
                 item = _service.Insert(item);
-                _service.InsertSkuList(new List<Sp_sku> { Sku(item.Id, "颜色:红色", "10"), Sku(item.Id, "颜色:白色", "12") });
+                _service.InsertSkuList(i == 3 ? new List<Sp_sku> { Sku(item.Id, "颜色:红色;尺码:M", "10"), Sku(item.Id, "颜色:红色;尺码:L", "11"), Sku(item.Id, "颜色:白色;尺码:M", "12"), Sku(item.Id, "颜色:白色;尺码:L", "13") }
+                    : new List<Sp_sku> { Sku(item.Id, "颜色:红色", "10"), Sku(item.Id, "颜色:白色", "12") });
             }
         }
 
@@ -291,6 +292,9 @@ namespace Tests
                     Select("连衣裙2");
                     dialog = Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbGoodName", "新款连衣裙",
                         "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
+                    // goods with two specs keep every combination
+                    Select("连衣裙3");
+                    Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
                 }
                 finally
                 {
@@ -305,6 +309,8 @@ namespace Tests
             Assert.Equal(1001, item.templateid);
             Assert.Equal(new[] { "颜色:红色/10", "颜色:白色/12" }, _service.getSkuByItemId(item.Id).Select(s => s.Spec + "/" + s.Price).ToArray());
             Assert.Contains("新款连衣裙", Titles());
+            Assert.Equal(new[] { "颜色:红色;尺码:M/10", "颜色:红色;尺码:L/11", "颜色:白色;尺码:M/12", "颜色:白色;尺码:L/13" },
+                _service.getSkuByItemId(Item("连衣裙3").Id).Select(s => s.Spec + "/" + s.Price).ToArray());
         }
 
         [Fact]

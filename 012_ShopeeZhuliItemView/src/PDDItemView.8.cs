@@ -114,6 +114,14 @@ namespace Shopee.ZhuliItem.View
         }
 
         /// <summary>
+        /// 规格框加入面板：框的文本可在加入前设好，规格表随之对应
+        /// </summary>
+        private void flpSpec_ControlAdded(object sender, ControlEventArgs e)
+        {
+            txb_TextChanged(null, null);
+        }
+
+        /// <summary>
         /// 双击规格值：删除该规格值
         /// </summary>
         private void txb_MouseDoubleClick(object sender, MouseEventArgs e)

@@ -384,6 +384,7 @@ namespace Shopee.ZhuliItem.View
             this.flpFirstSpec.Controls.Add(this.cmbFirstSpec);
             this.flpFirstSpec.Location = new System.Drawing.Point(10, 30);
             this.flpFirstSpec.Name = "flpFirstSpec";
+            this.flpFirstSpec.ControlAdded += new System.Windows.Forms.ControlEventHandler(this.flpSpec_ControlAdded);
             this.flpFirstSpec.Size = new System.Drawing.Size(860, 76);
             this.cmbFirstSpec.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbFirstSpec.Name = "cmbFirstSpec";
@@ -402,6 +403,7 @@ namespace Shopee.ZhuliItem.View
             this.flpSecondSpec.Controls.Add(this.cmbSecondSpec);
             this.flpSecondSpec.Location = new System.Drawing.Point(10, 2);
             this.flpSecondSpec.Name = "flpSecondSpec";
+            this.flpSecondSpec.ControlAdded += new System.Windows.Forms.ControlEventHandler(this.flpSpec_ControlAdded);
             this.flpSecondSpec.Size = new System.Drawing.Size(860, 76);
             this.cmbSecondSpec.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbSecondSpec.Name = "cmbSecondSpec";
