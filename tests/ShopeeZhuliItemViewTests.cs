@@ -223,6 +223,34 @@ namespace Tests
             return dialogName;
         }
 
+        /// <summary>
+        /// Runs the editor with what it reads: the TW category path 女装 > 连衣裙 > 长裙, the shop's
+        /// logistics channel, and the Shopee open platform that the editor calls directly (category
+        /// attributes), at a local server through the settings file's Tool/Shopee/ServerUrl. Gives the
+        /// urls that server was asked.
+        /// </summary>
+        private List<string> InEditorSetting(Action run)
+        {
+            _service.GetCategory(new List<Sp_pddCategory> { new Sp_pddCategory { keys = 100, parentKey = 0, name = "女装", nameTranslate = "女装", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now },
+                new Sp_pddCategory { keys = 101, parentKey = 100, name = "连衣裙", nameTranslate = "连衣裙", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now }, new Sp_pddCategory { keys = 102, parentKey = 101, name = "长裙", nameTranslate = "长裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now } }, 0, "TW", 0);
+            ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
+                { { "GetLogistics", b => Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.GetLogisticsResponse>("{\"logistics\":[{\"logistic_id\":1001,\"logistic_name\":\"标准快递\",\"enabled\":true}]}") } }) } });
+            string settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
+            using (LocalServer server = new LocalServer((r, b) => "{\"attributes\":[]}"))
+            {
+                File.WriteAllText(settings, "<config><Tool><Shopee><ServerUrl>" + server.Url.TrimEnd('/') + "</ServerUrl></Shopee></Tool></config>");
+                try
+                {
+                    run();
+                }
+                finally
+                {
+                    File.Delete(settings);
+                }
+                return server.Urls;
+            }
+        }
+
         private void Click(string handler)
         {
             typeof(OrderListView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_view, new object[] { null, null });
@@ -271,37 +299,18 @@ namespace Tests
         [Fact]
         public void ItemEditorOpensFromTheListAndSavesTitleSpecsAndPackage()
         {
-            Sp_pddCategory first = new Sp_pddCategory { keys = 100, parentKey = 0, name = "女装", nameTranslate = "女装", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now };
-            Sp_pddCategory second = new Sp_pddCategory { keys = 101, parentKey = 100, name = "连衣裙", nameTranslate = "连衣裙", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now };
-            Sp_pddCategory third = new Sp_pddCategory { keys = 102, parentKey = 101, name = "长裙", nameTranslate = "长裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now };
-            _service.GetCategory(new List<Sp_pddCategory> { first, second, third }, 0, "TW", 0);
-            IAPIShopeeItem shopee = Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
+            string dialog = null;
+            List<string> urls = InEditorSetting(() =>
             {
-                { "GetLogistics", a => Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.GetLogisticsResponse>("{\"logistics\":[{\"logistic_id\":1001,\"logistic_name\":\"标准快递\",\"enabled\":true}]}") },
+                OpenList();
+                Select("连衣裙2");
+                dialog = Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbGoodName", "新款连衣裙",
+                    "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
+                // goods with two specs keep every combination
+                Select("连衣裙3");
+                Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
             });
-            ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => shopee } });
-            // 编辑器直接调用的虾皮开放平台（类目属性）经设置文件的 Tool/Shopee/ServerUrl 指到本机
-            string settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
-            string dialog;
-            using (LocalServer server = new LocalServer((r, b) => "{\"attributes\":[]}"))
-            {
-                File.WriteAllText(settings, "<config><Tool><Shopee><ServerUrl>" + server.Url.TrimEnd('/') + "</ServerUrl></Shopee></Tool></config>");
-                try
-                {
-                    OpenList();
-                    Select("连衣裙2");
-                    dialog = Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbGoodName", "新款连衣裙",
-                        "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
-                    // goods with two specs keep every combination
-                    Select("连衣裙3");
-                    Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
-                }
-                finally
-                {
-                    File.Delete(settings);
-                }
-                Assert.Contains(server.Urls, u => u.Contains("/attributes/get"));
-            }
+            Assert.Contains(urls, u => u.Contains("/attributes/get"));
             Assert.Equal("PDDItemView", dialog);
             Sp_pddItem item = Item("新款连衣裙");
             Assert.Equal("0.5", item.weight);
@@ -324,18 +333,12 @@ namespace Tests
             item.Image_url = files[0];
             item.weight = item.packageLength = item.packageWidth = item.packageHeight = "1";
             _service.SaveItem(item);
-            _service.GetCategory(new List<Sp_pddCategory> { new Sp_pddCategory { keys = 100, parentKey = 0, name = "女装", nameTranslate = "女装", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now },
-                new Sp_pddCategory { keys = 101, parentKey = 100, name = "连衣裙", nameTranslate = "连衣裙", remark = "TW", shopType = 0, hasChildren = true, modifyTime = DateTime.Now }, new Sp_pddCategory { keys = 102, parentKey = 101, name = "长裙", nameTranslate = "长裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now } }, 0, "TW", 0);
             // the second tile was translated and saved before
             _service.InsertImgList(new List<Sp_img> { new Sp_img { Itemid = item.Id, Url = files[1], Type = "1" }, new Sp_img { Itemid = item.Id, Url = files[2], UrlWatermark = files[3], Type = "1" } });
-            ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
-                { { "GetLogistics", b => Newtonsoft.Json.JsonConvert.DeserializeObject<DorteZa.GetLogisticsResponse>("{\"logistics\":[{\"logistic_id\":1001,\"logistic_name\":\"标准快递\",\"enabled\":true}]}") } }) } });
-            string settings = AppConfig.CurrentDomainDirectory + AppConfig.ConfigFileName;
             Size[] shown = null;
-            using (LocalServer server = new LocalServer((r, b) => "{\"attributes\":[]}"))
+            try
             {
-                File.WriteAllText(settings, "<config><Tool><Shopee><ServerUrl>" + server.Url.TrimEnd('/') + "</ServerUrl></Shopee></Tool></config>");
-                try
+                InEditorSetting(() =>
                 {
                     OpenList();
                     Select("连衣裙2");
@@ -348,12 +351,11 @@ namespace Tests
                         shown = new[] { dialog.Controls.Find("picBoxImg", true).Single(), tiles[0], tiles[1] }.Select(c => ((PictureBox)(c as PictureBox ?? c.Controls.Find("picBox", true).Single())).Image.Size).ToArray();
                     };
                     Assert.Equal("PDDItemView", Drive(_view.EditItem, "btnOk", "tabControl1", "图片管理"));
-                }
-                finally
-                {
-                    File.Delete(settings);
-                    foreach (string file in files) File.Delete(file);
-                }
+                });
+            }
+            finally
+            {
+                foreach (string file in files) File.Delete(file);
             }
             Assert.Equal(new[] { new Size(33, 22), new Size(33, 22), new Size(33, 22) }, shown);
             Assert.Equal(files[0], Item("连衣裙2").Image_url);
