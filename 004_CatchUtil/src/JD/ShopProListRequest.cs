@@ -76,12 +76,16 @@ namespace CatchUtil.JD
                 {
                     lastIndex = listNode.Count-1;
                 }
+                else
+                {
+                    throw new Exception("链接错误，非京东商品链接");
+                }
 
                  newUrl= listNode[lastIndex].Attributes["href"].Value;
                  newHtm = listNode[lastIndex].Attributes["target"].Value;
 
                  _ = listNode[lastIndex].Attributes["data-par"].Value;
-                string next = listNode[1].Attributes["href"].Value;
+                string next = listNode[Math.Min(1, lastIndex)].Attributes["href"].Value;
                 string newTpl = listNode[lastIndex].Attributes["data-tpl"].Value;
                  newid = listNode[lastIndex].Attributes["data-id"].Value;
                  _ = listNode[lastIndex].Attributes["data-extra"].Value;
@@ -185,9 +189,9 @@ namespace CatchUtil.JD
                                     var record = new ProcItem();
                                     record.id = id;
                                     record.imgSrc = img;
-                                    record.price = "￥" + tilte;
-                                    record.title = price;
-                                    ProIds.Add(tilte);
+                                    record.price = "￥" + price;
+                                    record.title = tilte;
+                                    ProIds.Add(id);
                                     ProItems.Add(record);
                                 }
                             }
@@ -195,11 +199,11 @@ namespace CatchUtil.JD
                     }
                 }
 
-                string item = string.Join(",", ProIds.ToArray());
+                string item = string.Join(",J_", ProIds.ToArray());
 
 
-                // All ids go in one request joined by commas; only the first id gets the "J_"
-                // prefix from the URL.
+                // All ids go in one request joined by commas; each id carries the "J_"
+                // prefix.
                 string skus = "https://p.3.cn/prices/mgets?type=1&skuIds=J_" + item;
                 string Equal = Req.doGet(skus, "ENCODING");
 
@@ -212,7 +216,7 @@ namespace CatchUtil.JD
                     for (int i = 0; i < ProItems.Count; i++)
                     {
 
-                        string temp = ProItems[i].price;
+                        string temp = "J_" + ProItems[i].id;
                         foreach (var temp2 in skulist)
                         {
 
