@@ -31,9 +31,9 @@ namespace CatchUtil
             // up to 12 seconds (6 × 2000 ms) before it gets its answer.
             string response = APIInterFace.GetInfterFace().GetKaoLaItem(id, fun, shopId);
             RenrafenApiResponse result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-            // Only a non-zero code triggers a retry. A reply with code 0 but no data is not
+            // Only a non-zero code or an empty reply triggers a retry. A reply with code 0 but no data is not
             // retried; it drops straight through to the null return below.
-            if (result.code != 0)  //获取数据失败，重复获取6次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取6次
             {
                 for (int i = 0; i < 6; i++)
                 {
@@ -42,7 +42,7 @@ namespace CatchUtil
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetKaoLaItem(id, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
@@ -51,7 +51,7 @@ namespace CatchUtil
             // Callers get either a reply with code 0 and non-null data, or null. A failing code is
             // never handed back, so a null result can mean a failed service, exhausted retries or
             // empty data.
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -74,20 +74,20 @@ namespace CatchUtil
             // unless the code is 0 and data is present.
             string response = APIInterFace.GetInfterFace().GetVipItem(id, fun, shopId);
             RenrafenApiResponse result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取次数
+            if (result == null || result.code != 0)  //获取数据失败，重复获取次数
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetVipItem(id, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -110,20 +110,20 @@ namespace CatchUtil
             // 0 and data is present.
             string response = APIInterFace.GetInfterFace().GetXiaoHongShuItem(id, fun, shopId);
             RenrafenApiResponse result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取次数
+            if (result == null || result.code != 0)  //获取数据失败，重复获取次数
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetXiaoHongShuItem(id, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -146,20 +146,20 @@ namespace CatchUtil
             // empty data.
             string response = APIInterFace.GetInfterFace().GetVvicItem(id, fun, shopId);
             RenrafenApiResponse result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取次数
+            if (result == null || result.code != 0)  //获取数据失败，重复获取次数
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetVvicItem(id, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -182,20 +182,20 @@ namespace CatchUtil
             // empty data.
             string response = APIInterFace.GetInfterFace().GetMoGuItem(id, fun, shopId);
             RenrafenApiResponse result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取次数
+            if (result == null || result.code != 0)  //获取数据失败，重复获取次数
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetMoGuItem(id, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -296,7 +296,7 @@ namespace CatchUtil
             if (!String.IsNullOrEmpty(taskResponse))
             {
                 RenrafenAPIBaseResponse apiResult = JsonConvert.DeserializeObject<RenrafenAPIBaseResponse>(taskResponse);
-                if (apiResult.code == 0)
+                if (apiResult != null && apiResult.code == 0)
                 {
                     string response;
                     // Same acceptance rules as the first phase, including the immediate null when
@@ -361,20 +361,20 @@ namespace CatchUtil
             // is 0 and data is present.
             string response = APIInterFace.GetInfterFace().GetWeidianItem(id, fun, shopId);
             RenrafenApiResponse result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取次数
+            if (result == null || result.code != 0)  //获取数据失败，重复获取次数
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetWeidianItem(id, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -395,20 +395,20 @@ namespace CatchUtil
             // Standard rule: up to 7 requests, and null unless the code is 0 and data is present.
             string response = APIInterFace.GetInfterFace().GetDouYinItem(id, fun, shopId);
             RenrafenApiResponse result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取次数
+            if (result == null || result.code != 0)  //获取数据失败，重复获取次数
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetDouYinItem(id, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -429,20 +429,20 @@ namespace CatchUtil
             // Standard rule: up to 7 requests, and null unless the code is 0 and data is present.
             string response = APIInterFace.GetInfterFace().GetJDItem(id, fun, shopId);
             RenrafenApiResponse result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取次数
+            if (result == null || result.code != 0)  //获取数据失败，重复获取次数
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetJDItem(id, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenApiResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -466,20 +466,20 @@ namespace CatchUtil
             // page. Null on failure or on a page with no data.
             string response = APIInterFace.GetInfterFace().GetTmallShopItem(shopUrl, Page, fun, shopId);
             RenrafenAPIShopItemsResponse result = JsonConvert.DeserializeObject<RenrafenAPIShopItemsResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取6次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取6次
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetTmallShopItem(shopUrl, Page, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPIShopItemsResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -505,20 +505,20 @@ namespace CatchUtil
             // seconds of sleeping.
             string response = APIInterFace.GetInfterFace().GetTaoShopItems(taoShopId, Ck, Page, ShopType, catId, fun, shopId);
             RenrafenAPIShopItemsResponse result = JsonConvert.DeserializeObject<RenrafenAPIShopItemsResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取6次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取6次
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetTaoShopItems(taoShopId, Ck, Page, ShopType, catId, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPIShopItemsResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -540,20 +540,20 @@ namespace CatchUtil
             // Standard rule: up to 7 requests, and null unless the code is 0 and data is present.
             string response = APIInterFace.GetInfterFace().GetTaoShopInfo(shpUrl, fun, shopId);
             RenrafenAPITaoShopResponse result = JsonConvert.DeserializeObject<RenrafenAPITaoShopResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取6次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取6次
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetTaoShopInfo(shpUrl, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPITaoShopResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -575,20 +575,20 @@ namespace CatchUtil
             // still up to 7 requests, 2 seconds apart.
             string response = APIInterFace.GetInfterFace().GetAliShopItems(memberId, page, catId);
             RenrafenAPIShopItemsResponse result = JsonConvert.DeserializeObject<RenrafenAPIShopItemsResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取6次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取6次
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetAliShopItems(memberId, page, catId);
                     result = JsonConvert.DeserializeObject<RenrafenAPIShopItemsResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -605,20 +605,20 @@ namespace CatchUtil
             // Standard rule: up to 7 requests, and null unless the code is 0 and data is present.
             string response = APIInterFace.GetInfterFace().GetAliShopCat(memberId);
             RenrafenAPIShopCatResponse result = JsonConvert.DeserializeObject<RenrafenAPIShopCatResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取6次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取6次
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetAliShopCat(memberId);
                     result = JsonConvert.DeserializeObject<RenrafenAPIShopCatResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -640,20 +640,20 @@ namespace CatchUtil
             // callers. Null covers both failure and missing data.
             string response = APIInterFace.GetInfterFace().GetTaoDescV1(itemId, fun, shopId);
             RenrafenAPITaoDescV1Reponse result = JsonConvert.DeserializeObject<RenrafenAPITaoDescV1Reponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取6次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取6次
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetTaoDescV1(itemId, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPITaoDescV1Reponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -676,20 +676,20 @@ namespace CatchUtil
             // is used. If there is neither, the result is null.
             string response = APIInterFace.GetInfterFace().GetTaoDescV2(itemId, fun, shopId);
             RenrafenAPITaoDescV2Reponse result = JsonConvert.DeserializeObject<RenrafenAPITaoDescV2Reponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取6次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取6次
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetTaoDescV2(itemId, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPITaoDescV2Reponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -739,20 +739,20 @@ namespace CatchUtil
             // clean-up.
             string response = APIInterFace.GetInfterFace().GetTaoDescV3(itemId, fun, shopId);
             RenrafenAPITaoDescV2Reponse result = JsonConvert.DeserializeObject<RenrafenAPITaoDescV2Reponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取6次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取6次
             {
                 for (int i = 0; i < 6; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetTaoDescV3(itemId, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPITaoDescV2Reponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -794,20 +794,20 @@ namespace CatchUtil
             // argument is the tool's key, passed separately from the shop ID.
             string response = APIInterFace.GetInfterFace().GetTaoShopCat(taoShopId, fun, ToolshopId);
             RenrafenAPITaoShopCatResponse result = JsonConvert.DeserializeObject<RenrafenAPITaoShopCatResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取10次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取10次
             {
                 for (int i = 0; i < 10; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetTaoShopCat(taoShopId, fun, ToolshopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPITaoShopCatResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -826,20 +826,20 @@ namespace CatchUtil
             // code is 0 and data is present.
             string response = APIInterFace.GetInfterFace().GetShopeeItem(itemUrl, fun, ToolshopId);
             RenrafenAPIShopeeResponse result = JsonConvert.DeserializeObject<RenrafenAPIShopeeResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取10次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取10次
             {
                 for (int i = 0; i < 10; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetShopeeItem(itemUrl, fun, ToolshopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPIShopeeResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -855,14 +855,14 @@ namespace CatchUtil
             // each of up to 10 retries, so one failing text can cost 11 calls and 20 seconds.
             string response = APIInterFace.GetInfterFace().TranslateService(srcText, srcLanguage, tgtLanguage, platform, fun, ToolshopId);
             RenrafenAPITranslateServiceResponse result = JsonConvert.DeserializeObject<RenrafenAPITranslateServiceResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取10次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取10次
             {
                 for (int i = 0; i < 10; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().TranslateService(srcText, srcLanguage, tgtLanguage, platform, fun, ToolshopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPITranslateServiceResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
@@ -870,7 +870,7 @@ namespace CatchUtil
             }
             // A translation with code 0 but no data also gives null, so callers cannot tell an
             // empty translation from a failed one.
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -894,20 +894,20 @@ namespace CatchUtil
             string response = APIInterFace.GetInfterFace().GetAliexpressItem(url, fun, ToolshopId);
             RenrafenAPIAliexpressItemV2Response result = JsonConvert.DeserializeObject<RenrafenAPIAliexpressItemV2Response>(response);
 
-            if (result.code != 0)  //获取数据失败，重复获取10次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取10次
             {
                 for (int i = 0; i < 10; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetAliexpressItem(url, fun, ToolshopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPIAliexpressItemV2Response>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -924,20 +924,20 @@ namespace CatchUtil
             string response = APIInterFace.GetInfterFace().GetToolRate(From, To, fun, ToolshopId);
             RenrafenAPIToolRateV1Response result = JsonConvert.DeserializeObject<RenrafenAPIToolRateV1Response>(response);
 
-            if (result.code != 0)  //获取数据失败，重复获取10次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取10次
             {
                 for (int i = 0; i < 10; i++)
                 {
                     Thread.Sleep(2000);
                     response = APIInterFace.GetInfterFace().GetToolRate(From, To, fun, ToolshopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPIToolRateV1Response>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
@@ -960,20 +960,20 @@ namespace CatchUtil
             // requests and 3 seconds of sleeping.
             string response = APIInterFace.GetInfterFace().GetTaoteAuth(bId, fun, shopId);
             RenrafenAPITaoteAuthResponse result = JsonConvert.DeserializeObject<RenrafenAPITaoteAuthResponse>(response);
-            if (result.code != 0)  //获取数据失败，重复获取3次
+            if (result == null || result.code != 0)  //获取数据失败，重复获取3次
             {
                 for (int i = 0; i < 3; i++)
                 {
                     Thread.Sleep(1000);
                     response = APIInterFace.GetInfterFace().GetTaoteAuth(bId, fun, shopId);
                     result = JsonConvert.DeserializeObject<RenrafenAPITaoteAuthResponse>(response);
-                    if (result.code == 0)
+                    if (result != null && result.code == 0)
                     {
                         break;
                     }
                 }
             }
-            if ((result.code != 0) || (result.data == null))
+            if (result == null || (result.code != 0) || (result.data == null))
             {
                 return null;
             }
