@@ -255,13 +255,15 @@ namespace CatchUtil
             // below.
             if (!_shopUrl.ToLower().Contains("taobao.com") && !_shopUrl.ToLower().Contains("tmall"))
             {
-                CatchFailEvent("非有效淘宝天猫店.");
+                if (CatchFailEvent != null)
+                    CatchFailEvent("非有效淘宝天猫店.");
                 return;
             }
 
             if (_startPage < 1)
             {
-                CatchFailEvent("非有效搜索页");
+                if (CatchFailEvent != null)
+                    CatchFailEvent("非有效搜索页");
                 return;
             }
 
@@ -288,7 +290,8 @@ namespace CatchUtil
                 shopInfoResp = PublicAPI.GetGetTaoShopInfoByAssembly(_shopUrl, _fun, _toolShopId);
                 if (shopInfoResp == null || shopInfoResp.code != 0 || shopInfoResp.data == null)
                 {
-                    CatchFailEvent("获取淘宝店铺信息失败");
+                    if (CatchFailEvent != null)
+                        CatchFailEvent("获取淘宝店铺信息失败");
                     return;
                 }
 
@@ -304,7 +307,9 @@ namespace CatchUtil
             // below if it is in the selection.
             if (tempShopItemResp == null || tempShopItemResp.code != 0)
             {
-                CatchFailEvent("接口异常"); return;
+                if (CatchFailEvent != null)
+                    CatchFailEvent("接口异常");
+                return;
             }
 
             List<int> lPage = new List<int>(); //所有页
@@ -350,7 +355,8 @@ namespace CatchUtil
             // Empty when pageCount is 0 or the chosen mode selects no page.
             if (lPage.Count <= 0)
             {
-                CatchFailEvent("请确保搜索的页大于等于1，且在 1 - " + tempShopItemResp.data.pageCount + "之内");
+                if (CatchFailEvent != null)
+                    CatchFailEvent("请确保搜索的页大于等于1，且在 1 - " + tempShopItemResp.data.pageCount + "之内");
                 return;
             }
 
@@ -358,7 +364,8 @@ namespace CatchUtil
             TaoIndexInit();
             TaoIntialThread();
             // The first report is 1/total, before any page has finished.
-            this.CatchExecuteEvent(1, _TaoTotalCount);
+            if (this.CatchExecuteEvent != null)
+                this.CatchExecuteEvent(1, _TaoTotalCount);
             foreach (int page in lPage)
             {
                 // Caps concurrency at two: the count is raised here before each worker starts and
@@ -368,7 +375,14 @@ namespace CatchUtil
                     Thread.Sleep(50);
                 }
 
-                dtoSearch.page = page;
+                TaoSearch.SearchPrams pagePrams = new TaoSearch.SearchPrams();
+                pagePrams.enumCatchMethod = dtoSearch.enumCatchMethod;
+                pagePrams.fun = dtoSearch.fun;
+                pagePrams.toolShopId = dtoSearch.toolShopId;
+                pagePrams.shopUrl = dtoSearch.shopUrl;
+                pagePrams.taoShopId = dtoSearch.taoShopId;
+                pagePrams.taoShopType = dtoSearch.taoShopType;
+                pagePrams.page = page;
 
                 TaoAddThread();
 
@@ -383,7 +397,7 @@ namespace CatchUtil
                 }
 
                 crawlerThread.IsBackground = true;
-                crawlerThread.Start(dtoSearch);
+                crawlerThread.Start(pagePrams);
             }
 
             // Completion waits until every worker's finally block has run.
