@@ -101,16 +101,15 @@ namespace CatchUtil
             {
                 // Code 405 means the stored id was rejected: delete the file so the retry prompts
                 // for a new one. Every rejection deletes the file and prompts again; the recursion
-                // ends only when the user cancels the dialog or the service stops returning 405.
+                // ends when the user cancels the dialog, the delete fails, or the service stops returning 405.
                 if (result != null && result.code == 405)
                 {
                     try
                     {
-                        // Delete failures are swallowed; if the file survives, the retry reads the
-                        // same id without prompting.
+                        // If the delete fails, the failed response is returned without retrying.
                         System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "ExConfig\\taobao\\cookie.cfg"));
                     }
-                    catch (Exception) { }
+                    catch (Exception) { return result; }
                     return TaoTeItem(itemId);
                 }
                 else
@@ -145,7 +144,7 @@ namespace CatchUtil
                     {
                         System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "ExConfig\\taobao\\cookie.cfg"));
                     }
-                    catch (Exception) { }
+                    catch (Exception) { return result.data; }
                     // Same 405 handling as TaoTeItem: drop the stored id, prompt again, retry.
                     return TaoTeItemDesc(itemId);
                 }
@@ -183,7 +182,7 @@ namespace CatchUtil
                     {
                         System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "ExConfig\\taobao\\cookie.cfg"));
                     }
-                    catch (Exception) { }
+                    catch (Exception) { return result; }
                     // Same 405 recovery; paging arguments are passed through unchanged on retry.
                     return TaoTeItemList(sort, cId, price_start, price_end, q, page, pageSize);
                 }
