@@ -17,7 +17,7 @@ namespace CatchUtil.VVIC
         {
             ProcResponse data = new ProcResponse();
             data.pageSize = 80;
-            Match match = Regex.Match(shopUrl, @"(?<w>[^\/\\]+)(?=\.)",RegexOptions.IgnoreCase | RegexOptions.CultureInvariant | RegexOptions.Multiline | RegexOptions.Singleline);
+            Match match = Regex.Match(shopUrl, @"(?<w>[^\/\\.]+)(?=\.[^\/\\]*$)",RegexOptions.IgnoreCase | RegexOptions.CultureInvariant | RegexOptions.Multiline | RegexOptions.Singleline);
             if (match.Success)
             {
                 var shop_id = match.Value;
