@@ -750,7 +750,12 @@ namespace CatchUtil.View
         private void TheadSearch()
         {
             List<ShopCatEntity> list = new List<ShopCatEntity>();
-            this.GetSelectNote(list, this.TreeViewCat.Nodes);
+            string shopUrl = null;
+            base.Invoke(new MethodInvoker(delegate
+            {
+                this.GetSelectNote(list, this.TreeViewCat.Nodes);
+                shopUrl = this.txtShopUrl.Text;
+            }));
             // No ticked category means the whole shop is searched. This is a single
             // pseudo-category with a null id, as the hint label tells the user.
             bool flag = list.Count == 0;
@@ -767,7 +772,7 @@ namespace CatchUtil.View
                 // This page-1 request is only used to read totalPage. Page 1 itself is fetched
                 // again by a worker below, just like every other page. If it returns null, the
                 // category is skipped, although the wait loop below still runs.
-                ProcResponse procResponse = ShopProListRequest.Page(this.txtShopUrl.Text, 1, current.id, ref this.memberId);
+                ProcResponse procResponse = ShopProListRequest.Page(shopUrl, 1, current.id, ref this.memberId);
                 bool flag2 = procResponse != null;
                 if (flag2)
                 {
@@ -792,7 +797,7 @@ namespace CatchUtil.View
                         this.AddThread();
                         AliViewParamsEntity antData = new AliViewParamsEntity
                         {
-                            shopUrl = this.txtShopUrl.Text,
+                            shopUrl = shopUrl,
                             page = i,
                             catId = current.id,
                             catName = current.fullName
