@@ -60,7 +60,7 @@ namespace CatchUtil.View
         private static PreviewControl thisForm;
         public static void ShowView(Form form,Point point, Image img)
         {
-            if (thisForm == null)
+            if (thisForm == null || thisForm.IsDisposed)
             {
                 thisForm = new PreviewControl();
             }
