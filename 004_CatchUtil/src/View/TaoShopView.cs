@@ -832,13 +832,13 @@ namespace CatchUtil.View
                 // worker thread, so page 1 is requested twice.
                 var catResponse = PublicAPI.GetTaoShopItemsByAssembly(_params.taoShopId, "", 1, _params.shopType, item.id, _fun, _params.toolShopId);
 
-                if (catResponse == null)
+                if (catResponse == null || catResponse.data == null)
                 {
                     continue;
                 }
 
-                // If catResponse.data is null this throws on the search thread, which has no
-                // catch.
+                // A category whose response has no data is skipped above, since the search thread
+                // has no catch.
                 controlProgress.SetTitle(string.Format(ProgressTitleTemplate, item.name, catResponse.data.pageCount, 1));
 
                 // Page progress counts finished pages, which may finish out of order, not the page
