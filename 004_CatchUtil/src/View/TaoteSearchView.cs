@@ -15,6 +15,7 @@ namespace CatchUtil.View {
 		private string ddkPid = "";
 		private string Token = "";
 		private IList<string> _columnNameList = new List<string>();
+		private Dictionary<LoadPic, DataGridViewRow> _picRows = new Dictionary<LoadPic, DataGridViewRow>();
 		private string mv;
 
 		public TaoteSearchView() {
@@ -228,16 +229,17 @@ namespace CatchUtil.View {
 					row.Cells["colTitle"].Value = item.ItemName;
 					row.Cells["colPrice"].Value = item.ItemPrice;
 					row.Cells["colSaleNum"].Value = item.ItemSaleNum;
-					// LoadPic carries the row index and the image column name, so the download
-					// callback can find the cell to fill.
+					// LoadPic carries the row index and the image column name, and is mapped to
+					// its row, so the download callback can find the cell to fill.
 					LoadPic loadpic = new LoadPic();
 					loadpic.rowIndex = index;
 					loadpic.clonumName = "col2";
+					_picRows[loadpic] = row;
 					using (WebClient wc = new WebClient()) {
 						wc.DownloadDataCompleted += new DownloadDataCompletedEventHandler(wc_DownloadDataCompleted);
 						// The download is asynchronous, so the image shows up after the row is
-						// added. The callback finds the cell again by its index, which is why the
-						// rows should not be removed or reordered while images are still loading.
+						// added. The callback finds the row it was started for, and skips rows
+						// that are no longer in the grid.
 						wc.DownloadDataAsync(new Uri(item.colImage), loadpic);
 					}
 					row.Height = 90;
@@ -249,14 +251,18 @@ namespace CatchUtil.View {
 			}
 		}
 		private void wc_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e) {
-			if (e.Error == null && !e.Cancelled) {
+			LoadPic loadPic = e.UserState as LoadPic;
+			DataGridViewRow picRow = null;
+			if (loadPic != null && _picRows.TryGetValue(loadPic, out picRow)) {
+				_picRows.Remove(loadPic);
+			}
+			if (e.Error == null && !e.Cancelled && picRow != null && picRow.DataGridView == dgvOrderList) {
 				byte[] data = e.Result;
 				System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(data);
 				Image img = System.Drawing.Image.FromStream(memoryStream);
-				LoadPic loadPic = e.UserState as LoadPic;
 				// Only successful downloads that were not cancelled set the image; a failed one
 				// leaves the cell empty, and the hover preview skips a null image.
-				dgvOrderList.Rows[loadPic.rowIndex].Cells[loadPic.clonumName].Value = img;
+				picRow.Cells[loadPic.clonumName].Value = img;
 			}
 		}
 		private void dgvOrderList_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e) {
