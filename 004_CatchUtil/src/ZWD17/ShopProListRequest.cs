@@ -85,7 +85,7 @@ namespace CatchUtil.ZWD17
                             {
                                 string proId = link.GetAttributeValue("data-click-id", "");
                                 Match idMatch = Regex.Match(proId, "", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.CultureInvariant);
-                                if (idMatch.Success)
+                                if (idMatch.Success && idMatch.Length > 0)
                                 {
                                     proId = idMatch.Value;
                                 }
@@ -95,7 +95,7 @@ namespace CatchUtil.ZWD17
                                 if (img != null)
                                 {
                                     imgSrc = img.GetAttributeValue("href", "");
-                                    if (imgSrc.StartsWith(""))
+                                    if (!Uri.IsWellFormedUriString(imgSrc, UriKind.Absolute))
                                     {
                                         imgSrc = "http://album.zhenai.com/u/" + imgSrc;
                                     }
