@@ -63,9 +63,9 @@ namespace CatchUtil._1688
                 new Exception("获取阿里妈妈Cookie异常：" + _cookies);
             }
 
-            // The lookbehind and lookahead take the _m_h5_tk value up to the first percent sign
-            // that follows it.
-            Regex reg = new Regex(@"(?<=_m_h5_tk\=)([^ ]*)(?=%\d*)", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.CultureInvariant);
+            // The named groups take the token and its millisecond timestamp from the _m_h5_tk
+            // value.
+            Regex reg = new Regex(@"_m_h5_tk=(?<tk>[^_%; ]+)(?:_|%5F)(?<time>\d+)", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.CultureInvariant);
             Match match = reg.Match(_cookies);
             string time = "";
             if (match.Success)
@@ -325,7 +325,7 @@ namespace CatchUtil._1688
             // Ensures a current token cookie exists before the category call, fetching a new one
             // if it has expired.
             string tk = GetAliTk();
-            Regex tkReg = new Regex(@"(?<=_m_h5_tk\=)([^ ]*)(?=%\d*)", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.CultureInvariant);
+            Regex tkReg = new Regex(@"_m_h5_tk=(?<tk>[^_%; ]+)(?:_|%5F)(?<time>\d+)", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.CultureInvariant);
             Match tkMatch = tkReg.Match(tk);
             string tk1 = "";
             string time = "";
