@@ -71,7 +71,7 @@ namespace PDDSDK.Request
             DateTime UtcStamp = DateTime.Now;
             string action = AppInfo.RequestNewUrl;
             string str = "";
-            // Unix seconds, from local now minus the local-time epoch.
+            // Unix seconds, from now in UTC minus the UTC epoch.
             string timestamp = ConvertDateTimeInt(UtcStamp);
             IDictionary<string, string> busParams = GetBusinessParams(timestamp, token, appkey);
             str = appsecret + GetStr(busParams) + appsecret;
@@ -176,10 +176,9 @@ namespace PDDSDK.Request
         /// <returns>时间</returns>
         private string ConvertDateTimeInt(DateTime time)
         {
-            // For UTC+8 this is 08:00 on 1970-01-01, so the difference to local now equals Unix
-            // seconds.
-            DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            return Convert.ToInt64((time - startTime).TotalSeconds).ToString();
+            // Both sides are in UTC, so the difference equals Unix seconds.
+            DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            return Convert.ToInt64((time.ToUniversalTime() - startTime).TotalSeconds).ToString();
         }
         #endregion
     }
