@@ -52,8 +52,8 @@ namespace PDDSDK.Request
             DateTime UtcStamp = DateTime.Now;
             string action = AppInfo.RequestNewUrl;
             string str = "";
-            // Seconds since the Unix epoch, from local now measured against the epoch expressed in
-            // local time.
+            // Seconds since the Unix epoch, from local now converted to UTC and measured against
+            // the epoch in UTC.
             string timestamp = ConvertDateTimeInt(UtcStamp);
             IDictionary<string, string> busParams = GetBusinessParams(timestamp, token, appkey);
             str = appsecret + GetStr(busParams) + appsecret;
@@ -92,9 +92,9 @@ namespace PDDSDK.Request
         {
             MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
 
-            // On .NET Framework, Encoding.Default is the machine's ANSI code page, so non-ASCII
-            // text such as Msg hashes differently on machines with other code pages.
-            var data = md5.ComputeHash(System.Text.Encoding.Default.GetBytes(ConvertString));
+            // The text is hashed as UTF-8 bytes, so non-ASCII text such as Msg hashes the same
+            // on every machine.
+            var data = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(ConvertString));
 
             // The 16 hash bytes become 32 uppercase hex digits once the dashes BitConverter
             // inserts are removed.
@@ -156,10 +156,10 @@ namespace PDDSDK.Request
         /// <returns>时间</returns>
         private string ConvertDateTimeInt(DateTime time)
         {
-            // At UTC+8 startTime is 1970-01-01 08:00 local, so a local now of 08:00:10 that day
-            // gives 10. Convert.ToInt64 rounds a half second to the nearest even value.
-            DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            return Convert.ToInt64((time - startTime).TotalSeconds).ToString();
+            // startTime is the epoch in UTC and time is converted to UTC first, so 1970-01-01
+            // 00:00:10 UTC gives 10. Convert.ToInt64 rounds a half second to the nearest even value.
+            DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            return Convert.ToInt64((time.ToUniversalTime() - startTime).TotalSeconds).ToString();
         }
         #endregion
     }
