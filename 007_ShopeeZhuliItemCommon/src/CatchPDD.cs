@@ -48,11 +48,11 @@ namespace Shopee.ZhuliItem.Common
             }
 
             // The product data lives in the window.rawData script block. When that marker is
-            // missing, the page is fetched again through the shared API client at the ".html"
+            // missing, the page is fetched again through the shared API client at the same
             // address, without the cookie.
             if (resultData.IndexOf("window.rawData=") < 0)
             {
-                resultData = doGet(url + ".html");
+                resultData = doGet(url);
             }
 
             string json = "";
