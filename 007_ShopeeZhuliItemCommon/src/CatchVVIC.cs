@@ -47,7 +47,7 @@ namespace Shopee.ZhuliItem.Common
             }
             // Still no "DOCTYPE": the URL is tried again with ".html" appended, unless it already
             // has it. A full page that has no plain "<h1>" heading is also re-fetched with
-            // ".html".
+            // ".html" under the same rule.
             if (content.IndexOf("DOCTYPE") < 0)
             {
                 if (url.IndexOf(".html") < 0)
@@ -59,7 +59,7 @@ namespace Shopee.ZhuliItem.Common
             {
                 Regex h1 = new Regex("<h1>(.*?)<\\/h1>");
                 MatchCollection mth1 = h1.Matches(content);
-                if (mth1.Count <= 0)
+                if (mth1.Count <= 0 && url.IndexOf(".html") < 0)
                 {
                     content = doGet(url + ".html");
                 }
@@ -211,7 +211,7 @@ namespace Shopee.ZhuliItem.Common
                     {
                         if (m.Value.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) - 1 > m.Value.IndexOf(@"src="""))
                         {
-                            string img = m.Value.Substring(m.Value.IndexOf(@"src=""") + 5, m.Value.IndexOf(".jpg") - m.Value.IndexOf(@"src=""") - 1);
+                            string img = m.Value.Substring(m.Value.IndexOf(@"src=""") + 5, m.Value.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) - m.Value.IndexOf(@"src=""") - 1);
                             img = img.Replace("src=", "").Replace("_60x60.jpg", "").Trim();
                             img = img.Substring(0, img.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) + 4);
                             imgList.Add(UrlEncode(img));
@@ -231,7 +231,7 @@ namespace Shopee.ZhuliItem.Common
                         {
                             if (m.Value.Contains("mid"))
                             {
-                                string img = m.Value.Substring(m.Value.IndexOf(@"src=""") + 5, m.Value.IndexOf(".jpg") - m.Value.IndexOf(@"src=""") - 1);
+                                string img = m.Value.Substring(m.Value.IndexOf(@"src=""") + 5, m.Value.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) - m.Value.IndexOf(@"src=""") - 1);
                                 img = img.Replace("src=", "").Replace("_60x60.jpg", "").Trim();
                                 img = img.Substring(0, img.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) + 4);
                                 img = UrlEncode(img);
@@ -423,7 +423,7 @@ namespace Shopee.ZhuliItem.Common
                 // a map from skuid to price.
                 Regex reg_sku = new Regex("_SKUMAP = '([\\s\\S]+?)';");
                 MatchCollection mat_sku = reg_sku.Matches(content);
-                var skuJson = mat_sku[0].Value.Replace("_SKUMAP = '", "").Replace("';", "");
+                var skuJson = mat_sku.Count > 0 ? mat_sku[0].Value.Replace("_SKUMAP = '", "").Replace("';", "") : "[]";
                 var skuArray = (JArray)JsonConvert.DeserializeObject(skuJson);
                 var skumap = new Dictionary<string, decimal>();
                 for (int i = 0; i < skuArray.Count; i++)
