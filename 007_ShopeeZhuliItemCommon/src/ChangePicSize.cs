@@ -110,7 +110,10 @@ namespace Shopee.ZhuliItem.Common
             {
                 if (stream != null)
                 {
-                    img = Image.FromStream(stream);
+                    // The image reads from its stream for as long as it lives, so it gets a copy that stays open.
+                    var memoryStream = new MemoryStream();
+                    stream.CopyTo(memoryStream);
+                    img = Image.FromStream(memoryStream);
                     return img;
                 }
             }
