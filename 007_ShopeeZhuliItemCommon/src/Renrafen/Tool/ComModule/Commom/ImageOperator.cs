@@ -129,14 +129,14 @@ namespace Renrafen.Tool.ComModule.Commom
                         Log.WriteLog("下载图片失败1，重试第" + temp + "次，地址:" + url + ex.Message);
                         // Waits 3 s and retries with the timeouts scaled by (temp + 1), until temp
                         // exceeds nums. With the public overload (nums 3) that is at most four
-                        // attempts. When retries run out, Res stays null and the method returns
-                        // the incoming fileFullName unchanged.
+                        // attempts. When retries run out, the method returns "".
                         if (temp <= nums)
                         {
 
                             System.Threading.Thread.Sleep(3000);
                             return DownLoadPicture(url, fileFullName, timeOut * (temp + 1), readWriteTimeout * (temp + 1), temp, nums);
                         }
+                        return "";
 
                     }
                     if (Res != null)
@@ -193,9 +193,9 @@ namespace Renrafen.Tool.ComModule.Commom
                 else
                 {
                     // This path re-enters with the same temp and nums. It is reached only when
-                    // nums is below 3; the public overload passes 3, so its failures end here with
-                    // "".
-                    if (nums < 3)
+                    // nums is below 3 and temp has not passed it; the public overload passes 3, so
+                    // its failures end here with "".
+                    if (nums < 3 && temp <= nums)
                     {
                         fileFullName = this.DownLoadPicture(url, fileFullName, timeOut, readWriteTimeout, temp, nums);
                         Log.WriteLog("下载图片失败2，重试第" + temp + "次，地址:" + url + ex.Message);
@@ -887,7 +887,7 @@ namespace Renrafen.Tool.ComModule.Commom
                     if (isMix && arr.Length > DataConvert.ToInt(1843.2))
                     {
                         //生成新图片
-                        string currentfileName = newPicFileName;
+                        string currentfileName = i == 0 ? newPicFileName : newPicFileName.Insert(newPicFileName.LastIndexOf('.'), i.ToString());
                         // Saves with the parameters of the last encode, which is the one that met
                         // maxLength.
                         newImage.Save(currentfileName, codecInfo, ep);
