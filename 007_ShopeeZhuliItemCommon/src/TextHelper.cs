@@ -85,7 +85,7 @@ namespace Shopee.ZhuliItem.Common
             {
                 str = "";
             }
-            if (addTail)
+            if (addTail && str.Length > len)
             {
                 // The three dots count toward len. FixLen("abcdefgh", 6, true) gives "abc...". A
                 // string no longer than len is returned unchanged, with no tail. With addTail, len
