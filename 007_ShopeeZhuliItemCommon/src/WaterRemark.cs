@@ -69,9 +69,9 @@ namespace Shopee.ZhuliItem.Common
                     {
                         style |= FontStyle.Underline;
                     }
-                    // Opacity is taken as a percentage and inverted into alpha: opacity 30 gives
-                    // (100-30)*255/100 = 178.5, which rounds to 178.
-                    int alpha = Convert.ToInt32((100 - opacity) * 255 / 100);
+                    // Opacity is taken as a percentage and scaled into alpha: opacity 30 gives
+                    // 30*255/100 = 76.5, which rounds to 76.
+                    int alpha = Convert.ToInt32(opacity * 255 / 100);
                     Font font = new Font(fName, fSize, style, GraphicsUnit.Pixel);
 
                     Brush textBrush = new System.Drawing.SolidBrush(Color.FromArgb(alpha, fColor));
