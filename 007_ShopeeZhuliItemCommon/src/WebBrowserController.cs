@@ -26,7 +26,7 @@ namespace Shopee.ZhuliItem.Common
                 {
                     url = "http://" + url;
                 }
-                if (!url.ToLower().StartsWith("http://"))
+                if (!url.ToLower().StartsWith("http://") && !url.ToLower().StartsWith("https://"))
                 {
                     url = "http://" + url;
                 }
