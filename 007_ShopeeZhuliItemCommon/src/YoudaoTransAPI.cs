@@ -72,9 +72,9 @@ namespace Shopee.ZhuliItem.Common
                         List<FormItemModel> postData1 = new List<FormItemModel>();
                         postData1.Add(new FormItemModel { Key = "url", Value = "http://fanyi.youdao.com/translate?smartresult=dict&smartresult=true" });
                         postData1.Add(new FormItemModel { Key = "method", Value = "POST" });
-                        // The text goes into the body without URL-encoding, so characters such as
-                        // "&" or "=" in the text will split the form fields.
-                        postData1.Add(new FormItemModel { Key = "body", Value = string.Format("i={0}&from={1}&to={2}&smartresult=dict&client=fanyideskweb&doctype=json&action=FY_BY_CLICKBUTTON&typeResult=false", text, from, to) });
+                        // The text is URL-encoded in the body, so characters such as
+                        // "&" or "=" in the text stay within the "i" field.
+                        postData1.Add(new FormItemModel { Key = "body", Value = string.Format("i={0}&from={1}&to={2}&smartresult=dict&client=fanyideskweb&doctype=json&action=FY_BY_CLICKBUTTON&typeResult=false", Uri.EscapeDataString(text), from, to) });
                         postData1.Add(new FormItemModel { Key = "header[Content-Type]", Value = "application/x-www-form-urlencoded" });
                         postData1.Add(new FormItemModel { Key = "header[i]", Value = text });
                         postData1.Add(new FormItemModel { Key = "header[from]", Value = from });
