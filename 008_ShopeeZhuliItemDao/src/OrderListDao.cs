@@ -830,9 +830,9 @@ namespace Shopee.ZhuliItem.Dao
         /// <returns></returns>
         public DataTable GetAllPicByLocal() {
             string sqlStr = @"select a.*,b.shopID from (
-    select top (2000) itemid,thumb_url as picUrl from sp_sku where len(thumb_url) !=32  order by id desc
+    select * from (select top (2000) itemid,thumb_url as picUrl from sp_sku where len(thumb_url) !=32  order by id desc) s
     union
-    select top (2000) itemid,url from sp_img where len(url) !=32 order by id desc
+    select * from (select top (2000) itemid,url from sp_img where len(url) !=32 order by id desc) i
     ) a 
     left join sp_pdditem b on a.itemid=b.id
     where a.picurl not in (select imgurl from sp_FailLocalPic)
