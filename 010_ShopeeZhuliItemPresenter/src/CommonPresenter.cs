@@ -488,7 +488,7 @@ namespace Shopee.ZhuliItem.Presenter
         public string ImgChangeSizeLocalV2(string file, int shopId, bool isTry = true)
         {
             // Returns an empty string for a missing file. Otherwise it returns an image URL or id,
-            // or the error message from the second attempt.
+            // or an empty string when the second attempt fails.
             string url = "";
             if (string.IsNullOrEmpty(file) || !System.IO.File.Exists(file))
             {
@@ -529,9 +529,10 @@ namespace Shopee.ZhuliItem.Presenter
                     }
                     else
                     {
-                        // On the second failure the error message itself is returned. Callers that
-                        // test only for a non-empty result will see it as a URL.
-                        url = v2R.Message;
+                        // On the second failure the error message is logged and an empty string
+                        // is returned.
+                        Log.WriteLog("上传商品图片失败" + v2R.Message);
+                        url = "";
                     }
                     #endregion
 
