@@ -823,12 +823,12 @@ namespace Shopee.ZhuliItem.Presenter
                         }
 
                         List<int> itemIdList = shopidAndItemIdListDic[shopId];
-                        for (int i = 0; i < itemIdList.Count; i++)
+                        for (int i = 0; i < itemIdList.Count && i < gcdIdList.Count; i++)
                         {
                             if (itemidAndCommitIdDic.ContainsKey(itemIdList[i]))
                             {
-                                // If fewer commit ids are found than there are items, gcdIdList[i]
-                                // throws ArgumentOutOfRangeException.
+                                // If fewer commit ids are found than there are items, the extra
+                                // items get no entry and later fail in ReUpload with the match error.
                                 itemidAndCommitIdDic[itemIdList[i]] = gcdIdList[i];
                             }
                             else
