@@ -215,9 +215,9 @@ namespace Shopee.ZhuliItem.Presenter
                         if (!string.IsNullOrEmpty(onlinekey))
                         {
                             // The last three characters of the configured goods number act as a
-                            // counter. A value shorter than three characters throws here. The
-                            // inner catch logs that item and counts it as failed.
-                            string numStr = onlinekey.Substring(onlinekey.Length - 3);
+                            // counter. A value shorter than three characters has no counter and
+                            // takes the appended-position form below.
+                            string numStr = onlinekey.Length >= 3 ? onlinekey.Substring(onlinekey.Length - 3) : "";
 
                             isOnlineKey = Regex.IsMatch(numStr, @"^\d+$");
                             if (isOnlineKey)
@@ -426,7 +426,7 @@ namespace Shopee.ZhuliItem.Presenter
                     if (bounds.Width > 0 && bounds.Height > 0)
                     {
 
-                        if (val.Count > 0)
+                        if (val.Count == 2)
                         {
                             bmp = new Bitmap(bounds.Width, bounds.Height);
                             browser.Width = bounds.Width;
