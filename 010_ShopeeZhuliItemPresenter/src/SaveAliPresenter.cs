@@ -366,10 +366,9 @@ namespace Shopee.ZhuliItem.Presenter
                                 // link for every item.
                                 if (!string.IsNullOrEmpty(productCodeString))
                                 {
-                                    // This template must be at least three characters long,
-                                    // otherwise Substring throws and the whole item is dropped by
-                                    // the catch below.
-                                    string strSub = productCodeString.Substring(productCodeString.Length - 3);
+                                    // A template shorter than three characters has no numeric
+                                    // tail, so the index is appended to it as in the else branch.
+                                    string strSub = productCodeString.Length >= 3 ? productCodeString.Substring(productCodeString.Length - 3) : "";
                                     check = Regex.IsMatch(strSub, @"^\d+$");
                                     if (check)
                                     {
@@ -1195,7 +1194,7 @@ namespace Shopee.ZhuliItem.Presenter
                                                                 // Every shop type checks the size again on the
                                                                 // remote URL, with a 200 ms timeout. A slow server
                                                                 // or an unreachable URL leaves the picture out.
-                                                                if (GetImageSize(xiangqingImg, ImgWidth, ImgHeight))
+                                                                if (GetImageSize(xiangqingImg.StartsWith("//") ? "http:" + xiangqingImg : xiangqingImg, ImgWidth, ImgHeight))
                                                                 {
                                                                     if (xiangqingImg.StartsWith("//"))
                                                                     {
@@ -1799,10 +1798,10 @@ namespace Shopee.ZhuliItem.Presenter
                                             }
                                         }
                                         sku.Price = DataConvert.ToString(DataConvert.ToDecimal(sku.Price) + weithffPrices);
-                                        // The postage is added to all four range bounds once per
-                                        // SKU, so with three SKUs the ranges grow by three times
-                                        // the postage. The SKU prices themselves grow by it once.
-                                        if (weithffPrices > 0)
+                                        // The postage is added to all four range bounds once,
+                                        // after the last SKU has been compared, so the ranges grow
+                                        // by it once, like the SKU prices themselves.
+                                        if (weithffPrices > 0 && object.ReferenceEquals(sku, list_sku[list_sku.Count - 1]))
                                         {
                                             min_sprice += weithffPrices; max_sprice += weithffPrices; min_tprice += weithffPrices; max_tprice += weithffPrices;
                                         }
@@ -2063,6 +2062,7 @@ namespace Shopee.ZhuliItem.Presenter
                     filelength = (int)fs.Length;//获得文件长度 
                     Byte[] image = new Byte[filelength];//建立一个字节数组 
                     fs.Read(image, 0, filelength);//按字节流读取 
+                    fs.Seek(0, SeekOrigin.Begin);
                     System.Drawing.Image result = System.Drawing.Image.FromStream(fs);
                     Bitmap bmp = new Bitmap(result);
                     return bmp;
@@ -2758,8 +2758,8 @@ namespace Shopee.ZhuliItem.Presenter
                 if (weightStartIndex > 0)
                 {
                     string strInfo = resultPC.Substring(weightStartIndex, 200);
-                    string grossWeight = System.Text.RegularExpressions.Regex.Match(strInfo, @"roughWeight[:](.*?)[,|}]", System.Text.RegularExpressions.RegexOptions.Singleline).Result("$1");
-                    string netWeight = System.Text.RegularExpressions.Regex.Match(strInfo, @"netWeight[:](.*?)[,|}]", System.Text.RegularExpressions.RegexOptions.Singleline).Result("$1");
+                    string grossWeight = System.Text.RegularExpressions.Regex.Match(strInfo, @"roughWeight[:](.*?)[,|}]", System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value;
+                    string netWeight = System.Text.RegularExpressions.Regex.Match(strInfo, @"netWeight[:](.*?)[,|}]", System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value;
                     itemWeight = grossWeight.Replace("\"", "").Trim();
                 }
             }
