@@ -122,9 +122,8 @@ namespace Shopee.ZhuliItem.Presenter
             t.IsBackground = true;
             t.Start(urls);
             // The caller blocks here until scraping finishes, but it pumps messages about once a
-            // second so the progress window can repaint. The returned _failNum counts only the
-            // links rejected while parsing. Items that fail to scrape or save add to CatchItem's
-            // local counter, which is never returned.
+            // second so the progress window can repaint. The returned _failNum counts the links
+            // rejected while parsing and the items that fail to scrape or save in CatchItem.
             while (t.IsAlive)
             {
                 Application.DoEvents();
@@ -135,14 +134,16 @@ namespace Shopee.ZhuliItem.Presenter
         }
         /// <summary>
         /// This runs on a worker thread. Every item writes its shop and weight into the same shared
-        /// PDDCommonProperty before saving. A weight read for one item therefore stays in place for
-        /// later items whose weight lookup returns nothing.
+        /// PDDCommonProperty before saving. The shop and weight are reset to their starting values
+        /// before each item, so one item's values do not carry over to the next.
         /// </summary>
         public void CatchItem(Object obj)
         {
             List<string> urls = obj as List<string>;
             //还有其他信息，需要什么向下赋值，很多情况下，是相同的。
             PDDCommonProperty _itemBase = _commonProperty;
+            var baseWeight = _itemBase.weight;
+            var baseShopId = _itemBase.shopId;
 
             int failNum = 0;
             int i = 0;
@@ -163,6 +164,8 @@ namespace Shopee.ZhuliItem.Presenter
 
                     try
                     {
+                        _itemBase.weight = baseWeight;
+                        _itemBase.shopId = baseShopId;
                         catchEntity = catchJD.GetJDEntity(bufurl);
                         if (catchEntity == null)
                         {
@@ -213,7 +216,7 @@ namespace Shopee.ZhuliItem.Presenter
 
                         if (!isSaveSuccess)
                         {
-                            failNum++;
+                            _failNum++;
                         }
                     }
                     catch (Exception e1)
@@ -221,7 +224,7 @@ namespace Shopee.ZhuliItem.Presenter
                         Log.WriteLog(bufurl + "抓取失败，请重试");
                         Log.WriteLog(e1);
 
-                        failNum++;
+                        _failNum++;
                     }
                 }
                 catch (Exception e)
@@ -295,7 +298,7 @@ namespace Shopee.ZhuliItem.Presenter
 
             m_SingleThread.Start(parm);
 
-            while (m_SingleThread.ThreadState != ThreadState.Stopped)
+            while ((m_SingleThread.ThreadState & ThreadState.Stopped) == 0)
             {
                 Thread.Sleep(200);
             }
