@@ -529,7 +529,7 @@ namespace Shopee.ZhuliItem.Presenter
                 sku.out_sku_sn = skuInfo.skuId;
                 int int_temp = DataConvert.ToInt(skuInfo.groupPrice);
                 // groupPrice is in cents. Example: 1250 becomes "12.50".
-                sku.Multi_price = int_temp / 100 + "." + int_temp % 100;
+                sku.Multi_price = int_temp / 100 + "." + (int_temp % 100).ToString("00");
                 sku.Price = sku.Multi_price;
                 // The selling price applies the configured rule (sign and amount) to the group
                 // price. Multi_price keeps the original.
@@ -645,7 +645,7 @@ namespace Shopee.ZhuliItem.Presenter
                         }
                     }
                 }
-                sku.Thumb_url = this.UrlEncode(skuInfo.thumbUrl);
+                sku.Thumb_url = this.UrlEncode(string.IsNullOrEmpty(sku.Thumb_url) ? skuInfo.thumbUrl : sku.Thumb_url);
                 if ((skuInfo.skuSpecs != null) && (skuInfo.skuSpecs.Count > 0))
                 {
                     string strSpec = "";
@@ -835,13 +835,13 @@ namespace Shopee.ZhuliItem.Presenter
                         }
                     }
                     model.Price = DataConvert.ToString(DataConvert.ToDecimal(model.Price) + shopPostFee);
-                    if (shopPostFee > 0M)
-                    {
-                        intSpMinPrice += shopPostFee;
-                        intSpMaxPrice += shopPostFee;
-                        intMinTeamPrice += shopPostFee;
-                        intMaxTeamPrice += shopPostFee;
-                    }
+                }
+                if (shopPostFee > 0M)
+                {
+                    intSpMinPrice += shopPostFee;
+                    intSpMaxPrice += shopPostFee;
+                    intMinTeamPrice += shopPostFee;
+                    intMaxTeamPrice += shopPostFee;
                 }
             }
                 sp_pddItem.minSinglePrice = DataConvert.ToString(intSpMinPrice);
@@ -859,11 +859,11 @@ namespace Shopee.ZhuliItem.Presenter
                 sp_pddItem.OldPrice = intMinOldPrice + "-" + intMaxOldPrice;
             }
             // minWholesalePrice is in cents, like groupPrice, and is put through the separate
-            // pddPriceSign rule. Example: 3000 becomes "30.0" before the rule.
+            // pddPriceSign rule. Example: 3000 becomes "30.00" before the rule.
             if ((goodsInfo.minWholesalePrice != "0") && (DataConvert.ToDecimal(goodsInfo.minWholesalePrice) != 0M))
             {
                 int int_temp = DataConvert.ToInt(goodsInfo.minWholesalePrice);
-                sp_pddItem.Market_price = int_temp / 100 + "." + int_temp % 100;
+                sp_pddItem.Market_price = int_temp / 100 + "." + (int_temp % 100).ToString("00");
                 sp_pddItem.Market_price = DataConvert.ToString(this.GetPrice(DataConvert.ToDecimal(sp_pddItem.Market_price), ConfigData.GetUserConfig("AppConfig", "PDDZHULICatch", "pddPriceSign", ""), DataConvert.ToDecimal(ConfigData.GetUserConfig("AppConfig", "PDDZHULICatch", "pddPriceStr", ""))));
             }
             else
@@ -1137,7 +1137,7 @@ namespace Shopee.ZhuliItem.Presenter
                                     // An empty body is retried once after a one-second pause.
                                     // Paging stops when the retry is also empty or returns fewer
                                     // than 50 items.
-                                    if (string.IsNullOrEmpty(getItemResponse.Body))
+                                    if (getItemResponse == null || string.IsNullOrEmpty(getItemResponse.Body))
                                     {
                                         System.Threading.Thread.Sleep(1000);
                                         getItemResponse = requestGetItem.GetGoodList();
