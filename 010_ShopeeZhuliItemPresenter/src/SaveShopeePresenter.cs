@@ -310,7 +310,7 @@ namespace Shopee.ZhuliItem.Presenter
                     }
 
                     //常规读取页面长度
-                    if (source.Count > 0) {
+                    if (source.Count == 2) {
                         bmp = new Bitmap(bounds.Width, bounds.Height);
                         browser.Width = bounds.Width;
                         browser.Height = bounds.Height;
