@@ -169,7 +169,7 @@ namespace Shopee.ZhuliItem.Presenter
             string ret = "";
             if (!string.IsNullOrEmpty(str))
             {
-                string[] array = str.Replace("//", "").Split('u');
+                string[] array = str.Replace("\\", "").Split('u');
                 try
                 {
                     for (int i = 1; i < array.Length; i++)
