@@ -104,6 +104,7 @@ namespace Shopee.ZhuliItem.View
         {
             // ShopType must be set from the shop before this call, since it chooses the path here
             // and is passed on to the presenter.
+            cmbTemplate.DataSource = null;
             if (ShopType == 2)
                 InitCmbTemplateV2(shop, isDel);
             else
@@ -122,7 +123,7 @@ namespace Shopee.ZhuliItem.View
 
             // -2, -1 and 0 are distinct outcomes of the refresh (authorization failed, no
             // logistics data, none set up); each shows its own message and leaves the template
-            // list as it was.
+            // list empty.
             if (_TemplateCount == -2)
             {
                 XtraMessageBox.Show("获取数据失败, 请在[配置店铺]重新授权此店铺！");
@@ -178,8 +179,8 @@ namespace Shopee.ZhuliItem.View
 
         private void SetCmbTemplate(IList<Pdd_template> ItemListAll)
         {
-            // On a null or empty list the combo keeps its old items, which can still belong to the
-            // previously chosen shop.
+            // On a null or empty list the combo keeps its current items, which InitCmbTemplate has
+            // already cleared.
             if (ItemListAll != null && ItemListAll.Count >0)
             {
                 IList<Bean> source = new List<Bean>();
@@ -230,7 +231,8 @@ namespace Shopee.ZhuliItem.View
                     {
                         
                         var bean = cmbTemplate.SelectedItem as Bean;
-                        item.templateid = DataConvert.ToInt(bean.Value);
+                        if (bean != null)
+                            item.templateid = DataConvert.ToInt(bean.Value);
                         item.Is_folt = DataConvert.ToString(ckbIsFolt.Checked);
                         
                         if (ckbis_refundable.Checked)
@@ -245,7 +247,7 @@ namespace Shopee.ZhuliItem.View
                     }
 
                     // The weight is only read while the panel is shown for a template of Type 1.
-                    if (panelWeight.Visible)
+                    if (panelWeight.Visible && item.ShopId == DataConvert.ToInt(cmbShop.SelectedValue))
                     {
                         // A blank box keeps each item's current weight; text is parsed to a
                         // decimal and turned back to a string before it is stored.
