@@ -279,7 +279,7 @@ namespace Shopee.ZhuliItem.View
                             // converted by the rate. Example: Price 10, rate 1.5, "+" 5 gives 20,
                             // but an existing Selling_price of 30 gives 35.
                             string basePrice = sku.Price;
-                            if (!string.IsNullOrEmpty(sku.Selling_price) && sku.Selling_price != "0")
+                            if (!string.IsNullOrEmpty(sku.Selling_price) && DataConvert.ToDecimal(sku.Selling_price) != 0)
                             {
                                 rate = 1;
                                 basePrice = sku.Selling_price;
