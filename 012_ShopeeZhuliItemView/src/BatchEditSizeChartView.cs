@@ -94,12 +94,11 @@ namespace Shopee.ZhuliItem.View
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (_itemList != null)
+            if (_itemList != null && !string.IsNullOrEmpty(picBoxHDThumb.ImageLocation))
             {
                 foreach (var item in _itemList)
                 {
-                    // If no upload happened, ImageLocation is still unset and that value is
-                    // written to every item.
+                    // Items are only updated once an upload has set ImageLocation.
                     item.Hd_thumb_url = picBoxHDThumb.ImageLocation;
                     this.Presenter.SaveItem(item);
                 }
