@@ -510,13 +510,22 @@ namespace Shopee.ZhuliItem.View
         {
 
             // 确定的时候就进行了重复性校验
+            int count = 0;
+            string lastItemId = "";
             foreach (DataGridViewRow row in dgvSellPro.Rows)
             {
+                string itemId = Convert.ToString(row.Cells["编辑后"].Tag);
+                if (lastItemId != itemId)
+                {
+                    lastItemId = itemId;
+                    count = 0;
+                }
+                count++;
                 string name = DataConvert.ToString(row.Cells["编辑后"].Value);
                 if (string.IsNullOrEmpty(name))
                 {
-                    btnPrev_Click(null, null);
-                    break;
+                    name = format(DataConvert.ToString(row.Cells["编辑前"].Value));
+                    row.Cells["编辑后"].Value = repeatChange(itemId, name, count);
                 }
             }
 
