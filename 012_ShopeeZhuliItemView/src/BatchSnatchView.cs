@@ -611,6 +611,13 @@ namespace Shopee.ZhuliItem.View
                     {
                         List<string> urls = new List<string>(arrUrl);
                         urls = urls.GetRange(0, 500);
+                        for (int i = 0; i < urls.Count; i++)
+                        {
+                            if (!urls[i].StartsWith("https://"))
+                            {
+                                urls[i] = "http://" + urls[i];
+                            }
+                        }
                         CatchUrls = String.Join(Environment.NewLine, urls.ToArray());
                     }
                     else
@@ -1421,6 +1428,8 @@ namespace Shopee.ZhuliItem.View
                 {
                     cmbSortThird.SelectedIndex = 0;
                 }
+                ResetSortLevel(this.cmbSortFourth);
+                ResetSortLevel(this.cmbSortFive);
                 InitFirstSortCmb2(this.cmbSortThird, DataConvert.ToInt(item.Value), DataConvert.ToInt(item2.Value));
                 if (cmbSortThird.Items.Count > 1)
                 {
@@ -1432,6 +1441,18 @@ namespace Shopee.ZhuliItem.View
             }
         }
 
+        private void ResetSortLevel(ComboBox cmb)
+        {
+            IList<Bean> ItemList = new List<Bean>();
+            Bean bean = new Bean();
+            bean.Value = "0";
+            bean.Name = "无需选择";
+            ItemList.Add(bean);
+            cmb.DataSource = ItemList;
+            cmb.DisplayMember = "Name";
+            cmb.ValueMember = "Value";
+        }
+
         private void cmbSortThird_SelectedIndexChanged(object sender, EventArgs e)
         {
             Bean item = (Bean)this.cmbShop.SelectedItem;
@@ -1439,6 +1460,7 @@ namespace Shopee.ZhuliItem.View
             Bean item2 = (Bean)this.cmbSortThird.SelectedItem;
             if (item2 != null && item2.Value != "0")
             {
+                ResetSortLevel(this.cmbSortFive);
                 InitFirstSortCmb2(this.cmbSortFourth, DataConvert.ToInt(item.Value), DataConvert.ToInt(item2.Value));
                 if (cmbSortFourth.Items.Count > 1)
                 {
