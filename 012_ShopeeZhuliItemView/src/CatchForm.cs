@@ -77,6 +77,7 @@ namespace Shopee.ZhuliItem.View
         public void LoadRequest()
         {
             product_base_info = "";
+            LoadCompleted = false;
             _webBrowser.Navigate(url);
         }
 
@@ -183,11 +184,11 @@ namespace Shopee.ZhuliItem.View
             // 设置窗体位置
             if(url.Contains("member/signin.htm"))
             {
-                this.StartPosition = FormStartPosition.CenterScreen;
+                this.CenterToScreen();
             }
             else if (url.Contains("login.taobao.com/member/login.jhtml"))
             {
-                this.StartPosition = FormStartPosition.CenterScreen;
+                this.CenterToScreen();
 
                 // Pumps messages for five seconds inside the event handler, delaying later
                 // handling of this page.
