@@ -113,9 +113,9 @@ namespace Shopee.ZhuliItem.View
             CommonProperty.goods_type = "1";
             Bean b = cmbShopTo.SelectedItem as Bean;
 
-            CommonProperty.shopId = DataConvert.ToInt(b.Value);
-            // The target list has no placeholder, so 0 here comes only from a shop Id that
-            // converts to 0.
+            CommonProperty.shopId = b == null ? 0 : DataConvert.ToInt(b.Value);
+            // The target list has no placeholder, so 0 here comes from an empty target list or
+            // from a shop Id that converts to 0.
             if (CommonProperty.shopId == 0)
             {
                 XtraMessageBox.Show("未选择店铺");
@@ -678,6 +678,7 @@ namespace Shopee.ZhuliItem.View
                 cmbSortThird.DataSource = listTemp;
                 cmbSortThird.DisplayMember = "Name";
                 cmbSortThird.ValueMember = "Value";
+                InitFourthSortCmb(shopId, "0");
             }
         }
         private void Initsign()
@@ -1021,7 +1022,7 @@ namespace Shopee.ZhuliItem.View
             {
                 panelCountry.Visible = true;
 
-                Bean bean = cmbShop.SelectedItem as Bean;
+                Bean bean = cmbShopTo.SelectedItem as Bean;
                 if (bean != null)
                 {
                     initCountry(DataConvert.ToInt(bean.Value));
@@ -1040,7 +1041,7 @@ namespace Shopee.ZhuliItem.View
             {
                 panelCountry.Visible = true;
 
-                Bean bean = cmbShop.SelectedItem as Bean;
+                Bean bean = cmbShopTo.SelectedItem as Bean;
                 if (bean != null)
                 {
                     initCountry(DataConvert.ToInt(bean.Value));
@@ -1178,10 +1179,16 @@ namespace Shopee.ZhuliItem.View
                             dgvItemList.Rows[i].Cells["colCat"].Value = comKey.category_name + ">>" + comKey.category_name2 + ">>" + comKey.category_name3;
                             comKey.cat_id = cat;
 
-                            // Every row added in this loop shares this one comKey instance as its
+                            // Each row added in this loop gets its own copy of comKey as its
                             // Tag. btnOk and btnBatchEditCat both write into the Tag object
                             // itself.
-                            dgvItemList.Rows[i].Tag = comKey;
+                            PDDCommonProperty rowKey = new PDDCommonProperty();
+                            rowKey.category_name = comKey.category_name;
+                            rowKey.category_name2 = comKey.category_name2;
+                            rowKey.category_name3 = comKey.category_name3;
+                            rowKey.catId2 = comKey.catId2;
+                            rowKey.cat_id = comKey.cat_id;
+                            dgvItemList.Rows[i].Tag = rowKey;
                         }
                     }
                 }
