@@ -182,7 +182,6 @@ namespace Shopee.ZhuliItem.View
                             {
                                 if (ctx.Request.RawUrl.IndexOf("LinkAdd", StringComparison.OrdinalIgnoreCase) > -1)
                                 {
-                                    postString = postString.Replace("\"", "\\\"");
                                     LinkMarkItemParms LinkMarkItemData = JsonConvert.DeserializeObject<LinkMarkItemParms>(postString);
                                     if (string.IsNullOrEmpty(LinkMarkItemData.Method) && !string.IsNullOrEmpty(LinkMarkItemData.Content))
                                     {
