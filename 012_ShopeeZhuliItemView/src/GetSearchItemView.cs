@@ -22,6 +22,7 @@ namespace Shopee.ZhuliItem.View
     public partial class GetSearchItemView : XtraForm
     {
         ISSDK.Response.ItemListQueryResponse response;
+        private readonly object _responseLock = new object();
         public int SysId;
         private ProgressBarView _view;
         private UpdateProgressBar updateProgress;
@@ -93,6 +94,7 @@ namespace Shopee.ZhuliItem.View
                 // A new keyword starts a fresh cache, so pages from the previous search are never
                 // shown for this one.
                 _dicSpPddItem = new Dictionary<int, IList<Sp_pddItem>>();
+                _currPage = 1;
                 search(1);
             }
         }
@@ -101,6 +103,7 @@ namespace Shopee.ZhuliItem.View
         {
             // Same reset as the Enter key: a new search drops every cached page.
             _dicSpPddItem = new Dictionary<int, IList<Sp_pddItem>>();
+            _currPage = 1;
             search(1);
         }
         int _currPage=1;
@@ -158,36 +161,45 @@ namespace Shopee.ZhuliItem.View
 
             btnNext.Enabled = false;
 
-            if (response!=null && response.itemList.Count > 0)
+            lock (_responseLock)
             {
-                _totalCount = response.totalCount;
-                // Ceiling division: for example, 101 items at 50 per page gives 101 / 50 = 2 with
-                // remainder 1, so 3 pages.
-                _countPage = _totalCount / _pageSize;
-                if (_totalCount % _pageSize > 0)
+                if (response!=null && response.itemList.Count > 0)
                 {
-                    _countPage++;
-                }
-                // Once any page is cached, the item count shown is taken as the full page size.
-                // Only the first load reports the real number of items returned.
-                if (_dicSpPddItem != null && _dicSpPddItem.Count > 0)
-                {
-                    _pageNum = _pageSize;
+                    _totalCount = response.totalCount;
+                    // Ceiling division: for example, 101 items at 50 per page gives 101 / 50 = 2 with
+                    // remainder 1, so 3 pages.
+                    _countPage = _totalCount / _pageSize;
+                    if (_totalCount % _pageSize > 0)
+                    {
+                        _countPage++;
+                    }
+                    // Once any page is cached, the item count shown is taken as the full page size.
+                    // Only the first load reports the real number of items returned.
+                    if (_dicSpPddItem != null && _dicSpPddItem.Count > 0)
+                    {
+                        _pageNum = _pageSize;
+                    }
+                    else
+                    {
+                        _pageNum = response.itemList.Count;
+                    }
+                    lblPageMessage.Text = string.Format("共{0}页{1}条商品信息,每页显示{2}条,当前第{3}页{4}条。", _countPage, _totalCount, _pageSize, _currPage, _pageNum);
+                    GetResponse(true, page);
+                    _view.Close();
+                    if (_countPage > 1)
+                    {
+                        btnNext.Enabled = true;
+                        // The prefetch is started only when there is more than one page. It loads page
+                        // + 1 into the cache, so the next click on Next finds it there.
+                        Thread m1 = new Thread(new ParameterizedThreadStart(UploadThreadNext)) { IsBackground = true };
+                        m1.Start(page);
+                    }
                 }
                 else
                 {
-                    _pageNum = response.itemList.Count;
-                }
-                lblPageMessage.Text = string.Format("共{0}页{1}条商品信息,每页显示{2}条,当前第{3}页{4}条。", _countPage, _totalCount, _pageSize, _currPage, _pageNum);
-                GetResponse(true, page);
-                _view.Close();
-                if (_countPage > 1)
-                {
-                    btnNext.Enabled = true;
-                    // The prefetch is started only when there is more than one page. It loads page
-                    // + 1 into the cache, so the next click on Next finds it there.
-                    Thread m1 = new Thread(new ParameterizedThreadStart(UploadThreadNext)) { IsBackground = true };
-                    m1.Start(page);
+                    _view.Close();
+                    flpLunbo.Controls.Clear();
+                    lblPageMessage.Text = string.Empty;
                 }
             }
         }
@@ -286,41 +298,60 @@ namespace Shopee.ZhuliItem.View
             int iPage = DataConvert.ToInt(obj);
             if (iPage > 0)
             {
-                updateProgress(1, "正在加载中...");
-                response = GetGoodsList(iPage);
-                updateProgress(1, "加载完成");
+                _view.Invoke(updateProgress, 1, "正在加载中...");
+                ISSDK.Response.ItemListQueryResponse current = GetGoodsList(iPage);
+                lock (_responseLock)
+                {
+                    response = current;
+                }
+                _view.Invoke(updateProgress, 1, "加载完成");
             }
+        }
+
+        private string GetSearchKeyword()
+        {
+            if (txbSearchValue.InvokeRequired)
+            {
+                return (string)txbSearchValue.Invoke(new Func<string>(GetSearchKeyword));
+            }
+            return txbSearchValue.Text.Trim();
         }
 
         /// <summary>
         /// Runs on worker threads. It only parses into the cache and never adds thumbnails; it also
-        /// overwrites the shared response field and the page counters.
+        /// overwrites the page counters, and holds the shared response field only while it parses.
         /// </summary>
         public ISSDK.Response.ItemListQueryResponse GetGoodsList(int page = 1)
         {
-            response = OrderListPresenter.GetItemStoreByQuaroVo(txbSearchValue.Text.Trim(), SysId, page);
-            // When the total is zero, the counters and the cache stay untouched, and the empty
-            // response is returned to the caller.
-            if (response.totalCount > 0)
+            ISSDK.Response.ItemListQueryResponse result = OrderListPresenter.GetItemStoreByQuaroVo(GetSearchKeyword(), SysId, page);
+            lock (_responseLock)
             {
-                _totalCount = response.totalCount;
-                _countPage = _totalCount / _pageSize;
-                if (_totalCount % _pageSize > 0)
+                ISSDK.Response.ItemListQueryResponse shown = response;
+                response = result;
+                // When the total is zero, the counters and the cache stay untouched, and the empty
+                // response is returned to the caller.
+                if (response.totalCount > 0)
                 {
-                    _countPage++;
-                }
-                if (_dicSpPddItem != null && _dicSpPddItem.Count > 0)
-                {
-                    _pageNum = _pageSize;
-                }
-                else
-                {
-                    _pageNum = response.itemList.Count;
-                }
+                    _totalCount = response.totalCount;
+                    _countPage = _totalCount / _pageSize;
+                    if (_totalCount % _pageSize > 0)
+                    {
+                        _countPage++;
+                    }
+                    if (_dicSpPddItem != null && _dicSpPddItem.Count > 0)
+                    {
+                        _pageNum = _pageSize;
+                    }
+                    else
+                    {
+                        _pageNum = response.itemList.Count;
+                    }
 
-                GetResponse(false, page);
+                    GetResponse(false, page);
+                }
+                response = shown;
             }
-            return response;
+            return result;
         }
 
         /// <summary>
@@ -491,9 +522,12 @@ namespace Shopee.ZhuliItem.View
                     }
                 }
             }
-            if (!_dicSpPddItem.ContainsKey(page))
+            lock (_responseLock)
             {
-                _dicSpPddItem.Add(page, dataList);
+                if (!_dicSpPddItem.ContainsKey(page))
+                {
+                    _dicSpPddItem.Add(page, dataList);
+                }
             }
         }
 
@@ -545,11 +579,11 @@ namespace Shopee.ZhuliItem.View
                     {
                         string url = GetLink(item);
                         string goodsName = item.Goods_name;
-                        // Stops at the first link that is already listed, so the items after it on
-                        // the page are not added.
+                        // Skips a link that is already listed and goes on with the items after it on
+                        // the page.
                         if (onlineKeyList.Contains(url))
                         {
-                            return;
+                            continue;
                         }
                         onlineKeyList.Add(url);
 
