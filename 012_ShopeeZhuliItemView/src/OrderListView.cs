@@ -158,7 +158,11 @@ namespace Shopee.ZhuliItem.View
 
         private void splitContainerForAll_Paint(object sender, PaintEventArgs e)
         {
-            this.splitContainerForAll.SplitterDistance = this.splitContainerForAll.Height - 250;
+            int distance = this.splitContainerForAll.Height - 250;
+            if (distance >= this.splitContainerForAll.Panel1MinSize)
+            {
+                this.splitContainerForAll.SplitterDistance = distance;
+            }
         }
 
         /// <summary>
