@@ -23,7 +23,7 @@ namespace Shopee.ZhuliItem.View
             if (cmbp != null && cmbb != null)
             {
                 int SelectedIndex = cmbb.SelectedIndex;
-                Bean itemnull = cmbb.Items[1] as Bean;
+                Bean itemnull = cmbb.Items.Count > 1 ? cmbb.Items[1] as Bean : null;
                 // Translation only runs for ShopType below zero, for lists with more than the
                 // placeholder and one option, and only once per list. An option name already
                 // containing "|" means the list was already translated. Brand lists and "No Brand"
@@ -144,23 +144,20 @@ namespace Shopee.ZhuliItem.View
                     }
                     else
                     {
-                        // In the single-batch path a new "未选择" entry with value "0" is prepended.
-                        // Any original entry whose translation is empty is left out, so positions
-                        // can shift before SelectedIndex is restored.
+                        // In the single-batch path a new "未选择" entry with value "0" takes the place
+                        // of the original placeholder. An entry whose translation is empty keeps its
+                        // plain name, so positions stay aligned before SelectedIndex is restored.
                         Bean itemtemp2 = new Bean();
                         itemtemp2.Name = "未选择";
                         itemtemp2.Value = "0";
                         ListBeanstemp.Add(itemtemp2);
-                        foreach (Bean item in cmbb.Items)
+                        foreach (Bean item in cmbb.Items.Cast<Bean>().Skip(1))
                         {
                             string value = translateString(item.Name, fromLanguage, "zh");
-                            if (value != "")
-                            {
-                                Bean tempbean = new Bean();
-                                tempbean.Name = item.Name + " | " + value;
-                                tempbean.Value = item.Value;
-                                ListBeanstemp.Add(tempbean);
-                            }
+                            Bean tempbean = new Bean();
+                            tempbean.Name = value != "" ? item.Name + " | " + value : item.Name;
+                            tempbean.Value = item.Value;
+                            ListBeanstemp.Add(tempbean);
                         }
                     }
 
@@ -178,9 +175,8 @@ namespace Shopee.ZhuliItem.View
         {
             for (int i = 0; i < list.Count; i++)
             {
-                // Each batch is translated from "en" to "zh" regardless of the fromLanguage
-                // argument passed in.
-                string value = translateString(list[i], "en", "zh");
+                // Each batch is translated from the fromLanguage argument to "zh".
+                string value = translateString(list[i], fromLanguage, "zh");
                 if (value != "")
                 {
                     // Several worker threads write into the shared _DicProp, so checking and
@@ -385,10 +381,10 @@ namespace Shopee.ZhuliItem.View
             cmbShop.AutoCompleteSource = AutoCompleteSource.ListItems;
             string shopid = ToolServer.ConfigData.GetUserConfig("AppConfig", "PDDZHULICatch", "PDDZHULIshop", "");
             Bean selecteditem = cmbShop.SelectedItem as Bean;
-            // The saved shop is only applied if the current selection is not the "未选择"
-            // placeholder. Right after binding, the selection is normally the first item, which is
-            // that placeholder.
-            if (selecteditem != null && selecteditem.Value != "0" && !string.IsNullOrEmpty(shopid))
+            // The saved shop is only applied if nothing is selected or the current selection is the
+            // "未选择" placeholder. Right after binding, the selection is normally the first item,
+            // which is that placeholder.
+            if ((selecteditem == null || selecteditem.Value == "0") && !string.IsNullOrEmpty(shopid))
             {
                 cmbShop.SelectedValue = shopid;
             }
