@@ -36,9 +36,9 @@ namespace Shopee.ZhuliItem.View
                 isInitProperty = false;
                 this.AttributesResponseCurrent = new GetAttributesResponse();
                 this.InvalidAccess_token = false;
+                var cmbDownloadShopGoods = cmbShop.SelectedItem as Bean;
                 ThreadStart uiAction = () =>
                 {
-                    var cmbDownloadShopGoods = cmbShop.SelectedItem as Bean;
                     var shop = ToolServer.ShopData.GetShopById(DataConvert.ToInt(cmbDownloadShopGoods.Value));
 
                     #region 提前初始化v2规则
@@ -63,9 +63,13 @@ namespace Shopee.ZhuliItem.View
                             global_item_name_length_limit_Max_limit = v2_Get_global_item_limit.Response.Global_item_name_length_limit.Max_limit;
 
                             // The handlers are re-run so their length checks use the limits just
-                            // loaded. They are called from the worker thread.
-                            txbGoodName_TextChanged(null, null);
-                            txbDesc_TextChanged(null, null);
+                            // loaded. They go to the UI thread, which may be waiting for
+                            // the attributes below.
+                            RunOnUiThread(delegate
+                            {
+                                txbGoodName_TextChanged(null, null);
+                                txbDesc_TextChanged(null, null);
+                            });
 
                             //↓↓↓ 属性 ↓↓↓
                             var V2_Get_attributes = OrderListPresenter.V2_Get_attributes(ConfigShopee.ShopIdInt, ConfigShopee.CatId, "zh-hans");
@@ -134,8 +138,11 @@ namespace Shopee.ZhuliItem.View
                             global_item_description_length_limit_Max_limit = v21_Get_item_limit.Response.Item_description_length_limit.Max_limit;
                             global_item_name_length_limit_Max_limit = v21_Get_item_limit.Response.Item_name_length_limit.Max_limit;
 
-                            txbGoodName_TextChanged(null, null);
-                            txbDesc_TextChanged(null, null);
+                            RunOnUiThread(delegate
+                            {
+                                txbGoodName_TextChanged(null, null);
+                                txbDesc_TextChanged(null, null);
+                            });
 
                             //↓↓↓ 属性 ↓↓↓
                             var V2_Get_attributes = OrderListPresenter.V2_Get_attributes(ConfigShopee.ShopIdInt, ConfigShopee.CatId, "zh-hans");
@@ -210,7 +217,7 @@ namespace Shopee.ZhuliItem.View
                             {
                                 if (AttributesResponseCurrent.Msg.ToLower().IndexOf("invalid category", StringComparison.OrdinalIgnoreCase) > -1)
                                 {
-                                    XtraMessageBox.Show("当前选择的类目无效, 请刷新类目后再选择类目");
+                                    RunOnUiThread(delegate { XtraMessageBox.Show("当前选择的类目无效, 请刷新类目后再选择类目"); });
                                 }
                             }
                         }
@@ -223,6 +230,15 @@ namespace Shopee.ZhuliItem.View
                 Thread thread = new Thread(uiAction);
                 thread.Start();
             }
+        }
+
+        /// <summary>
+        /// Queues the action to the UI thread once the form's window exists. Before that (the
+        /// editor is still being filled, and the UI thread waits for the attributes) it runs at once.
+        /// </summary>
+        private void RunOnUiThread(MethodInvoker action)
+        {
+            if (this.IsHandleCreated) this.BeginInvoke(action); else action();
         }
 
         private void cmbTemplate_SelectedIndexChanged(object sender, EventArgs e)
@@ -563,8 +579,8 @@ namespace Shopee.ZhuliItem.View
             decimal priceRate = DataConvert.ToDecimal(price);
 
             // Postage is added first. Any rate other than 1 then replaces the sum with price *
-            // Rate, so postage is lost. Example: price 10, PostFee 2, Rate 1.5 gives 15, not 18.
-            // With Rate 1 the result is 12.
+            // Rate: the upload price is figured from the 原价(CNY) cell, which already holds the
+            // postage. Example: cell 12, PostFee 2, Rate 1.5 gives 18. With Rate 1 the result is 14.
             if (this.PostFee > 0) //加邮费
             {
                 priceRate += PostFee;
@@ -604,8 +620,8 @@ namespace Shopee.ZhuliItem.View
                 return selling_price;
             }
 
-            // A stored Selling_price wins. Otherwise the same postage/rate rule applies: Rate != 1
-            // drops the postage.
+            // A stored Selling_price wins. Otherwise the same postage/rate rule applies: postage
+            // is added, then the sum is multiplied by Rate.
             if (string.IsNullOrEmpty(sp_sku.Selling_price))
             {
                 priceRate = DataConvert.ToDecimal(sp_sku.Price);
@@ -617,7 +633,7 @@ namespace Shopee.ZhuliItem.View
 
                 if (this.Rate != 1) //加倍率
                 {
-                    priceRate = DataConvert.ToDecimal(sp_sku.Price) * this.Rate;
+                    priceRate = priceRate * this.Rate;
                 }
             }
             else
@@ -637,6 +653,8 @@ namespace Shopee.ZhuliItem.View
         {
             string rdbTranslateThValue = ToolServer.ConfigData.GetUserConfig("PddCatch", "rdbTranslateTh", "rdbTranslateTh", "");
             string rdbTranslateIdValue = ToolServer.ConfigData.GetUserConfig("PddCatch", "rdbTranslateId", "rdbTranslateId", "");
+            string goodNameText = txbGoodName.Text;
+            string descText = txbDesc.Text;
             ThreadStart NewThreadStart = new ThreadStart(() =>
             {
                 //台湾不用翻译
@@ -645,8 +663,8 @@ namespace Shopee.ZhuliItem.View
                     try
                     {
                         string lang = APIRequest.DictionToLanguage(SiteNo);
-                        string name1 = txbGoodName.Text;
-                        string Desc = txbDesc.Text;
+                        string name1 = goodNameText;
+                        string Desc = descText;
 
                         //繁体不翻译
 
@@ -673,7 +691,7 @@ namespace Shopee.ZhuliItem.View
                             {
                                 name1 = name1.Replace("\"", "");
                                 name1 = name1.Replace("[", "【").Replace("]", "】");
-                                txbGoodName.Text = GoogleTranslate.getUpperFirst(name1);
+                                RunOnUiThread(delegate { txbGoodName.Text = GoogleTranslate.getUpperFirst(name1); });
                             }
 
                             if (GoogleTranslate.HasChineseWord(Desc))
@@ -681,7 +699,7 @@ namespace Shopee.ZhuliItem.View
                                 string stemp = getDesc(Desc, "", "").Replace("\\r\\n", "\r\n");
                                 if (!string.IsNullOrEmpty(stemp))
                                 {
-                                    txbDesc.Text = stemp;
+                                    RunOnUiThread(delegate { txbDesc.Text = stemp; });
                                 }
                             }
                         }
@@ -690,8 +708,11 @@ namespace Shopee.ZhuliItem.View
                             if (ToSimplified)
                             {
                                 //繁转简
-                                txbGoodName.Text = PDDZhuliUtil.TraditionalToSimplified(name1);
-                                txbDesc.Text = PDDZhuliUtil.TraditionalToSimplified(Desc);
+                                RunOnUiThread(delegate
+                                {
+                                    txbGoodName.Text = PDDZhuliUtil.TraditionalToSimplified(name1);
+                                    txbDesc.Text = PDDZhuliUtil.TraditionalToSimplified(Desc);
+                                });
                             }
                         }
                     }
