@@ -68,7 +68,7 @@ namespace Shopee.ZhuliItem.View
             Sys_shop shop = ToolServer.ShopData.GetShopById(DataConvert.ToInt(bean.Value));
 
             _item.ShopId = DataConvert.ToInt(bean.Value);
-            _item.merchant_id = DataConvert.ToString(shop.UseApi);
+            _item.merchant_id = shop != null ? DataConvert.ToString(shop.UseApi) : "";
 
             // bean and shop are read before this check, so a shop id of 0 still goes through the
             // lookup.
