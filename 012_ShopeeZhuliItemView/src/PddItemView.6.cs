@@ -112,7 +112,7 @@ namespace Shopee.ZhuliItem.View
 
             thread.Start(parm);
             // The caller is blocked until WriteBmp finishes, with the state checked every 200 ms.
-            while (thread.ThreadState != ThreadState.Stopped)
+            while ((thread.ThreadState & ThreadState.Stopped) == 0)
                 Thread.Sleep(200);
         }
 
