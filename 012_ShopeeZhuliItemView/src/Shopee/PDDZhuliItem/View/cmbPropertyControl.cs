@@ -266,7 +266,11 @@ namespace Shopee.PDDZhuliItem.View
         {
             if (cmbUnitList.Visible == true)
             {
-                // "0" means no unit was picked. SelectedValue must not be null here.
+                // "0" means no unit was picked, including when nothing is selected.
+                if (cmbUnitList.SelectedValue == null)
+                {
+                    return "0";
+                }
                 return cmbUnitList.SelectedValue.ToString();
             }
             return "";
