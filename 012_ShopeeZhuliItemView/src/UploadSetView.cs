@@ -635,7 +635,7 @@ namespace Shopee.ZhuliItem.View
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			this.btnOk_Click(null, null);
+			base.Close();
 		}
 
 		/// <summary>
