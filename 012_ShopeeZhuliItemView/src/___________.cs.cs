@@ -230,14 +230,14 @@ namespace Shopee.ZhuliItem.View
                 {
                     return;
                 }
-                // A shop with an empty app key leaves SiteNo, Rate and the category lists as they
+                // Rate is captured here and used later in btnOk_Click to set every variant's
+                // selling price.
+                Rate = APIRequest.GetRate(APIRequest.GetShopSiteNo(_shop), 0);
+                // A shop with an empty app key leaves SiteNo and the category lists as they
                 // were from the previous shop.
                 if (APIRequest.GetShopAppkey(_shop) != "")
                 {
                     SiteNo = APIRequest.GetShopSiteNo(_shop);
-                    // Rate is captured here and used later in btnOk_Click to set every variant's
-                    // selling price.
-                    Rate = APIRequest.GetRate(SiteNo, 0);
                     Presenter.RefreshCate(SiteNo, _shop.Id, 0);
                     InitFirstSortCmb2(this.cmbSortFirst, DataConvert.ToInt(shop.Value));
 
@@ -436,7 +436,7 @@ namespace Shopee.ZhuliItem.View
                             }
                             item.Cat_id = cb3.Value;
                         }
-                        if (cb4 != null && cb4.Value != "0")
+                        if (cb3 != null && cb3.Value != "0" && cb4 != null && cb4.Value != "0")
                         {
                             if (cmbSortFourth.Items.Count > 1 && cmbSortFourth.SelectedIndex < 1)
                             {
@@ -454,7 +454,7 @@ namespace Shopee.ZhuliItem.View
                             }
                             item.Cat_id = cb4.Value;
                         }
-                        if (cb5 != null && cb5.Value != "0")
+                        if (cb3 != null && cb3.Value != "0" && cb4 != null && cb4.Value != "0" && cb5 != null && cb5.Value != "0")
                         {
                             if(cmbSortFive.Items.Count > 1 && cmbSortFive.SelectedIndex < 1)
                             {
