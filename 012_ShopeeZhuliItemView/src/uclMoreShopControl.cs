@@ -291,8 +291,14 @@ namespace Shopee.ZhuliItem.View
                 if (item.Value != "0")
                 {
                     InitFirstSortCmb2(cmbSortSecond, this._shop, DataConvert.ToInt(item.Value));
+                    cmbSortFive.DataSource = null;
+                    cmbSortFourth.DataSource = null;
+                    cmbSortThird.DataSource = null;
                     if (!IsLoadFirst)
                     {
+                        _item.Category_name3 = "";
+                        _item.Category_name4 = "";
+                        _item.Category_name5 = "";
                         cmbSortSecond.Focus();
                         cmbSortSecond.DroppedDown = true;
                     }
@@ -313,8 +319,13 @@ namespace Shopee.ZhuliItem.View
                 if (item.Value != "0")
                 {
                     InitFirstSortCmb2(cmbSortThird, this._shop, DataConvert.ToInt(item.Value));
+                    cmbSortFive.DataSource = null;
+                    cmbSortFourth.DataSource = null;
                     if (!IsLoadFirst)
                     {
+                        _item.Category_name3 = "";
+                        _item.Category_name4 = "";
+                        _item.Category_name5 = "";
                         cmbSortThird.Focus();
                         cmbSortThird.DroppedDown = true;
                     }
@@ -471,6 +482,12 @@ namespace Shopee.ZhuliItem.View
                 if (item.Value != "0")
                 {
                     InitFirstSortCmb2(cmbSortFourth, this._shop, DataConvert.ToInt(item.Value));
+                    cmbSortFive.DataSource = null;
+                    if (!IsLoadFirst)
+                    {
+                        _item.Category_name4 = "";
+                        _item.Category_name5 = "";
+                    }
                     // Level four is only dropped open when it has real entries beyond the
                     // placeholder.
                     if (!IsLoadFirst && cmbSortFourth.Items.Count > 1)
