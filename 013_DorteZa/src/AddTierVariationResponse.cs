@@ -43,10 +43,10 @@ namespace DorteZa
         public int[] tier_index { get; set; }
 
         /// <summary>
-        /// Bound to the JSON key "shopid", not "variation_id". This property fills only when that
+        /// Bound to the JSON key "variation_id". This property fills only when that
         /// key is present.
         /// </summary>
-        [JsonProperty("shopid")]
+        [JsonProperty("variation_id")]
         public string variation_id { get; set; }
     }
 }
