@@ -341,6 +341,7 @@ namespace DorteZa
             {
                 requestStream = null;
                 Console.Write("连接服务器失败!");
+                return "";
             }
             requestStream.Write(postData, 0, postData.Length);
             requestStream.Close();
@@ -356,6 +357,10 @@ namespace DorteZa
                 // An error status still carries the server's reply in WebException.Response, and
                 // its body is read the same way as a success.
                 webResponse = ex.Response as HttpWebResponse;
+                if (webResponse == null)
+                {
+                    return result;
+                }
             }
 
             Stream responseStream = webResponse.GetResponseStream();
