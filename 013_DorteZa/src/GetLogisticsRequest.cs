@@ -38,7 +38,7 @@ namespace DorteZa
         {
             // GetContent posts to this fixed URL, not the one from GetApiUrl, so changing
             // GetApiUrl does not affect it.
-            string apiUrl = "https://partner.uat.shopeemobile.com/api/v1/logistics/channel/get";
+            string apiUrl = "https://partner.shopeemobile.com/api/v1/logistics/channel/get";
             // This request object is configured but never sent; the actual post goes through
             // ApiPostData.
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(apiUrl);
