@@ -41,8 +41,8 @@ namespace DorteZa
             var sURL = "https://partner.shopeemobile.com/api/v1/item/tier_var/init";
             var param = new Dictionary<string, string>();
             param.Add("item_id", item_id);
-            param.Add("tier_variation", "[{\"name\":\"color\",\"options\":[\"red\",\"blue\"]},{\"name\":\"size\",\"options\":[\"S\",\"L\"]}]");
-            param.Add("variation", "[{\"tier_index\":[0,0],\"stock\":100,\"price\":100},{\"tier_index\":[0,1],\"stock\":200,\"price\":103}]");
+            param.Add("tier_variation", tier_variation);
+            param.Add("variation", variation);
             var resultString = PostDateFunc.ApiPostData(sURL, param);
             // Any body that contains the text "error" anywhere, even inside a value, skips parsing
             // and is returned only in Body.
