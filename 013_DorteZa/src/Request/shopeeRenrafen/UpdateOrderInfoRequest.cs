@@ -53,39 +53,52 @@ namespace DorteZa.Request.shopeeRenrafen
         /// </summary>
         public string GetJson()
         {
-            // String values are inserted without escaping, so a quote or backslash in any of them
-            // changes the JSON structure.
+            // String values are escaped with Esc before insertion so they cannot change the JSON
+            // structure.
             string val = @"{";
             // Numeric fields go in unquoted, while string fields are wrapped in quotes; keep that
             // split when adding a field.
             val += "\"id\":" + id + ",";
-            val += "\"orderCode\":\"" + orderCode + "\",";
-            val += "\"tradeUrl\":\"" + tradeUrl + "\",";
-            val += "\"productId\":\"" + productId + "\",";
-            val += "\"sendorderCode\":\"" + sendorderCode + "\",";
+            val += "\"orderCode\":\"" + Esc(orderCode) + "\",";
+            val += "\"tradeUrl\":\"" + Esc(tradeUrl) + "\",";
+            val += "\"productId\":\"" + Esc(productId) + "\",";
+            val += "\"sendorderCode\":\"" + Esc(sendorderCode) + "\",";
             val += "\"shopId\":" + shopId + ",";
             val += "\"type\":" + type + ",";
-            val += "\"expressName\":\"" + expressName + "\",";
-            val += "\"expressNo\":\"" + expressNo + "\",";
-            val += "\"buyer\":\"" + buyer + "\",";
-            val += "\"tradeCode\":\"" + tradeCode + "\",";
+            val += "\"expressName\":\"" + Esc(expressName) + "\",";
+            val += "\"expressNo\":\"" + Esc(expressNo) + "\",";
+            val += "\"buyer\":\"" + Esc(buyer) + "\",";
+            val += "\"tradeCode\":\"" + Esc(tradeCode) + "\",";
             val += "\"sysType\":" + sysType + ",";
             val += "\"statue\":" + statue + ",";
-            val += "\"ids\":\"" + ids + "\",";
-            val += "\"grossProfit\":\"" + grossProfit + "\",";
-            val += "\"orderFee\":\"" + orderFee + "\",";
-            val += "\"storeHouse\":\"" + storeHouse + "\",";
-            val += "\"storeHouseId\":\"" + storeHouseId + "\",";
-            val += "\"tradeTime\":\"" + tradeTime + "\",";
+            val += "\"ids\":\"" + Esc(ids) + "\",";
+            val += "\"grossProfit\":\"" + Esc(grossProfit) + "\",";
+            val += "\"orderFee\":\"" + Esc(orderFee) + "\",";
+            val += "\"storeHouse\":\"" + Esc(storeHouse) + "\",";
+            val += "\"storeHouseId\":\"" + Esc(storeHouseId) + "\",";
+            val += "\"tradeTime\":\"" + Esc(tradeTime) + "\",";
             // Last field carries no trailing comma, so any new field must go before it or move the
             // comma.
-            val += "\"isAll\":\"" + isAll + "\"";
+            val += "\"isAll\":\"" + Esc(isAll) + "\"";
 
             val += "}";
             // Only the encrypted text leaves this method; GetParameters sends it as the single
             // "data" value.
             val = RijndaelCrypt.EncryptTo(val);
             return val;
+        }
+
+        private static string Esc(string s)
+        {
+            if (s == null) return "";
+            var sb = new System.Text.StringBuilder(s.Length);
+            foreach (char c in s)
+            {
+                if (c == '"' || c == '\\') sb.Append('\\').Append(c);
+                else if (c < ' ') sb.Append("\\u").Append(((int)c).ToString("x4"));
+                else sb.Append(c);
+            }
+            return sb.ToString();
         }
 
     }
