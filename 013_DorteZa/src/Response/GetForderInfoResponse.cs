@@ -56,11 +56,16 @@ namespace DorteZa.Response
     public class items
     {
         /// <summary>
-        /// Reads the JSON "item_id" into the property named ctime; code that wants the item id must
-        /// read ctime.
+        /// Reads the JSON "item_id".
         /// </summary>
         [JsonProperty("item_id")]
-        public int ctime { get; set; }
+        public long item_id { get; set; }
+
+        /// <summary>
+        /// Same value as item_id, kept for code that reads ctime; ids beyond the int range do not fit here.
+        /// </summary>
+        [JsonIgnore]
+        public int ctime { get { return (int)item_id; } set { item_id = value; } }
 
         [JsonProperty("variation_id")]
         public int variation_id { get; set; }
