@@ -127,8 +127,7 @@ namespace DorteZa
         public int Reserved_stock { get; set; }
     }
     /// <summary>
-    /// Original_price is double while Current_price is int, so the two can differ in the precision
-    /// they keep.
+    /// Original_price and Current_price are both double and keep a price's fraction.
     /// </summary>
     public class V21_Get_item_base_info_Price_info
     {
@@ -137,7 +136,7 @@ namespace DorteZa
         [JsonProperty("Original_price")]
         public double Original_price { get; set; }
         [JsonProperty("Current_price")]
-        public int Current_price { get; set; }
+        public double Current_price { get; set; }
     }
     /// <summary>
     /// Attribute_value_list is null when the key is absent, so it must be checked before it is
@@ -252,7 +251,7 @@ namespace DorteZa
     }
 
     /// <summary>
-    /// All four prices are double, unlike the int Current_price on the item-level price info.
+    /// All four prices are double, like the prices on the item-level price info.
     /// </summary>
     public class V21_Get_model_list_Price_info
     {
