@@ -53,7 +53,7 @@ namespace DorteZa
 		public int Likes { get; set; }
 
 		[JsonProperty("Rating_star")]
-		public int Rating_star { get; set; }
+		public double Rating_star { get; set; }
 
 		[JsonProperty("Comment_count")]
 		public int Comment_count { get; set; }
