@@ -114,7 +114,7 @@ namespace DorteZa
         public double Description_image_aspect_ratio_min { get; set; }
         
         [JsonProperty("Description_image_aspect_ratio_max")]
-        public int Description_image_aspect_ratio_max { get; set; }
+        public double Description_image_aspect_ratio_max { get; set; }
     }
 
     /// <summary>
