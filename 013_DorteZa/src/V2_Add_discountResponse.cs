@@ -1,4 +1,6 @@
+using System;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using DorteZa.Response;
 
 namespace DorteZa
@@ -21,11 +23,35 @@ namespace DorteZa
         /// Kept as a raw string; the nested object is not parsed here.
         /// </summary>
         [JsonProperty(PropertyName = "response")]
+        [JsonConverter(typeof(RawJsonStringConverter))]
         public string  Response { get; set; }
         /// <summary>
         /// 除活动ID
         /// </summary>
         [JsonProperty(PropertyName = "discount_id")]
         public string  Discount_id { get; set; }
+
+        private class RawJsonStringConverter : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                return objectType == typeof(string);
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                JToken token = JToken.Load(reader);
+                if (token.Type == JTokenType.Null)
+                {
+                    return null;
+                }
+                return token.Type == JTokenType.String ? (string)token : token.ToString(Formatting.None);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                writer.WriteValue((string)value);
+            }
+        }
     }
 }
