@@ -145,6 +145,10 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.Alibaba
             }
 
             shop.Authcode = RijndaelCrypt.EncryptTo(session);
+            if (_dicAlibabaSession.ContainsKey(shop.Id))
+            {
+                _dicAlibabaSession[shop.Id] = session;
+            }
             shop.R2_expires_in = refEndTime;
             shop.Username = userName;
             shop.Sszgusername = renrafenName;
@@ -199,7 +203,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.Alibaba
                 catch (Exception ex)
                 {
                     Log.WriteLog("通过阿里巴巴刷新授权码获取token时出错", ex);
-                    result = string.Empty;
+                    throw;
                 }
                 finally
                 {
