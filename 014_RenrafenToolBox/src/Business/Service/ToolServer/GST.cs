@@ -157,6 +157,15 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer
                     posSecond = stats.GetPosSecond();
                     length = stats.GetLength();
 
+                    bool occluded = false;
+                    for (int i = 0; i < length; i++)
+                    {
+                        if (bPwd1[posFirst + i] == 1 || bPwd2[posSecond + i] == 1)
+                            occluded = true;
+                    }
+                    if (occluded)
+                        continue;
+
                     for (int i = 0; i < length; i++)
                     {
                         bPwd1[posFirst + i] = 1;
