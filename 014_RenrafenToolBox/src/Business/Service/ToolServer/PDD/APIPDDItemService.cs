@@ -386,7 +386,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                 }
                 // After the retries, an auth-related error still goes through GetResponse. Any
                 // other error is logged and returned to the caller.
-                if (_response.errorResponse != null)
+                if (_response != null && _response.errorResponse != null)
                 {
 
                     Log.WriteLog(request.GetApiName() + "111:" + _response.errorResponse.error_msg);
@@ -427,7 +427,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
 
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -473,7 +473,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -519,7 +519,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -563,7 +563,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -609,7 +609,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -652,7 +652,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -696,7 +696,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -816,7 +816,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -870,7 +870,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -915,7 +915,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
@@ -959,7 +959,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.PDD
                         System.Threading.Thread.Sleep(1000);
                         _response = _defaultClient.ExecuteWithRetryTime(request);
                     }
-                    if (_response.errorResponse == null)
+                    if (_response == null || _response.errorResponse == null)
                     {
                         break;
                     }
