@@ -216,9 +216,9 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer
                 // parent.
                 if (otherProParentId > 0)
                 {
-                    // otherProParentValue goes into the filter without escaping; a value
-                    // containing a single quote makes Select throw.
-                    propRowsByOtherPropParentId = otherSortPropDt.Select("parentid=" + otherProParentId + " and parentPropertyValue='" + otherProParentValue + "'");
+                    // otherProParentValue has its special characters escaped before it goes into
+                    // the filter.
+                    propRowsByOtherPropParentId = otherSortPropDt.Select("parentid=" + otherProParentId + " and parentPropertyValue='" + DbUtil.OerateSpecialChar(otherProParentValue) + "'");
                 }
                 else
                 {
@@ -307,7 +307,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer
             }
             else
             {
-                propRowsByOtherPropParentId = otherSortPropDt.Select("parentid=" + otherProParentId + " and parentPropertyValue='" + otherProParentValue + "'");
+                propRowsByOtherPropParentId = otherSortPropDt.Select("parentid=" + otherProParentId + " and parentPropertyValue='" + DbUtil.OerateSpecialChar(otherProParentValue) + "'");
                 if (propRowsByOtherPropParentId.Length > 0)
                 {
                     outputList = ConvertPropertyToOtherSortByProName(
@@ -1352,9 +1352,9 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer
             }
             else
             {
-                // In loose mode the "other" row wins over every fuzzy step after it, and isOther
-                // tells the caller the original text still has to be carried separately.
-                if (otherDataRow != null)
+                // In loose mode, when allowed, the "other" row wins over every fuzzy step after it,
+                // and isOther tells the caller the original text still has to be carried separately.
+                if (otherDataRow != null && allowReturnOther)
                 {
                     isOther = true;
                     return otherDataRow;
