@@ -283,10 +283,12 @@ namespace Renrafen.ToolBox.Dao.ToolServer
                 else
                 {
                     obj = dic[userSortList[i].SortKey];
-                    // A key that exists and is not deleted is left as it is. It also keeps its old
-                    // modify time.
+                    // A key that exists and is not deleted keeps its data. Only its modify time is
+                    // renewed, so it stays visible.
                     if (obj.Del==0)
                     {//如果未删除
+                        obj.Modifytime = DateTime.Now;
+                        session.UpdateByKey(obj);
                         continue;
                     }
                     //标记恢复
@@ -314,7 +316,7 @@ namespace Renrafen.ToolBox.Dao.ToolServer
             if (sysId> 10)
             {//隐藏
                 // This sets del=1 on every still-visible category of the system whose modifyTime
-                // is before the cut-off, which means every one this run did not insert or restore.
+                // is before the cut-off, which means every one this run did not insert, restore or keep.
                 string sql = "update Sys_sysSort set del=1,modifyTime=getdate() where sysid=" + sysId 
                     + " and del=0 and modifyTime<'"+now.ToString("yyyy-MM-dd HH:mm:ss")+"'";
                 session.ExecuteNonQuery(sql);
