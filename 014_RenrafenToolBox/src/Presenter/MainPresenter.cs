@@ -840,8 +840,9 @@ namespace Renrafen.ToolBox.Presenter
             ToolViewBase toolView = GetOuterToolViewBase(tool.Code,tool.Name);
             if (toolView == null)
             {
-                // Without a loadable view, only the default tool has a fallback.
-                if (tool.Code == DEFAULTTOOL)
+                // Without a loadable view, other tools fall back to the default tool, and the
+                // default tool falls back to the shop settings page.
+                if (tool.Code != DEFAULTTOOL)
                 {
                     OpenTool(DEFAULTTOOL, "商品管理",  null);
                 }
