@@ -74,6 +74,7 @@ namespace Renrafen.ToolBox.Presenter
             // runs backwards so removing an item never shifts one that is still to be checked. The
             // list comes from the service and is changed in place; the result is not shown or
             // returned here.
+            if (shops == null) return;
             for (int i = shops.Count - 1; i > -1; i--)
             {
                 if (shops[i].AuthCode == "RENRAFEN" || shops[i].SysId == 100)
@@ -131,6 +132,7 @@ namespace Renrafen.ToolBox.Presenter
                 }
             }
 
+            if (shops == null) shops = new List<ShopViewEntity>();
             // Runs backwards so removing an entry does not shift the ones still to be checked.
             // Entries with AuthCode "RENRAFEN" or SysId 100 are removed before display, so the
             // view never lists them.
