@@ -654,7 +654,19 @@ namespace Renrafen.ToolBox.Service
                     }
                     else
                     {
-                        result = JsonConvert.DeserializeObject<APIObject>(jsonResult);
+                        try
+                        {
+                            result = JsonConvert.DeserializeObject<APIObject>(jsonResult);
+                        }
+                        catch (JsonException)
+                        {
+                            result = null;
+                        }
+                        if (result == null)
+                        {
+                            url = "{  \"code\": \"-1\", \"msg\": \"未知异常\"}";
+                            return url;
+                        }
                         url = "{  \"code\": \"" + result.code + "\", \"msg\": \"" + result.msg + "\"}";
                         return url;
                     }
