@@ -59,12 +59,16 @@ namespace Renrafen.ToolBox.Service
 
                     try
                     {
-                        valueTemp = System.Convert.ChangeType(objValue, desProDic[sourceFieldName].PropertyType);
+                        Type desType = desProDic[sourceFieldName].PropertyType;
+                        Type underType = Nullable.GetUnderlyingType(desType);
+                        valueTemp = (underType != null && objValue == null) ? null
+                            : System.Convert.ChangeType(objValue, underType ?? desType);
                     }
                     catch (Exception ex)
                     {
                         valueTemp = null;
                         Renrafen.CommonUtil.Log.WriteLog("转换数据失败，" + ex.Message);
+                        continue;
                     }
                     desProDic[sourceFieldName].SetValue(des, valueTemp, null);
                 }
