@@ -25,7 +25,7 @@ namespace Renrafen.ToolBox.Service
         protected string GetInstallFullName(FileBean updateFile, string toolCode)
         {
             string installPathFull = null;
-            if (updateFile.Path.ToLower() == "@system")
+            if (updateFile.Path != null && updateFile.Path.ToLower() == "@system")
             {
                 installPathFull = System.Environment.SystemDirectory + "\\" + updateFile.Name;
                 EnsureWithinFolder(System.Environment.SystemDirectory, installPathFull);
