@@ -30,6 +30,11 @@ namespace Renrafen.ToolBox.Service
         /// stored as given and passed on to the worker unchanged.
         /// </summary>
         private static Dictionary<string, IList<Renrafen.ApiClient.Upgrade.FileBean>> _waitDownOrUpdateToolFiles = new Dictionary<string, IList<Renrafen.ApiClient.Upgrade.FileBean>>(); 
+
+        /// <summary>
+        /// Guards additions to the wait queue, the worker taking a tool out of it and its snapshot.
+        /// </summary>
+        private static readonly object _waitLock = new object();
         /// <summary>
         /// 正在下载或者升级的工具
         /// </summary>
@@ -207,12 +212,15 @@ namespace Renrafen.ToolBox.Service
 
             // Re-queuing a code that is already waiting replaces its name and file list. It does
             // not add a second entry.
-            _waitDownOrUpdateTool[toolCode] = toolName;
-            _waitDownOrUpdateToolFiles[toolCode] = files;
+            lock (_waitLock)
+            {
+                _waitDownOrUpdateTool[toolCode] = toolName;
+                _waitDownOrUpdateToolFiles[toolCode] = files;
+            }
 
             // Only one worker thread runs at a time. _run is cleared by the worker itself when it
-            // exits. The flag and the dictionaries are static and have no lock, so they are read
-            // and written from this thread and from the worker at the same time.
+            // exits. The flag is static and has no lock, so it is read and written from this
+            // thread and from the worker at the same time.
             if (!_run)
             {
                 _run = true;
@@ -275,28 +283,33 @@ namespace Renrafen.ToolBox.Service
                     {
                         #region 开始下载工具
                         //从待下载工具队列中取出一个工具，下载并更新
-                        string[] waitKeys = new string[_waitDownOrUpdateTool.Count];
-                        _waitDownOrUpdateTool.Keys.CopyTo(waitKeys, 0);
-                        // The "first" key is whatever the Dictionary enumerates first. Dictionary
-                        // order is not guaranteed, so tools may not start in the order they were
-                        // queued.
-                        string toolCode = waitKeys[0];
-                        string toolName = _waitDownOrUpdateTool[toolCode];
+                        string toolCode;
+                        string toolName;
+                        IList<Renrafen.ApiClient.Upgrade.FileBean> noUpgradeFiles = null;
+                        lock (_waitLock)
+                        {
+                            string[] waitKeys = new string[_waitDownOrUpdateTool.Count];
+                            _waitDownOrUpdateTool.Keys.CopyTo(waitKeys, 0);
+                            // The "first" key is whatever the Dictionary enumerates first. Dictionary
+                            // order is not guaranteed, so tools may not start in the order they were
+                            // queued.
+                            toolCode = waitKeys[0];
+                            toolName = _waitDownOrUpdateTool[toolCode];
+
+                            if (_waitDownOrUpdateToolFiles.ContainsKey(toolCode))
+                            {
+                                noUpgradeFiles = _waitDownOrUpdateToolFiles[toolCode];
+                            }
+
+                            //移出待下载工具队列
+                            _waitDownOrUpdateTool.Remove(toolCode);
+                            if (_waitDownOrUpdateToolFiles.ContainsKey(toolCode))
+                            {
+                                _waitDownOrUpdateToolFiles.Remove(toolCode);
+                            }
+                        }
 
                         DownOrUpgradeTool inTool = new DownOrUpgradeTool(_downOrUpgradeToolDao);
-
-                        IList<Renrafen.ApiClient.Upgrade.FileBean> noUpgradeFiles = null;
-                        if (_waitDownOrUpdateToolFiles.ContainsKey(toolCode))
-                        {
-                            noUpgradeFiles = _waitDownOrUpdateToolFiles[toolCode];
-                        }
-
-                        //移出待下载工具队列
-                        _waitDownOrUpdateTool.Remove(toolCode);
-                        if (_waitDownOrUpdateToolFiles.ContainsKey(toolCode))
-                        {
-                            _waitDownOrUpdateToolFiles.Remove(toolCode);
-                        }
                         //移入下载工具队列
                         _inDownOrUpdateTool[toolCode] = inTool;
 
@@ -346,7 +359,12 @@ namespace Renrafen.ToolBox.Service
                     }
 
                     #region 刷新待下载工具的进度条
-                    foreach (KeyValuePair<string, string> pair in _waitDownOrUpdateTool)
+                    Dictionary<string, string> waitSnapshot;
+                    lock (_waitLock)
+                    {
+                        waitSnapshot = new Dictionary<string, string>(_waitDownOrUpdateTool);
+                    }
+                    foreach (KeyValuePair<string, string> pair in waitSnapshot)
                     {
                         // Waiting tools show a bar of 0 out of 100 with a waiting message,
                         // refreshed every pass.
