@@ -115,8 +115,10 @@ namespace Renrafen.ToolBox.Service
             dataShop.Currency = shop.Currency;
             dataShop.Status = shop.Status;
             dataShop.Region = shop.Region;
-            dataShop.Appsecret = shop.AppSecret;
-            dataShop.Awssecret = shop.AwsSecret;
+            if (shop.SysId == 26)
+            {
+                dataShop.Appsecret = shop.AppSecret;
+            }
             dataShop.R2_expires_in = shop.R2_expires_in;
             dataShop.W2_expires_in = shop.W2_expires_in;
             dataShop.Access_token_shop = shop.Access_token_shop;
@@ -125,7 +127,10 @@ namespace Renrafen.ToolBox.Service
             dataShop.Crtdate = shop.CrtDate;
             dataShop.ShopeeShopId = shop.ShopeeShopId;
             dataShop.ShopeeShopName = shop.ShopeeShopName;
-            dataShop.Appkey = shop.AppKey;
+            if (!string.IsNullOrEmpty(shop.AppKey) || (shop.SysId != 18 && shop.SysId != 26))
+            {
+                dataShop.Appkey = shop.AppKey;
+            }
             dataShop.UseApi = shop.UseApi;
             dataShop.Processid = shop.ProcessId;
             dataShop.Isdefault = shop.IsDefault;
