@@ -245,7 +245,7 @@ namespace Renrafen.ToolBox.Service
                     {
                         shopViewEntity.Status = shopViewEntity.OrderVer;
                     }
-                    if (!string.IsNullOrEmpty(shopViewEntity.Remark))
+                    if (!string.IsNullOrEmpty(shopViewEntity.Remark) && shopViewEntity.Remark.Length >= 2)
                     {
                         // Needs a Remark at least two characters long; the first two are used as
                         // the region.
