@@ -257,7 +257,7 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
 
             while (_currentGetContext!=null && _currentGetContext.InExc)
             {
-                if (_dicContext.ContainsKey(shopId))
+                if (_currentGetContext.Shop != null && _currentGetContext.Shop.Id == shopId && _dicContext.ContainsKey(shopId))
                 {
                     _currentGetContext = null;
                     return;
