@@ -58,12 +58,12 @@ namespace Renrafen.ToolBox.Service
                         if (sqlNode.Name.ToLower() != "sql") continue;
 
                         sql = sqlNode.InnerText;
-                        // The text is not trimmed before this prefix test, so a statement with
-                        // leading whitespace or a line break does not match and is kept.
+                        // The text is trimmed before this prefix test, so leading whitespace or a
+                        // line break does not stop data statements from being skipped.
                         if (!string.IsNullOrEmpty(sql) &&
-                            (sql.StartsWith("DELETE FROM", StringComparison.OrdinalIgnoreCase) ||
-                             sql.StartsWith("Insert", StringComparison.OrdinalIgnoreCase) ||
-                             sql.StartsWith("Update", StringComparison.OrdinalIgnoreCase))) continue;
+                            (sql.Trim().StartsWith("DELETE FROM", StringComparison.OrdinalIgnoreCase) ||
+                             sql.Trim().StartsWith("Insert", StringComparison.OrdinalIgnoreCase) ||
+                             sql.Trim().StartsWith("Update", StringComparison.OrdinalIgnoreCase))) continue;
 
                         allSqls.Add(sql);
                     }
