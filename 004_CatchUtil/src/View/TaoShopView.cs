@@ -809,9 +809,12 @@ namespace CatchUtil.View
                 }
             }
             var selectCatList = new List<RenrafenAPITaoShopCatModel>();
-            // Reads the TreeView from the worker thread. This works only because the tree controls
-            // are disabled for the whole search.
-            GetSelectNote(selectCatList, TreeViewCat.Nodes);
+            // Reads the TreeView on the UI thread; the tree controls stay disabled for the whole
+            // search.
+            Invoke(new MethodInvoker(delegate
+            {
+                GetSelectNote(selectCatList, TreeViewCat.Nodes);
+            }));
             // With nothing ticked, a single pseudo-category with a null id asks for the whole
             // shop.
             if (selectCatList.Count == 0)
