@@ -1,8 +1,10 @@
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using CatchUtil;
+using CatchUtil.View;
 using Xunit;
 
 namespace Tests
@@ -50,6 +52,21 @@ namespace Tests
                 {
                     Assert.False((bool)row.Cells[GridViewWithCheckBox.CHECKBOXCOLUMNNAME].Value);
                 }
+            }
+        }
+
+        [Fact]
+        public void PicturePreviewShowsAgainAfterItsWindowWasClosed()
+        {
+            using (Form form = new Form())
+            using (System.Drawing.Bitmap img = new System.Drawing.Bitmap(10, 10))
+            {
+                PreviewControl.ShowView(form, new System.Drawing.Point(300, 300), img);
+                // The user closes the preview window (Alt+F4) while it shows.
+                Application.OpenForms.OfType<PreviewControl>().First().Close();
+                PreviewControl.ShowView(form, new System.Drawing.Point(300, 300), img);
+                Assert.True(Application.OpenForms.OfType<PreviewControl>().Single().Visible);
+                PreviewControl.CloseView();
             }
         }
 
