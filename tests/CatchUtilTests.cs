@@ -1,9 +1,14 @@
+using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using CatchUtil;
+using CatchUtil.Entity;
 using CatchUtil.View;
 using Xunit;
 
@@ -67,6 +72,52 @@ namespace Tests
                 PreviewControl.ShowView(form, new System.Drawing.Point(300, 300), img);
                 Assert.True(Application.OpenForms.OfType<PreviewControl>().Single().Visible);
                 PreviewControl.CloseView();
+            }
+        }
+
+        [Fact]
+        public void TaoteSearchPicturesStayWithTheirRowsWhenARowIsDeleted()
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            Exception thrown = null;
+            ThreadExceptionEventHandler handler = (s, e) => thrown = e.Exception;
+            Application.ThreadException += handler;
+            try
+            {
+                using (TaoteSearchView view = new TaoteSearchView())
+                {
+                    view.Show();
+                    List<CatchItemUrlViewEntity> items = new List<CatchItemUrlViewEntity>();
+                    for (int i = 0; i < 2; i++)
+                    {
+                        // Pictures of widths 5 and 6 tell the two items apart.
+                        string file = Path.Combine(dir, i + ".png");
+                        using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(5 + i, 5)) bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+                        items.Add(new CatchItemUrlViewEntity { ItemName = "item" + i, ItemUrl = "https://item.taobao.com/item.htm?id=" + i, colImage = new Uri(file).AbsoluteUri });
+                    }
+                    typeof(TaoteSearchView).GetMethod("InitDgv", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(IList<CatchItemUrlViewEntity>) }, null).Invoke(view, new object[] { items });
+                    DataGridView grid = (DataGridView)view.Controls.Find("dgvOrderList", true)[0];
+                    // The user deletes the first row before the pictures have arrived.
+                    grid.Rows.RemoveAt(0);
+                    Stopwatch watch = Stopwatch.StartNew();
+                    while (grid.Rows[0].Cells["col2"].Value == null && thrown == null && watch.ElapsedMilliseconds < 10000)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    for (int i = 0; i < 20; i++) Application.DoEvents();
+                    Assert.Null(thrown);
+                    Assert.Equal(6, ((System.Drawing.Image)grid.Rows[0].Cells["col2"].Value).Width);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+                SynchronizationContext.SetSynchronizationContext(context);
+                Directory.Delete(dir, true);
             }
         }
 
