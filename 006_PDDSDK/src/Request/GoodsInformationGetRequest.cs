@@ -130,8 +130,8 @@ namespace PDDSDK.Request
         }
         private string ConvertDateTimeInt(System.DateTime time)
         {
-            DateTime start = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-            DateTime current = time;
+            DateTime start = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
+            DateTime current = time.ToUniversalTime();
             TimeSpan elapsed = current - start;
             return System.Convert.ToInt64(elapsed.TotalSeconds).ToString();
         }
