@@ -410,11 +410,10 @@ namespace Renrafen.ToolBox.View
         /// <returns></returns>  
         private string ConvertDateTimeInt(System.DateTime time)
         {
-            // The epoch is 1970-01-01 shifted by the current local offset, so subtracting it from
-            // DateTime.Now yields whole seconds since the Unix epoch; the fractional part is
-            // truncated by the long cast.
-            DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            return ((long)(time - startTime).TotalSeconds).ToString();
+            // Both sides are in UTC, so subtracting the epoch from DateTime.Now yields whole seconds
+            // since the Unix epoch; the fractional part is truncated by the long cast.
+            DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            return ((long)(time.ToUniversalTime() - startTime).TotalSeconds).ToString();
         }
         /// <summary>
         /// 对生成的签名进行散列处理（获取token）
