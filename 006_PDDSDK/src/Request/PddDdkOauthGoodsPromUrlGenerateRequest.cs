@@ -112,9 +112,9 @@ namespace PDDSDK.Request
         {
             MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
 
-            // Encoding.Default depends on the machine's code page, so the hash of non-ASCII
-            // CustomParameters can differ between hosts.
-            var data = md5.ComputeHash(System.Text.Encoding.Default.GetBytes(ConvertString));
+            // The text is hashed as UTF-8 bytes, so non-ASCII CustomParameters hash the same on
+            // every machine.
+            var data = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(ConvertString));
 
             // BitConverter gives pairs such as "AB-CD"; removing the dashes leaves 32 uppercase
             // hex digits.
