@@ -2229,7 +2229,9 @@ namespace Shopee.ZhuliItem.Presenter
                 {
                     if (sm1 != null)
                     {
-                        imgsrc1 = Image.FromStream(sm1);
+                        var memoryStream = new MemoryStream();
+                        sm1.CopyTo(memoryStream);
+                        imgsrc1 = Image.FromStream(memoryStream);
                         return imgsrc1;
                     }
                 }
