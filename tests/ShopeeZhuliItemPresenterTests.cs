@@ -156,6 +156,34 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void VvicPageWithPictureNamesInCapitalsIsCaught()
+        {
+            using (LocalServer server = new LocalServer((r, b) => VvicPage.Replace("a.jpg_60x60.jpg", "A.JPG")))
+            {
+                IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+                presenter.CatchVVICUrls(server.Url + "vvic/item/123", Property(), null);
+
+                presenter.Search(7, 0, "");
+                Sp_pddItem item = Assert.Single(presenter.ItemList);
+                Assert.Equal("http://img.vvic.com/A.JPG", FindUrls(_container.Resolve<IOrderListService>().getImgByItemId(item.Id), "1")[0]);
+            }
+        }
+
+        [Fact]
+        public void VvicPageWithoutASkuPriceMapIsCaughtWithAllItsSkus()
+        {
+            using (LocalServer server = new LocalServer((r, b) => VvicPage.Replace("var _SKUMAP", "var _OTHER")))
+            {
+                IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+                presenter.CatchVVICUrls(server.Url + "vvic/item/123", Property(), null);
+
+                presenter.Search(7, 0, "");
+                Sp_pddItem item = Assert.Single(presenter.ItemList);
+                Assert.Equal(4, _container.Resolve<IOrderListService>().getSkuByItemId(item.Id).Count);
+            }
+        }
+
         private static string[] FindUrls(IList<Sp_img> imgs, string type)
         {
             List<string> urls = new List<string>();
