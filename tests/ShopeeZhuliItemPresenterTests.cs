@@ -6,6 +6,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using Autofac;
 using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.Commom;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
@@ -337,6 +338,25 @@ namespace Tests
                 Assert.True(middle.R > 200 && middle.G < 60, "middle is red");
                 Assert.True(top.R > 200 && top.G > 200 && top.B > 200, "band above is white");
             }
+        }
+
+        [Fact]
+        public void TallPictureIsCutIntoSlicesEachInItsOwnFile()
+        {
+            string src = Path.Combine(_dir, "tall.png");
+            string dst = Path.Combine(_dir, "slice.jpg");
+            Random random = new Random(1);
+            using (Bitmap tall = new Bitmap(100, 300))
+            {
+                for (int x = 0; x < 100; x++)
+                    for (int y = 0; y < 300; y++) tall.SetPixel(x, y, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+                tall.Save(src);
+            }
+            int size;
+            List<string> files = new ImageOperator().CompressJpeg(src, dst, 100, 100, 100000, out size, 0);
+            Assert.Equal(dst, files[0]);
+            Assert.Equal(3, new HashSet<string>(files).Count);
+            Assert.All(files, f => Assert.True(File.Exists(f)));
         }
     }
 }
