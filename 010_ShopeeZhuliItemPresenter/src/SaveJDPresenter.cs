@@ -191,10 +191,9 @@ namespace Shopee.ZhuliItem.Presenter
                             // digits, the item's index in the batch is added to them and the sum
                             // is padded to three digits. For example, "AB007" gives "AB007",
                             // "AB008" and so on, and "AB998" plus 5 gives "AB1003". When they are
-                            // not all digits, the index is appended instead. A goods number
-                            // shorter than three characters makes Substring throw, so that item is
-                            // counted as failed.
-                            string stringstr = goodsNo.Substring(goodsNo.Length - 3);
+                            // not all digits, or the goods number is shorter than three
+                            // characters, the index is appended instead.
+                            string stringstr = goodsNo.Length >= 3 ? goodsNo.Substring(goodsNo.Length - 3) : "";
                             isNum = Regex.IsMatch(stringstr, "^\\d+$");
                             if (isNum)
                             {
