@@ -131,8 +131,9 @@ namespace Shopee.ZhuliItem.Presenter
         {
             List<string> urlList = obj as List<string>;
             // This is the same object as the field, not a copy. The shop id and weight set per
-            // item below stay on it for later items and after the call.
+            // item below stay on it after the call; the weight is reset before each item.
             PDDCommonProperty commonProperty = _commonProperty;
+            string baseWeight = commonProperty.weight;
             _failNum = 0;
             long bookNum = 0;
             int itemNum = 0;
@@ -168,8 +169,8 @@ namespace Shopee.ZhuliItem.Presenter
                         commonProperty.shopId = _commonPresenter.SetMultiShopRandom(shoplist);
                     }
                     // When weight scraping is turned on, the weight read from the product page
-                    // replaces the configured weight. That value then stays on the shared settings
-                    // for the following items.
+                    // replaces the configured weight for this item only.
+                    commonProperty.weight = baseWeight;
                     string weightFormUrl = getItemWeightFormUrl(itemUrl);
                     if (!string.IsNullOrEmpty(weightFormUrl))
                     {
