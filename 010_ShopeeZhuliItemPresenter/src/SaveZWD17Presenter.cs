@@ -146,8 +146,8 @@ namespace Shopee.ZhuliItem.Presenter
             }
             _view.Close();
 
-            // Only counts links rejected by the filter; catch and save failures in CatchItem go to
-            // its local errorNum and are not returned.
+            // Counts links rejected by the filter plus the catch and save failures that CatchItem
+            // adds when it finishes.
             return _failNum;
         }
 
@@ -242,6 +242,7 @@ namespace Shopee.ZhuliItem.Presenter
                     index++;
                 }
             }
+            _failNum += errorNum;
         }
         /// <summary>
         /// 更新进度条
