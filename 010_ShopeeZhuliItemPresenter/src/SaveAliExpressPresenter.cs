@@ -153,8 +153,8 @@ namespace Shopee.ZhuliItem.Presenter
            
 
 
-            // This count covers only links rejected by the filter above. Failures while collecting
-            // or saving are tallied inside CatchItem and not returned here.
+            // This count covers the links rejected by the filter above plus the failures while
+            // collecting or saving that CatchItem adds when it finishes.
             return _failNum;
         }
 
@@ -268,6 +268,7 @@ namespace Shopee.ZhuliItem.Presenter
                     rowIndex++;
                 }
             }
+            _failNum += failNum;
         }
 
         public void SetTextMessage(int currentIndex, string info)
