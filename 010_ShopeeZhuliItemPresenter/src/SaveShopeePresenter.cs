@@ -96,8 +96,8 @@ namespace Shopee.ZhuliItem.Presenter
                 Thread.Sleep(0x3e8);
             }
             this._view.Close();
-            // Only links rejected by the filter are counted here; save failures counted inside
-            // CatchItem stay in a local and are not added to _failNum.
+            // Links rejected by the filter are counted here; CatchItem adds its catch and save
+            // failures to _failNum when it finishes.
             return this._failNum;
         }
 
@@ -207,6 +207,7 @@ namespace Shopee.ZhuliItem.Presenter
                 }
 
             }
+            this._failNum += num;
 
 
 
