@@ -395,9 +395,9 @@ namespace Shopee.ZhuliItem.Presenter
                 {
                     if ((src.Width > 0) && (src.Height > 0))
                     {
-                        // Args always holds at least two items at this point, so this first branch
-                        // always runs and the bitmap is sized to the measured page.
-                        if (args.Count > 0)
+                        // Two items size the bitmap to the measured page; a given width or height
+                        // is used by the branches below.
+                        if (args.Count == 2)
                         {
                             bmp = new Bitmap(src.Width, src.Height);
                             _forLocalPicWebBrowser.Width = src.Width;
