@@ -185,6 +185,16 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void VvicLinkWhosePageIsNoItemIsCountedAsFailed()
+        {
+            using (LocalServer server = new LocalServer((r, b) => r.Url.AbsolutePath.StartsWith("/vvic/item/2") ? "not found" : VvicPage))
+            {
+                IOrderListPresenter presenter = _container.Resolve<IOrderListPresenter>();
+                Assert.Equal(1, presenter.CatchVVICUrls(server.Url + "vvic/item/1 " + server.Url + "vvic/item/2", Property(), null));
+            }
+        }
+
         private static string[] FindUrls(IList<Sp_img> imgs, string type)
         {
             List<string> urls = new List<string>();
@@ -204,6 +214,20 @@ namespace Tests
             drawn.Sort();
             Assert.Equal(new[] { 3, 3, 4, 4, 5 }, drawn.ToArray());
             Assert.Empty(allot);
+        }
+
+        [Fact]
+        public void PictureTheShopRefusesTwiceGivesNoPictureUrl()
+        {
+            string file = Path.Combine(_dir, "pic.jpg");
+            using (Bitmap pic = new Bitmap(800, 600)) pic.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
+            IAPIShopeeItem shopeeItem = Fake<IAPIShopeeItem>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "V2_Upload_image", a => new DorteZa.V2_Upload_imageResponse { Message = "error_image" } },
+            });
+            ToolServer.Shopee = Fake<IAPIShopee>.Create(new Dictionary<string, Func<object[], object>> { { "get_Item", a => shopeeItem } });
+            // the smaller copy is refused too, so there is no url (the refusal's message is no picture)
+            Assert.Equal("", new CommonPresenter().ImgChangeSizeLocalV2(file, 7));
         }
 
         [Fact]
