@@ -1379,6 +1379,7 @@ namespace Shopee.ZhuliItem.View
                         }
                         // Templates are reloaded for every shop change, even when the site is
                         // unchanged.
+                        this.cmbTemplate.DataSource = null;
                         this.InitCmbTemplate(shop);
                     }
                     catch (Exception ex)
