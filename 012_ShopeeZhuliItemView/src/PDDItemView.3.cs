@@ -438,6 +438,7 @@ namespace Shopee.ZhuliItem.View
                     if (cmbSortFourth.SelectedIndex > 0) cmbSortFourth.SelectedIndex = 0;
                     if (cmbSortFive.SelectedIndex > 0) cmbSortFive.SelectedIndex = 0;
 
+                    cmbTemplate.DataSource = null;
                     InitCmbTemplate(_shop, 0);
                 }
             }
