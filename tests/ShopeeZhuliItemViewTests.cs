@@ -431,5 +431,42 @@ namespace Tests
             Assert.Equal("连衣裙2", Item("连衣裙2").Goods_name);
             Assert.Contains("新款连衣裙1", Titles());
         }
+
+        [Fact]
+        public void BatchPriceFormulaOnAZeroSellingPriceStartsFromTheCostAtTheShopsRate()
+        {
+            _config["PddCatch/ExchangeRate/TW"] = "4";
+            IList<Sp_sku> skus = _service.getSkuByItemId(Item("连衣裙1").Id);
+            foreach (Sp_sku sku in skus) sku.Selling_price = "0.00";
+            _service.SaveSkuList(skus);
+            OpenList();
+            Select("连衣裙1");
+            Assert.Equal("BatchEditPriceView", Drive(() => Click("tsBatchEditGoodsPrice_Click"), "btnOk", "rdoExpressionSold", "", "txtOpeRandSold", "5"));
+            // cost 10 and 12 at rate 4, plus 5
+            Assert.Equal(new[] { 45m, 53m }, _service.getSkuByItemId(Item("连衣裙1").Id).Select(s => DataConvert.ToDecimal(s.Selling_price)).ToArray());
+        }
+
+        [Fact]
+        public void BatchSizeChartConfirmedWithoutAPictureKeepsTheGoodsSizeChart()
+        {
+            Sp_pddItem item = Item("连衣裙1");
+            item.Hd_thumb_url = "https://cf.shopee.tw/file/size-chart-1";
+            _service.SaveItem(item);
+            OpenList();
+            Select("连衣裙1");
+            Assert.Equal("BatchEditSizeChartView", Drive(() => Click("tsBatchEditSizeChart_Click"), "btnOk"));
+            Assert.Equal("https://cf.shopee.tw/file/size-chart-1", Item("连衣裙1").Hd_thumb_url);
+        }
+
+        [Fact]
+        public void BatchSpecNameSavesANameTypedByHandBesideTheFormattedOnes()
+        {
+            OpenList();
+            Select("连衣裙1");
+            // the user types the first row's new name and leaves the second to the prefix
+            _inDialog = dialog => ((DataGridView)dialog.Controls.Find("dgvSellPro", true).Single()).Rows[0].Cells["编辑后"].Value = "酒红";
+            Assert.Equal("BatchEditSpecNameView", Drive(() => Click("tsBatchEditGoodsSpec_Click"), "btnOk", "txtPrefix", "XL"));
+            Assert.Equal(new[] { "颜色:酒红", "颜色:XL白色" }, _service.getSkuByItemId(Item("连衣裙1").Id).Select(s => s.Spec).ToArray());
+        }
     }
 }
