@@ -468,5 +468,37 @@ namespace Tests
             Assert.Equal("BatchEditSpecNameView", Drive(() => Click("tsBatchEditGoodsSpec_Click"), "btnOk", "txtPrefix", "XL"));
             Assert.Equal(new[] { "颜色:酒红", "颜色:XL白色" }, _service.getSkuByItemId(Item("连衣裙1").Id).Select(s => s.Spec).ToArray());
         }
+
+        [Fact]
+        public void GoodsSentByTheBrowserPluginAreListedAndHandedBackAsLinks()
+        {
+            string oldUser = Renrafen.ToolBox.Common.CurrentLoginUser.UserName;
+            Renrafen.ToolBox.Common.CurrentLoginUser.UserName = "seller01";
+            GetGoodsBrowserView view = new GetGoodsBrowserView();
+            try
+            {
+                _inDialog = dialog =>
+                {
+                    string body = "{\"UserName\":\"seller01\",\"Content\":\"{\\\"goodsID\\\":\\\"90001\\\",\\\"goods_name\\\":\\\"连衣裙\\\"}\"}";
+                    // the dialog starts listening on its own thread when it loads
+                    System.Threading.Thread post = new System.Threading.Thread(() =>
+                    {
+                        for (int i = 0; i < 20; i++)
+                        {
+                            try { using (System.Net.WebClient web = new System.Net.WebClient()) web.UploadData("http://localhost:9000/web/LinkAdd", System.Text.Encoding.UTF8.GetBytes(body)); return; }
+                            catch (System.Net.WebException) { System.Threading.Thread.Sleep(250); }
+                        }
+                    });
+                    post.Start();
+                    while (post.IsAlive) Application.DoEvents();
+                };
+                Assert.Equal("GetGoodsBrowserView", Drive(() => view.ShowDialog(), "btnOk"));
+            }
+            finally
+            {
+                Renrafen.ToolBox.Common.CurrentLoginUser.UserName = oldUser;
+            }
+            Assert.Equal("https://mobile.yangkeduo.com/goods.html?goods_id=90001", view.CatchUrl.Trim());
+        }
     }
 }
