@@ -317,7 +317,7 @@ namespace Shopee.ZhuliItem.Presenter
             thread.IsBackground = true;
             thread.ApartmentState = ApartmentState.STA;
             thread.Start(parm);
-            while (thread.ThreadState != System.Threading.ThreadState.Stopped)
+            while ((thread.ThreadState & System.Threading.ThreadState.Stopped) == 0)
             {
                 System.Threading.Thread.Sleep(200);
             }
