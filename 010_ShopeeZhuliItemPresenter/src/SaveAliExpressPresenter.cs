@@ -333,7 +333,7 @@ namespace Shopee.ZhuliItem.Presenter
             // stops.
             threadToRun.ApartmentState = ApartmentState.STA;
             threadToRun.Start(parm);
-            while (threadToRun.ThreadState != System.Threading.ThreadState.Stopped)
+            while ((threadToRun.ThreadState & System.Threading.ThreadState.Stopped) == 0)
             {
                 Thread.Sleep(200);
             }
