@@ -2204,7 +2204,7 @@ namespace Shopee.ZhuliItem.Presenter
             thd.IsBackground = true;
             thd.ApartmentState = ApartmentState.STA;//设置为单线程
             thd.Start(parm);
-            while (thd.ThreadState != ThreadState.Stopped)
+            while ((thd.ThreadState & ThreadState.Stopped) == 0)
             {
                 Thread.Sleep(200);
             }
