@@ -683,9 +683,7 @@ namespace Shopee.ZhuliItem.View
             if (col != null && cmb != null)
             {
                 int cmbSelectIndex = cmb.SelectedIndex;
-                // Items[1] is read before the count check, so the list must hold at least two
-                // items.
-                Bean bean = cmb.Items[1] as Bean;
+                Bean bean = cmb.Items.Count > 1 ? cmb.Items[1] as Bean : null;
 
                 if (this.ShopType<0 && cmb.Items.Count > 2 && bean !=null && !bean.Name.Contains("|") && !bean.Name.Contains("No Brand") & this.SiteNo != "" && !col.is_brand)
                 {
@@ -811,23 +809,20 @@ namespace Shopee.ZhuliItem.View
                     else
                     {
                         // With ten or fewer items the translation runs one item at a time on the
-                        // UI thread. A "未选择" entry is added first, and items whose translation is
-                        // empty are left out.
+                        // UI thread. A "未选择" entry takes the place of the first entry, and items
+                        // whose translation is empty keep their plain name.
                         Bean q = new Bean();
                         q.Name = "未选择";
                         q.Value = "0";
                         _list.Add(q);
 
-                        foreach (Bean item in cmb.Items)
+                        foreach (Bean item in cmb.Items.Cast<Bean>().Skip(1))
                         {
                             string strVal = translateString(item.Name, fromLanguage, "zh");
-                            if (strVal != "")
-                            {
-                                Bean g = new Bean();
-                                g.Name = item.Name + " | " + strVal;
-                                g.Value = item.Value;
-                                _list.Add(g);
-                            }
+                            Bean g = new Bean();
+                            g.Name = strVal != "" ? item.Name + " | " + strVal : item.Name;
+                            g.Value = item.Value;
+                            _list.Add(g);
                         }
                     }
                     cmb.DataSource = _list;
@@ -845,9 +840,7 @@ namespace Shopee.ZhuliItem.View
         {
             for (int i = 0; i < list.Count; i++)
             {
-                // Each name is translated from "en" to "zh". The fromLanguage argument is not used
-                // here.
-                string temp = translateString(list[i], "en", "zh");
+                string temp = translateString(list[i], fromLanguage, "zh");
                 if (temp != "")
                 {
                     // Chunk threads write to _DicProp at the same time. The lock and the
