@@ -323,6 +323,65 @@ namespace Tests
         }
 
         [Fact]
+        public void TheEditorsSellingPriceIsThePriceWithPostageAtTheSiteRate()
+        {
+            _config["PddCatch/ExchangeRate/TW"] = "4.5";
+            Sp_pddItem item = _service.GetSpItem(Item("连衣裙2").Id);
+            item.PostFee = "2";
+            _service.SaveItem(item);
+            string[] prices = null;
+            InEditorSetting(() =>
+            {
+                OpenList();
+                Select("连衣裙2");
+                _inDialog = dialog => prices = ((DataGridView)dialog.Controls.Find("dgvSellPro", true).Single()).Rows.Cast<DataGridViewRow>()
+                    .Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells["原价(CNY)"].Value) + "/" + Convert.ToString(r.Cells["售价"].Value)).ToArray();
+                Drive(_view.EditItem, "btnLineBreak", "tabControl1", "规格与库存");
+            });
+            Assert.Equal(new[] { "12/54", "14/63" }, prices);
+        }
+
+        [Fact]
+        public void SavingGoodsWithoutAShopAsksForOne()
+        {
+            Sp_pddItem item = _service.GetSpItem(Item("连衣裙2").Id);
+            item.ShopId = 0;
+            _service.SaveItem(item);
+            string message = null;
+            InEditorSetting(() =>
+            {
+                OpenList();
+                Select("连衣裙2");
+                _inDialog = dialog =>
+                {
+                    Timer box = new Timer();
+                    box.Interval = 300;
+                    box.Tick += delegate
+                    {
+                        Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host && f != dialog);
+                        if (shown == null || !shown.Visible) return;
+                        box.Stop();
+                        // the message box draws its text itself, so it is read from the box's fields
+                        message = string.Join(" ", shown.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(shown)).ToArray());
+                        shown.Close();
+                    };
+                    box.Start();
+                };
+                Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
+            });
+            Assert.Contains("未选择店铺", message);
+        }
+
+        [Fact]
+        public void CancelLeavesTheUploadSettingsUnchanged()
+        {
+            _config["PddUpload/ThreadNum/threadNum"] = "3";
+            OpenList();
+            Assert.Equal("UploadSetView", Drive(() => Click("tsUploadSetBtn_Click"), "btnCancel", "txbThreadNum", "5"));
+            Assert.Equal("3", _config["PddUpload/ThreadNum/threadNum"]);
+        }
+
+        [Fact]
         public void TheEditorShowsTheGoodsLocalPicturesAndSavesThemUnchanged()
         {
             // a catch stores its pictures as files named downloadPic\… in the program folder
