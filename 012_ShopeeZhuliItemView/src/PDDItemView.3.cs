@@ -451,6 +451,9 @@ namespace Shopee.ZhuliItem.View
             if (_selecteditem != null && _selecteditem.Value != "0")
             {
                 InitFirstSortCmb2(this.cmbSortSecond, DataConvert.ToInt(shopiditem.Value), DataConvert.ToInt(_selecteditem.Value));
+                cmbSortFive.DataSource = null;
+                cmbSortFourth.DataSource = null;
+                cmbSortThird.DataSource = null;
                 // While the form is doing its first load, IsLoadFirst suppresses focusing and
                 // opening the next drop-down.
                 if (!IsLoadFirst) { cmbSortSecond.Focus(); cmbSortSecond.DroppedDown = true; }
@@ -464,6 +467,8 @@ namespace Shopee.ZhuliItem.View
             if (_selecteditem != null && _selecteditem.Value != "0" && _item != null)
             {
                 InitFirstSortCmb2(this.cmbSortThird, DataConvert.ToInt(shopiditem.Value), DataConvert.ToInt(_selecteditem.Value));
+                cmbSortFive.DataSource = null;
+                cmbSortFourth.DataSource = null;
                 if (!IsLoadFirst) { cmbSortThird.Focus(); cmbSortThird.DroppedDown = true; }
                 getSupportSizeChart(_selecteditem.Value);//客户端针对pdd个别有尺码表的店铺做了尺码表按钮显示控制
                 loadAttributes();
@@ -477,6 +482,7 @@ namespace Shopee.ZhuliItem.View
             if (_selecteditem != null && _selecteditem.Value != "0")
             {
                 InitFirstSortCmb2(this.cmbSortFourth, DataConvert.ToInt(shopiditem.Value), DataConvert.ToInt(_selecteditem.Value));
+                cmbSortFive.DataSource = null;
                 if (!IsLoadFirst && cmbSortFourth.Items.Count > 1) { cmbSortFourth.Focus(); cmbSortFourth.DroppedDown = true; }
                 // When the fourth level has only its placeholder, the fifth level is reset. If the
                 // fifth level is empty, it is given a single "无需选择" entry with value "0" so that
