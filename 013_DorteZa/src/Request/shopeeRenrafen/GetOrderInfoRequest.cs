@@ -55,9 +55,9 @@ namespace DorteZa.Request.shopeeRenrafen
         public string GetJson() {
             string json = "{";
             if (!string.IsNullOrEmpty(orderCode)) {
-                json += "\"orderCode\":\"" + orderCode+"\"}";
+                json += "\"orderCode\":\"" + UpdateOrderInfoRequest.Esc(orderCode)+"\"}";
             } else if (!string.IsNullOrEmpty(orderId)) {
-                json += "\"orderId\":\"" + orderId + "\"}";
+                json += "\"orderId\":\"" + UpdateOrderInfoRequest.Esc(orderId) + "\"}";
             } else {
                 // A time that is empty or contains "0001" (the year of an unset DateTime) is
                 // replaced: the start becomes one day ago and the end becomes now. The defaults
@@ -76,7 +76,7 @@ namespace DorteZa.Request.shopeeRenrafen
                 {
                     pageSize = 100;
                 }
-                json += "\"create_starttime\":\"" + create_starttime + "\",\"create_endtime\":\"" + this.create_endtime + "\",\"page\":" + this.page + ",\"pageSize\":" + this.pageSize + ",\"statue\":" + this.statue + ",\"source\":" + this.source + ",\"content\":\"" + this.content + "\",\"shopId\":" + this.shopId + ",\"sysType\":" + this.sysType + ",\"allShop\":\"" + this.allShop + "\"}";
+                json += "\"create_starttime\":\"" + UpdateOrderInfoRequest.Esc(create_starttime) + "\",\"create_endtime\":\"" + UpdateOrderInfoRequest.Esc(this.create_endtime) + "\",\"page\":" + this.page + ",\"pageSize\":" + this.pageSize + ",\"statue\":" + this.statue + ",\"source\":" + this.source + ",\"content\":\"" + UpdateOrderInfoRequest.Esc(this.content) + "\",\"shopId\":" + this.shopId + ",\"sysType\":" + this.sysType + ",\"allShop\":\"" + UpdateOrderInfoRequest.Esc(this.allShop) + "\"}";
             }
             // The "data" parameter carries the encrypted text, so the signature covers the
             // ciphertext.

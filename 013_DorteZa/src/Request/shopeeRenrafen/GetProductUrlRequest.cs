@@ -37,17 +37,17 @@ namespace DorteZa.Request.shopeeRenrafen
         }
 
         /// <summary>
-        /// String values are inserted without escaping, so they must not hold quotes or backslashes
-        /// or the JSON breaks. shopId and type are written as bare numbers.
+        /// String values are escaped before insertion, so quotes or backslashes in them keep the JSON
+        /// whole. shopId and type are written as bare numbers.
         /// </summary>
         public string GetJson()
         {
             string result = "{";
-            result += "\"productId\":\"" + productId + "\","
-                + "\"productName\":\"" + productName + "\","
-                + "\"productCode\":\"" + productCode + "\","
-                + "\"url\":\"" + url + "\","
-                + "\"createTime\":\"" + createTime + "\","
+            result += "\"productId\":\"" + UpdateOrderInfoRequest.Esc(productId) + "\","
+                + "\"productName\":\"" + UpdateOrderInfoRequest.Esc(productName) + "\","
+                + "\"productCode\":\"" + UpdateOrderInfoRequest.Esc(productCode) + "\","
+                + "\"url\":\"" + UpdateOrderInfoRequest.Esc(url) + "\","
+                + "\"createTime\":\"" + UpdateOrderInfoRequest.Esc(createTime) + "\","
                 + "\"shopId\":" + shopId + ","
                 + "\"type\":" + type+ "}";
             

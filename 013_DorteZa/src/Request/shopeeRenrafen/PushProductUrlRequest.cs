@@ -46,20 +46,20 @@ namespace DorteZa.Request.shopeeRenrafen
             {
                 url = HttpUtility.UrlEncode(url);
             }
-            // The JSON is concatenated by hand, so a quote or backslash in any field is not
-            // escaped. isDefault is emitted as the quoted string "True" or "False", not as a JSON
-            // boolean.
+            // The JSON is concatenated by hand; string fields are escaped, so a quote or backslash
+            // in them keeps the JSON whole. isDefault is emitted as the quoted string "True" or
+            // "False", not as a JSON boolean.
             string json = "{";
             json += "\"id\":" + id
-                + ",\"productId\":\"" + productId
-                + "\",\"productName\":\"" + productName
-                + "\",\"productCode\":\"" + productCode
-                + "\",\"url\":\"" + url
-                + "\",\"createTime\":\"" + createTime
+                + ",\"productId\":\"" + UpdateOrderInfoRequest.Esc(productId)
+                + "\",\"productName\":\"" + UpdateOrderInfoRequest.Esc(productName)
+                + "\",\"productCode\":\"" + UpdateOrderInfoRequest.Esc(productCode)
+                + "\",\"url\":\"" + UpdateOrderInfoRequest.Esc(url)
+                + "\",\"createTime\":\"" + UpdateOrderInfoRequest.Esc(createTime)
                 + "\",\"shopId\":" + shopId
                 + ",\"type\":" + type
                 + ",\"isDefault\":\"" + isDefault
-                + "\",\"remark\":\"" + remark
+                + "\",\"remark\":\"" + UpdateOrderInfoRequest.Esc(remark)
                 + "\"}";
             // Only the encrypted text leaves this method. The plain JSON is never returned.
             json = RijndaelCrypt.EncryptTo(json);

@@ -88,7 +88,7 @@ namespace DorteZa.Request.shopeeRenrafen
             return val;
         }
 
-        private static string Esc(string s)
+        internal static string Esc(string s)
         {
             if (s == null) return "";
             var sb = new System.Text.StringBuilder(s.Length);
