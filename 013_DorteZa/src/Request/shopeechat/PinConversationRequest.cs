@@ -24,8 +24,8 @@ namespace DorteZa.Request.shopeechat
 
         public string GetApiUrl()
         {
-            // Returns only the test host; the path comes from GetApiName.
-            return "https://partner.uat.shopeemobile.com";
+            // Returns only the host; the path comes from GetApiName.
+            return "https://partner.shopeemobile.com";
         }
 
         public IDictionary<string, string> GetParameters()

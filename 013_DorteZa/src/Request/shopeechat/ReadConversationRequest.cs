@@ -17,7 +17,7 @@ namespace DorteZa.Request.shopeechat
 
         public string GetApiUrl()
         {
-            return "https://partner.uat.shopeemobile.com";
+            return "https://partner.shopeemobile.com";
         }
         /// <summary>
         /// Both ids are passed as strings exactly as set.

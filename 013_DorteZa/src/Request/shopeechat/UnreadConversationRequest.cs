@@ -17,8 +17,7 @@ namespace DorteZa.Request.shopeechat
 
         public string GetApiUrl()
         {
-            // Returns the UAT host, not the production host that GetForderInfoRequest uses.
-            return "https://partner.uat.shopeemobile.com";
+            return "https://partner.shopeemobile.com";
         }
 
         public IDictionary<string, string> GetParameters()
