@@ -140,6 +140,36 @@ namespace Tests
         }
 
         [Fact]
+        public void DiscountRepliesWithAResponseObjectAreRead()
+        {
+            string reply = "{\"error\":\"\",\"message\":\"\",\"request_id\":\"r1\",\"response\":{\"discount_id\":77}}";
+            using (LocalServer server = new LocalServer((req, body) => reply))
+            {
+                ShopeeV2Client client = new ShopeeV2Client(server.Url.TrimEnd('/'), "1001", "k", "2", "t", 1);
+                V2_Add_discountResponse added = client.Execute(new V2_Add_discountRequest { discount_name = "d", start_time = 1, end_time = 2 });
+                V2_Delete_discountResponse deleted = client.Execute(new V2_Delete_discountRequest { discount_id = 77 });
+
+                Assert.Equal(77, (int)JObject.Parse(added.Response)["discount_id"]);
+                Assert.Equal("r1", deleted.Request_id);
+                Assert.Equal(77, (int)JObject.Parse(deleted.Response)["discount_id"]);
+            }
+        }
+
+        [Fact]
+        public void ItemBaseInfoKeepsTheFractionOfItsPrice()
+        {
+            string reply = "{\"error\":\"\",\"response\":{\"item_list\":[{\"item_id\":5,\"price_info\":[{\"currency\":\"MYR\",\"original_price\":19.9,\"current_price\":12.5}]}]}}";
+            using (LocalServer server = new LocalServer((req, body) => reply))
+            {
+                ShopeeV2Client client = new ShopeeV2Client(server.Url.TrimEnd('/'), "1001", "k", "2", "t", 1);
+                V21_Get_item_base_infoResponse res = client.Execute(new V21_Get_item_base_infoRequest { item_id_list = 5 });
+
+                Assert.Equal(12.5, res.Response.Item_list[0].Price_info[0].Current_price);
+                Assert.Equal(19.9, res.Response.Item_list[0].Price_info[0].Original_price);
+            }
+        }
+
+        [Fact]
         public void LocalServerUrlGoesToTheDefaultHandler()
         {
             using (LocalServer server = new LocalServer((req, body) => "{\"attributes\":[{\"attribute_id\":3,\"attribute_name\":\"Brand\",\"is_mandatory\":\"True\"}]}"))
