@@ -496,7 +496,7 @@ namespace Renrafen.ToolBox.Service
                 string startPath = GetStartPath(toolCode);
                 // "@system" places the file in the Windows system directory instead of the tool
                 // folder.
-                if (updateFile.Path.ToLower() == "@system")//windows系统文件specific_file_folder.system
+                if (updateFile.Path != null && updateFile.Path.ToLower() == "@system")//windows系统文件specific_file_folder.system
                 {
                     fullName = Environment.SystemDirectory + "\\" + updateFile.Name;
                     if (!IsInsideFolder(Environment.SystemDirectory, fullName))
