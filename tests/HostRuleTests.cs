@@ -28,6 +28,7 @@ namespace Tests
     /// The host's own rules under the start: the tool database upgrade script, and the Taobao and
     /// Shopee API wrappers as the tools call them.
     /// </summary>
+    [Collection("ToolServer")]
     public class HostRuleTests : IDisposable
     {
         private readonly string _file = Path.Combine(Path.GetTempPath(), "b7a-" + Guid.NewGuid().ToString("N") + ".sdf");
@@ -65,6 +66,42 @@ namespace Tests
                 + "<sql>alter table [t_none] add [x] int</sql></version></root>";
             Assert.False(service.UpdateToolDb(conn, bad, "1.00.11", "1.00.10"));
             Assert.Equal(0, TableCount(conn, "t_bad"));
+        }
+
+        [Fact]
+        public void ToolDbSchemaRepairLeavesTheDataAloneWhenADataStatementStartsOnANewLine()
+        {
+            string conn = "Data Source=" + _file + ";Password=x;Max Database Size=2048";
+            UpdateDbService service = new UpdateDbService(new UpdateDbDao());
+            string xml = "<root><version value=\"1.00.01\"><sql>CREATE TABLE [t_data]([id] int)</sql>"
+                + "<sql>\r\n    INSERT INTO [t_data]([id]) VALUES (1)</sql></version></root>";
+            Assert.True(service.UpdateToolDb(conn, xml, "1.00.01", ""));
+
+            service.RepaireToolDbSchema(conn, xml);
+            Assert.Equal(1, new Session(DbTypeEnum.SqlServer, conn).ExecuteScalarToInt("select count(*) from [t_data]"));
+        }
+
+        [Fact]
+        public void ShopServiceRateIsNotSetWhenTheServiceAnswersWithAnEmptyPage()
+        {
+            System.Reflection.FieldInfo domain = typeof(APIRequest).GetField("_DomainAPI",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object oldDomain = domain.GetValue(null);
+            Sys_shop shop = new Sys_shop();
+            shop.ShopeeShopId = "55501";
+            using (LocalServer server = new LocalServer((r, b) => ""))
+            {
+                domain.SetValue(null, server.Url);
+                try
+                {
+                    Assert.False(APIRequest.GetShopServiceRate(shop));
+                }
+                finally
+                {
+                    domain.SetValue(null, oldDomain);
+                }
+                Assert.Contains("/GetShopServiceRate", server.Urls[0]);
+            }
         }
 
         [Fact]
