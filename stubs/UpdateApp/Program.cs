@@ -1,5 +1,5 @@
 // Stand-in for the tool box's updater, Update/UpdateApp.exe: another program, not in this code set
-// (003_UpdateUtil holds helpers of it). UpgradeToolBoxService.Upgrade starts it with
+// (UpdateUtil holds helpers of it). UpgradeToolBoxService.Upgrade starts it with
 // "/c <the program's path, spaces as commas>". Once the program has ended, it asks the upgrade
 // service (NeedUpdate, at AppConfig/Domain/Upgrade of the program's AppConfig.xml) for the newest
 // version of updateConfig.xml's proCode, records it there (lastVer = the old curVer, curVer = the

@@ -1,4 +1,4 @@
-/* Stand-in for the native renrafenAPI32/64 library that 004_CatchUtil calls through DllImport
+/* Stand-in for the native renrafenAPI32/64 library that CatchUtil calls through DllImport
    (the maker's binary, not available here). Every export takes the request as UTF-8 JSON bytes
    and answers with an error reply in the library's JSON shape ({"code","msg","data"}), so the
    callers in PublicAPI reach their own retry and error path. Built by renrafenAPI.targets. */
