@@ -55,8 +55,7 @@ namespace CatchUtil.View
         private int _currPage;
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && this.components != null;
-            if (flag)
+            if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }
@@ -359,8 +358,7 @@ namespace CatchUtil.View
                 this.dgvOrderList.Rows.Remove(current);
             }
             this.dgvOrderList.SortRowHeaderIndex();
-            bool flag = this.dgvOrderList.Rows.Count > 0;
-            if (flag)
+            if (this.dgvOrderList.Rows.Count > 0)
             {
                 this.dgvOrderList.Rows[0].Selected = false;
             }
@@ -375,15 +373,13 @@ namespace CatchUtil.View
         {
             try
             {
-                bool flag = string.IsNullOrEmpty(this.txtShopUrl.Text);
-                if (flag)
+                if (string.IsNullOrEmpty(this.txtShopUrl.Text))
                 {
                     XtraMessageBox.Show("请输入店铺地址！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else
                 {
-                    bool flag2 = !this.txtShopUrl.Text.ToLower().Contains("1688.com");
-                    if (flag2)
+                    if (!this.txtShopUrl.Text.ToLower().Contains("1688.com"))
                     {
                         XtraMessageBox.Show("非法1688.com店铺地址！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
@@ -391,8 +387,7 @@ namespace CatchUtil.View
                     {
                         this.TreeViewCat.Nodes.Clear();
                         IList<ShopCatEntity> list = (IList<ShopCatEntity>)ExcuteUseProgessBar.Excute("获取店铺后台类目", new ExcuteDelegate(this.GetShopCat), null);
-                        bool flag3 = list == null;
-                        if (flag3)
+                        if (list == null)
                         {
                             XtraMessageBox.Show("获取店铺类目出错，请检查店铺地址或网络连通性！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
@@ -403,8 +398,7 @@ namespace CatchUtil.View
                                 TreeNode treeNode = new TreeNode();
                                 treeNode.Text = current.fullName + "[共" + current.count + "件商品]";
                                 treeNode.Tag = current;
-                                bool flag4 = current.children != null;
-                                if (flag4)
+                                if (current.children != null)
                                 {
                                     this.SetTreeData(treeNode, current.children);
                                 }
@@ -447,8 +441,7 @@ namespace CatchUtil.View
         /// </summary>
         private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            bool flag = e.Action == TreeViewAction.ByMouse;
-            if (flag)
+            if (e.Action == TreeViewAction.ByMouse)
             {
                 bool @checked = e.Node.Checked;
                 if (@checked)
@@ -459,8 +452,7 @@ namespace CatchUtil.View
                 else
                 {
                     this.setChildNodeCheckedState(e.Node, false);
-                    bool flag2 = e.Node.Parent != null;
-                    if (flag2)
+                    if (e.Node.Parent != null)
                     {
                         this.setParentNodeCheckedState(e.Node, false);
                     }
@@ -477,8 +469,7 @@ namespace CatchUtil.View
         {
             TreeNode parent = currNode.Parent;
             parent.Checked = state;
-            bool flag = currNode.Parent.Parent != null;
-            if (flag)
+            if (currNode.Parent.Parent != null)
             {
                 this.setParentNodeCheckedState(currNode.Parent, state);
             }
@@ -490,8 +481,7 @@ namespace CatchUtil.View
         private void setChildNodeCheckedState(TreeNode currNode, bool state)
         {
             TreeNodeCollection nodes = currNode.Nodes;
-            bool flag = nodes.Count > 0;
-            if (flag)
+            if (nodes.Count > 0)
             {
                 foreach (TreeNode treeNode in nodes)
                 {
@@ -508,21 +498,18 @@ namespace CatchUtil.View
         /// </summary>
         private void setParentNodeCheckedStateTrue(TreeNode currNode)
         {
-            bool flag = currNode.Parent != null;
-            if (flag)
+            if (currNode.Parent != null)
             {
                 bool flag2 = true;
                 foreach (TreeNode treeNode in currNode.Parent.Nodes)
                 {
-                    bool flag3 = !treeNode.Checked;
-                    if (flag3)
+                    if (!treeNode.Checked)
                     {
                         flag2 = false;
                         break;
                     }
                 }
-                bool flag4 = flag2;
-                if (flag4)
+                if (flag2)
                 {
                     currNode.Parent.Checked = true;
                 }
@@ -541,8 +528,7 @@ namespace CatchUtil.View
                 TreeNode treeNode = new TreeNode();
                 treeNode.Text = current.fullName + "[共" + current.count + "件商品]";
                 treeNode.Tag = current;
-                bool flag = current.children != null;
-                if (flag)
+                if (current.children != null)
                 {
                     this.SetTreeData(treeNode, current.children);
                 }
@@ -565,8 +551,7 @@ namespace CatchUtil.View
         /// </summary>
         private void GetSelectNote(List<ShopCatEntity> catList, TreeNodeCollection notes)
         {
-            bool flag = notes != null;
-            if (flag)
+            if (notes != null)
             {
                 foreach (TreeNode treeNode in notes)
                 {
@@ -645,8 +630,7 @@ namespace CatchUtil.View
             try
             {
                 _ThreadCount--;
-                bool flag = this._ThreadCount < 0;
-                if (flag)
+                if (this._ThreadCount < 0)
                 {
                     _ThreadCount = 0;
                 }
@@ -758,8 +742,7 @@ namespace CatchUtil.View
             }));
             // No ticked category means the whole shop is searched. This is a single
             // pseudo-category with a null id, as the hint label tells the user.
-            bool flag = list.Count == 0;
-            if (flag)
+            if (list.Count == 0)
             {
                 list.Add(new ShopCatEntity
                 {
@@ -773,8 +756,7 @@ namespace CatchUtil.View
                 // again by a worker below, just like every other page. If it returns null, the
                 // category is skipped, although the wait loop below still runs.
                 ProcResponse procResponse = ShopProListRequest.Page(shopUrl, 1, current.id, ref this.memberId);
-                bool flag2 = procResponse != null;
-                if (flag2)
+                if (procResponse != null)
                 {
                     this.controlProgress.SetTitle(string.Format(this.ProgressTitleTemplate, current.fullName, procResponse.totalPage, 1));
                     // The page counter and the thread counter are reset per category, so the
@@ -833,8 +815,7 @@ namespace CatchUtil.View
                 ProcResponse procResponse = ShopProListRequest.Page(aliViewParamsEntity.shopUrl, aliViewParamsEntity.page, aliViewParamsEntity.catId, ref this.memberId);
                 // An empty or failed page just adds no rows. Exceptions are only logged, so one
                 // bad page does not stop the search.
-                bool flag = procResponse != null && procResponse.items != null;
-                if (flag)
+                if (procResponse != null && procResponse.items != null)
                 {
                     this.LoadDgvData(procResponse.items);
                 }
@@ -911,8 +892,7 @@ namespace CatchUtil.View
             foreach (DataGridViewRow dataGridViewRow in this.dgvOrderList.Rows)
             {
                 ProcItem procItem = (ProcItem)dataGridViewRow.Tag;
-                bool flag = procItem != null && !list.Contains(procItem.id);
-                if (flag)
+                if (procItem != null && !list.Contains(procItem.id))
                 {
                     list.Add(procItem.id);
                     this.CatchList.Add(string.Format("https://detail.1688.com/offer/{0}.html", procItem.id));
@@ -928,8 +908,7 @@ namespace CatchUtil.View
         private void AliShopView_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.controlProgress.Complete("停止采集！");
-            bool flag = this.searchThead != null && this.searchThead.IsAlive;
-            if (flag)
+            if (this.searchThead != null && this.searchThead.IsAlive)
             {
                 this.searchThead.Abort();
             }
@@ -939,8 +918,7 @@ namespace CatchUtil.View
         {
             bool @checked = true;
             TreeNodeCollection nodes = this.TreeViewCat.Nodes;
-            bool flag = nodes.Count > 0;
-            if (flag)
+            if (nodes.Count > 0)
             {
                 foreach (TreeNode treeNode in nodes)
                 {
@@ -954,8 +932,7 @@ namespace CatchUtil.View
         {
             bool @checked = false;
             TreeNodeCollection nodes = this.TreeViewCat.Nodes;
-            bool flag = nodes.Count > 0;
-            if (flag)
+            if (nodes.Count > 0)
             {
                 foreach (TreeNode treeNode in nodes)
                 {
