@@ -500,16 +500,16 @@ namespace CatchUtil.View
         {
             if (currNode.Parent != null)
             {
-                bool flag2 = true;
+                bool allChecked = true;
                 foreach (TreeNode treeNode in currNode.Parent.Nodes)
                 {
                     if (!treeNode.Checked)
                     {
-                        flag2 = false;
+                        allChecked = false;
                         break;
                     }
                 }
-                if (flag2)
+                if (allChecked)
                 {
                     currNode.Parent.Checked = true;
                 }
