@@ -23,13 +23,13 @@ namespace PDDSDK
         public const string TIMESTAMP = "timestamp";
         public const string UserEncryptKey = "userEncryptKey"; 
         public const string SIGN = "sign";
-        public const string FORMAT_XML = "json";
+        public const string FORMAT_JSON = "json";
         private string serverUrl = "";
         private string appkey;
         private string appsecret;
         private string token;
         private string method;
-        private string format = FORMAT_XML;
+        private string format = FORMAT_JSON;
 
         /// <summary>
         /// 构造函数
@@ -81,7 +81,7 @@ namespace PDDSDK
             }
             T resultResponse;
             Parser.IPDDParser parser = new Parser.PDDParser();
-            if (!FORMAT_XML.Equals(this.format))
+            if (!FORMAT_JSON.Equals(this.format))
             {
                 // 解析返回结果
                  resultResponse = parser.ParseToXml<T>(resp);
