@@ -68,11 +68,11 @@ namespace PDDSDK.Request
         /// </summary>
         public IDictionary<string, string> GetParameters(string appkey, string appsecret, string token)
         {
-            DateTime UtcStamp = DateTime.Now;
+            DateTime time = DateTime.Now;
             string action = AppInfo.RequestNewUrl;
             string str = "";
             // Unix seconds, from now in UTC minus the UTC epoch.
-            string timestamp = ConvertDateTimeInt(UtcStamp);
+            string timestamp = ConvertDateTimeInt(time);
             IDictionary<string, string> busParams = GetBusinessParams(timestamp, token, appkey);
             str = appsecret + GetStr(busParams) + appsecret;
             string sign = GetMD5(str);

@@ -49,12 +49,12 @@ namespace PDDSDK.Request
         /// </summary>
         public IDictionary<string, string> GetParameters(string appkey, string appsecret, string token)
         {
-            DateTime UtcStamp = DateTime.Now;
+            DateTime time = DateTime.Now;
             string action = AppInfo.RequestNewUrl;
             string str = "";
             // Seconds since the Unix epoch, from local now converted to UTC and measured against
             // the epoch in UTC.
-            string timestamp = ConvertDateTimeInt(UtcStamp);
+            string timestamp = ConvertDateTimeInt(time);
             IDictionary<string, string> busParams = GetBusinessParams(timestamp, token, appkey);
             str = appsecret + GetStr(busParams) + appsecret;
             string sign = GetMD5(str);
