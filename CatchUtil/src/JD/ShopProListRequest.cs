@@ -129,10 +129,10 @@ namespace CatchUtil.JD
                 string pageHtml = pageNode.InnerText;
 
 
-                if (!string.IsNullOrEmpty(pageHtml.ToString()))
+                if (!string.IsNullOrEmpty(pageHtml))
                 {
                     // Convert.ToInt32 throws if the count text is not a plain integer.
-                    int tnum = Convert.ToInt32(pageHtml.ToString());
+                    int tnum = Convert.ToInt32(pageHtml);
                     // Rounds up to whole pages of 60, for example 125 items gives 2 + 1 = 3 pages,
                     // and 120 gives 2.
                     result.totalPage = (tnum / 60) + ((tnum % 60) > 0 ? 1 : 0);

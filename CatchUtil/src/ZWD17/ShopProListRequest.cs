@@ -56,13 +56,13 @@ namespace CatchUtil.ZWD17
                 if (total != null)
                 {
                     string totalPageTxt = total.InnerText;
-                    if (!String.IsNullOrEmpty(totalPageTxt.ToString()))
+                    if (!String.IsNullOrEmpty(totalPageTxt))
                     {
                         // Every non-digit is removed, so text such as "共12条" becomes "12". Text
                         // with no digits at all becomes empty, and the conversion below then
                         // throws.
                         totalPageTxt = Regex.Replace(totalPageTxt, "[^\\d]", "", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.CultureInvariant);
-                        int totalPage = Convert.ToInt32(totalPageTxt.ToString());
+                        int totalPage = Convert.ToInt32(totalPageTxt);
                         R.totalPage = totalPage;
                     }
                     //============================获取总页码 结束
