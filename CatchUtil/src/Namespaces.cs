@@ -1,4 +1,2 @@
 // Namespaces the files import but take no type from: declared here so their usings resolve.
-namespace RenrafenCommonUtil { }
-namespace RenrafenCommonUtil.Entity { }
 namespace CatchUtil.Helper { }

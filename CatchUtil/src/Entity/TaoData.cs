@@ -1,4 +1,4 @@
-using RenrafenCommonUtil;
+using Renrafen.CommonUtil;
 namespace CatchUtil.Entity
 {
     /// <summary>

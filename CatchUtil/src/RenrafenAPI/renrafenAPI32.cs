@@ -1,4 +1,3 @@
-using RenrafenCommonUtil.Entity;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -1,4 +1,4 @@
-using RenrafenCommonUtil;
+using Renrafen.CommonUtil;
 using System.Collections.Generic;
 namespace CatchUtil._1688
 {
