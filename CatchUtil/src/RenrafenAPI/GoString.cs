@@ -10,14 +10,14 @@ namespace CatchUtil.RenrafenAPI
         /// <summary>
         /// go类型字符串转换
         /// </summary>
-        /// <param name="n1">传入字符串头指针</param>
-        /// <param name="n2">传入字符串长度</param>
-        public GoString(IntPtr n1, int n2)
+        /// <param name="pointer">传入字符串头指针</param>
+        /// <param name="length">传入字符串长度</param>
+        public GoString(IntPtr pointer, int length)
         {
             // The pointer is stored as given; the memory it points to must stay valid and unmoved
             // for as long as the native side reads it, and n must match its byte length.
-            p = n1;
-            n = n2;
+            p = pointer;
+            n = length;
         }
 
         /// <summary>
