@@ -647,9 +647,9 @@ namespace Shopee.ZhuliItem.Presenter
                                                 using (FileStream fs = new FileStream(timestamp2, FileMode.Open, FileAccess.Read))
                                                 {
                                                     Image image = Image.FromStream(fs);
-                                                    int aaaaaa = image.Width;
-                                                    int bbbbbbbb = image.Height;
-                                                    if (aaaaaa >= 700 && bbbbbbbb >= 300)
+                                                    int width = image.Width;
+                                                    int height = image.Height;
+                                                    if (width >= 700 && height >= 300)
                                                     {
                                                         info.Image_url = timestamp2;
                                                         Img.MakeThumbnail(timestamp2, timestamp2.Replace(".jpg", "00.jpg"), 600, 600, 102400, "HW");
@@ -673,9 +673,9 @@ namespace Shopee.ZhuliItem.Presenter
                                                             using (FileStream fs1 = new FileStream(timestamp2, FileMode.Open, FileAccess.Read))
                                                             {
                                                                 Image image1 = Image.FromStream(fs1);
-                                                                int aaaaaa1 = image1.Width;
-                                                                int bbbbbbbb1 = image1.Height;
-                                                                if (aaaaaa1 >= 700 && bbbbbbbb1 >= 300)
+                                                                int width1 = image1.Width;
+                                                                int height1 = image1.Height;
+                                                                if (width1 >= 700 && height1 >= 300)
                                                                 {
                                                                     info.Image_url = timestamp2;
                                                                     Img.MakeThumbnail(timestamp2, timestamp2.Replace(".jpg", "00.jpg"), 600, 600, 102400, "HW");
@@ -792,13 +792,13 @@ namespace Shopee.ZhuliItem.Presenter
                                             using (FileStream lbfs = new FileStream(catchImgLunbo, FileMode.Open, FileAccess.Read))
                                             {
                                                 Image image = Image.FromStream(lbfs);
-                                                int aaaaaa2 = image.Width;
-                                                int bbbbbbbb2 = image.Height;
-                                                if (bbbbbbbb2 == aaaaaa2) //如果高宽相同
+                                                int width2 = image.Width;
+                                                int height2 = image.Height;
+                                                if (height2 == width2) //如果高宽相同
                                                 {
                                                     useOri = true;
                                                 }
-                                                else if (bbbbbbbb2 > aaaaaa2) //如果高大于宽
+                                                else if (height2 > width2) //如果高大于宽
                                                 {
                                                     Img.MakeThumbnail(catchImgLunbo, strplus2, 640, 640, 102400, "H");
                                                 }
