@@ -791,17 +791,17 @@ namespace Shopee.ZhuliItem.Presenter
                 int num2 = rectangle.Top;
                 int width = 0;
                 int height = 0;
-                long quotient2 = 0L;
+                long remainder = 0L;
                 // When the height divides evenly, the count is lowered by one so the inclusive
                 // loop adds no empty row. Height 25 with val 10 gives rows 0 to 2, the last 5
                 // high. Height 20 gives rows 0 and 1.
-                long num3 = Math.DivRem((long)rectangle.Height, (long)val, out quotient2);
-                if (quotient2 == 0L)
+                long num3 = Math.DivRem((long)rectangle.Height, (long)val, out remainder);
+                if (remainder == 0L)
                 {
                     num3 -= 1L;
                 }
-                long num4 = Math.DivRem((long)rectangle.Width, (long)val, out quotient2);
-                if (quotient2 == 0L)
+                long num4 = Math.DivRem((long)rectangle.Width, (long)val, out remainder);
+                if (remainder == 0L)
                 {
                     num4 -= 1L;
                 }
