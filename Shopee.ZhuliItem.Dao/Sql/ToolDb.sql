@@ -1,5 +1,5 @@
 -- 虾皮商品工具的数据库结构：工具首次打开一个还没有表的数据库时执行（ToolDao.CreateToolDb）。
--- 每张表的列来自 009 中对应实体的字段；语句之间以 GO 分隔。
+-- 每张表的列来自 Shopee.ZhuliItem.DbEntity 中对应实体的字段；语句之间以 GO 分隔。
 CREATE TABLE sp_pddItem
 (
     id int IDENTITY(1,1) PRIMARY KEY,
