@@ -845,7 +845,7 @@ namespace Renrafen.Tool.ComModule.Commom
                         }
 
                         Rectangle tempRec = new Rectangle(0, 0, maxWidth, newHeight);
-                        graph.DrawImage(sourceImg, tempRec, 0, (int)(sourceImgHeight * i), (int)sourceImg.Width, (int)sxHight, GraphicsUnit.Pixel);
+                        graph.DrawImage(sourceImg, tempRec, 0, (int)(sourceImgHeight * i), sourceImg.Width, (int)sxHight, GraphicsUnit.Pixel);
                     }
                     
                     bool isMix = true;
@@ -1014,7 +1014,7 @@ namespace Renrafen.Tool.ComModule.Commom
                         }
 
                         Rectangle tempRec = new Rectangle(0, 0, maxWidth, newHeight);
-                        graph.DrawImage(sourceImg, tempRec, 0, (int)(sourceImgHeight * i), (int)sourceImg.Width, (int)sxHight, GraphicsUnit.Pixel);
+                        graph.DrawImage(sourceImg, tempRec, 0, (int)(sourceImgHeight * i), sourceImg.Width, (int)sxHight, GraphicsUnit.Pixel);
                     }
 
                     bool isMix = true;
