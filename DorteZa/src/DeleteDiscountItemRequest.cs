@@ -42,9 +42,9 @@ namespace DorteZa
         /// </summary>
         public DorteZa.Response.DeleteDiscountItemResponse GetContent()
         {
-            string text2 = "https://partner.shopeemobile.com" + this.GetApiName();
+            string url = "https://partner.shopeemobile.com" + this.GetApiName();
             // This request object is never sent; ApiPostData makes the actual call.
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(text2);
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
             httpWebRequest.Timeout = 2000;
             httpWebRequest.Method = "POST";
             IDictionary<string, string> dicRequestProductInfo = new Dictionary<string, string>();
@@ -52,7 +52,7 @@ namespace DorteZa
             dicRequestProductInfo.Add("item_id", item_id);
             // Must match GetParameters, which also leaves out an empty variation_id.
             if (!string.IsNullOrEmpty(variation_id)) { dicRequestProductInfo.Add("variation_id", variation_id); }
-            string jsonProductInfo = PostDateFunc.ApiPostData(text2, dicRequestProductInfo);
+            string jsonProductInfo = PostDateFunc.ApiPostData(url, dicRequestProductInfo);
             if (string.IsNullOrEmpty(jsonProductInfo))
             {
                 return new Response.DeleteDiscountItemResponse

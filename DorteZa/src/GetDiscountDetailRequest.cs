@@ -42,17 +42,17 @@ namespace DorteZa
         /// </summary>
         public DorteZa.Response.GetDiscountDetailResponse GetContent()
         {
-            string result3 = "https://partner.shopeemobile.com" + this.GetApiName();
+            string url = "https://partner.shopeemobile.com" + this.GetApiName();
             // This request object is set up but never sent; the actual post goes through
             // PostDateFunc.ApiPostData.
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(result3);
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
             httpWebRequest.Timeout = 2000;
             httpWebRequest.Method = "POST";
             IDictionary<string, string> dicRequestProductInfo = new Dictionary<string, string>();
             dicRequestProductInfo.Add("discount_id", discount_id);
             dicRequestProductInfo.Add("pagination_offset", pagination_offset);
             dicRequestProductInfo.Add("pagination_entries_per_page", pagination_entries_per_page);
-            string jsonProductInfo = PostDateFunc.ApiPostData(result3, dicRequestProductInfo);
+            string jsonProductInfo = PostDateFunc.ApiPostData(url, dicRequestProductInfo);
             // Empty or null reply text skips parsing and goes back to the caller as Body.
             if (string.IsNullOrEmpty(jsonProductInfo))
             {
