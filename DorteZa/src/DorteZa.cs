@@ -69,7 +69,7 @@ namespace DorteZa
         public const string TIMESTAMP = "timestamp";
         public const string UserEncryptKey = "userEncryptKey";
         public const string SIGN = "sign";
-        public const string FORMAT_XML = "json";
+        public const string FORMAT_JSON = "json";
 
         private string appkey;
         private string appsecret;
@@ -221,7 +221,7 @@ namespace DorteZa
 
             T response;
             IShopeeParser parser = new ShopeeParser();
-            if (!FORMAT_XML.Equals(format))
+            if (!FORMAT_JSON.Equals(format))
             {
                 response = parser.ParseToXml<T>(result);
             }

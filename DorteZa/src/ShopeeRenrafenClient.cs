@@ -33,10 +33,10 @@ namespace DorteZa
         private string shopid;
         private string method;
         /// <summary>
-        /// The default is the constant FORMAT_XML, whose value is "json", so a client built without
+        /// The default is the constant FORMAT_JSON, whose value is "json", so a client built without
         /// a format parses replies as JSON.
         /// </summary>
-        private string format = FORMAT_XML;
+        private string format = FORMAT_JSON;
         public const string OrgName = "Org-Name";
         public const string METHOD = "method";
         public const string USERKEY = "userKey";
@@ -47,7 +47,7 @@ namespace DorteZa
         /// Execute parses as JSON only when format equals this value; any other format goes through
         /// ParseToXml.
         /// </summary>
-        public const string FORMAT_XML = "json";
+        public const string FORMAT_JSON = "json";
 
         public ShopeeRenrafenClient(string serverUrl, string appsecret)
         {
@@ -94,7 +94,7 @@ namespace DorteZa
             //响应返回结果解析
             try
             {
-                if (!FORMAT_XML.Equals(this.format))
+                if (!FORMAT_JSON.Equals(this.format))
                 {
                     rsp = parser.ParseToXml<T>(resJson);
                 }
@@ -114,7 +114,7 @@ namespace DorteZa
                 // A parse failure becomes a reply with code "1000" and the exception message. It
                 // is parsed the same way, so callers get a typed response instead of an exception.
                 resJson = "{\"code\":\"1000\",\"message\":\"" + e.Message + "\"}";
-                if (!FORMAT_XML.Equals(this.format))
+                if (!FORMAT_JSON.Equals(this.format))
                 {
                     rsp = parser.ParseToXml<T>(resJson);
                 }
