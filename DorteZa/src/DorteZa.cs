@@ -77,7 +77,7 @@ namespace DorteZa
         private string access_token;
         private string method;
         private string serverUrl = "";
-        private string format = "json";
+        private string format = FORMAT_JSON;
 
         /// <summary>
         /// This overload leaves access_token null. Execute passes that field to every v2 and chat
