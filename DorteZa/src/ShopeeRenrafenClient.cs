@@ -396,7 +396,7 @@ namespace DorteZa
         public static long ConvertDateTimeToInt(DateTime time)
         {
             DateTime dtStart = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            long lTime = ((long)time.ToUniversalTime().Ticks - dtStart.Ticks) / 10000;            //除10000调整为13位      
+            long lTime = (time.ToUniversalTime().Ticks - dtStart.Ticks) / 10000;            //除10000调整为13位      
             return lTime;
         }
 
