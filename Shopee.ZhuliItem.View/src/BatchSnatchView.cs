@@ -1557,9 +1557,9 @@ namespace Shopee.ZhuliItem.View
 
         private void btnAddShop_Click(object sender, EventArgs e)
         {
-            bool count = ToolServer.ShopData.AddNewShop();
+            bool added = ToolServer.ShopData.AddNewShop();
 
-            if (count)
+            if (added)
             {
                 InitShop();
             }
