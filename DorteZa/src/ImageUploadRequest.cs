@@ -53,8 +53,7 @@ namespace DorteZa
             // value, returns it unparsed with only Body set.
             if (string.IsNullOrEmpty(result) || result.Contains("error"))
             {
-                ImageUploadResponse model_1 = new ImageUploadResponse() { Body = result };
-                return model_1;
+                return new ImageUploadResponse() { Body = result };
             }
 
             try
@@ -71,8 +70,7 @@ namespace DorteZa
             }
             catch
             {
-                ImageUploadResponse model_2 = new ImageUploadResponse() { Body = result };
-                return model_2;
+                return new ImageUploadResponse() { Body = result };
             }
         }
 
