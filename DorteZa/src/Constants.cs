@@ -4,7 +4,7 @@ using System.Text;
 namespace DorteZa
 {
     /// <summary>
-    /// Topop API常量定义
+    /// Top API常量定义
     /// </summary>
     public sealed class Constants
     {
