@@ -50,7 +50,7 @@ namespace Renrafen.ToolBox.View
         /// <summary>
         /// 界面的presenter
         /// </summary>
-        private IShopSetPresenter ke;
+        private IShopSetPresenter _presenter;
 
         private IContainer components = null;
 
@@ -67,8 +67,8 @@ namespace Renrafen.ToolBox.View
         /// </summary>
         public IShopSetPresenter Presenter
         {
-            get { return ke; }
-            set { ke = value; }
+            get { return _presenter; }
+            set { _presenter = value; }
         }
         
         /// <summary>

@@ -237,16 +237,16 @@ namespace Renrafen.ToolBox.Business.View.Shop
 
         #region IShopTBView 成员
 
-        private IShopTBPresenter kh;
+        private IShopTBPresenter _presenter;
         public Renrafen.ToolBox.Business.IPresenter.Shop.IShopTBPresenter Presenter
         {
             get
             {
-                return kh;
+                return _presenter;
             }
             set
             {
-                kh = value;
+                _presenter = value;
             }
         }
 
