@@ -42,7 +42,7 @@ namespace Tests
         [Fact]
         public void XmlConfigIsReadAfterWrite()
         {
-            string file = Path.Combine(Path.GetTempPath(), "b2-" + Guid.NewGuid().ToString("N"), "updateConfig.xml");
+            string file = Path.Combine(Path.GetTempPath(), "config-" + Guid.NewGuid().ToString("N"), "updateConfig.xml");
             XmlConfigUtil config = new XmlConfigUtil(file);
             Assert.Equal("", config.GetXmlConfig("curVer"));
             config.SaveXmlConfig("curVer", "5.02.12");

@@ -14,7 +14,7 @@ namespace Tests
     /// </summary>
     public class DataUtilTests : IDisposable
     {
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "b2-" + Guid.NewGuid().ToString("N") + ".sdf");
+        private readonly string _file = Path.Combine(Path.GetTempPath(), "datautil-" + Guid.NewGuid().ToString("N") + ".sdf");
         private readonly string _conn;
 
         public DataUtilTests()

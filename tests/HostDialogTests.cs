@@ -46,7 +46,7 @@ namespace Tests
                 IContainer c = ObjectGetter.Container;
                 ToolServer.Initial(c.Resolve<IBaseData>(), c.Resolve<IProductData>(), c.Resolve<IShopData>(), c.Resolve<IConfigData>(),
                     c.Resolve<ISysData>(), c.Resolve<IAPITaobao>(), c.Resolve<IRenrafenData>(), c.Resolve<IAPIPDD>(), c.Resolve<IAPIShopee>());
-                CurrentLoginUser.UserName = "b9-test";
+                CurrentLoginUser.UserName = "dialog-test";
                 string curVer, lastVer;
                 ObjectGetter.GetService<IUpgradeToolBoxService>().GetToolBoxCode(out curVer, out lastVer);
                 ObjectGetter.GetService<IUpdateDbService>().UpdateDb(curVer, lastVer);

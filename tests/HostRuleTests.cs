@@ -31,7 +31,7 @@ namespace Tests
     [Collection("ToolServer")]
     public class HostRuleTests : IDisposable
     {
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "b7a-" + Guid.NewGuid().ToString("N") + ".sdf");
+        private readonly string _file = Path.Combine(Path.GetTempPath(), "hostrule-" + Guid.NewGuid().ToString("N") + ".sdf");
 
         public void Dispose()
         {
