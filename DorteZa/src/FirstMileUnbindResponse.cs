@@ -30,28 +30,8 @@ namespace DorteZa
         ///失败的订单
         ///</summary>
         [JsonProperty("fail_list")]
-        [JsonConverter(typeof(RawJsonConverter))]
+        [JsonConverter(typeof(RawJsonStringConverter))]
         public string FirstMileUnbindItem { get; set; }
-
-        private class RawJsonConverter : JsonConverter
-        {
-            public override bool CanConvert(Type objectType)
-            {
-                return objectType == typeof(string);
-            }
-
-            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
-            {
-                if (reader.TokenType == JsonToken.Null) return null;
-                JToken token = JToken.Load(reader);
-                return token.Type == JTokenType.String ? (string)token : token.ToString(Formatting.None);
-            }
-
-            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
-            {
-                writer.WriteValue((string)value);
-            }
-        }
     }
 
     public class FirstMileUnbindItem

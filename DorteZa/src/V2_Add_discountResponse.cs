@@ -30,28 +30,5 @@ namespace DorteZa
         /// </summary>
         [JsonProperty(PropertyName = "discount_id")]
         public string  Discount_id { get; set; }
-
-        private class RawJsonStringConverter : JsonConverter
-        {
-            public override bool CanConvert(Type objectType)
-            {
-                return objectType == typeof(string);
-            }
-
-            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
-            {
-                JToken token = JToken.Load(reader);
-                if (token.Type == JTokenType.Null)
-                {
-                    return null;
-                }
-                return token.Type == JTokenType.String ? (string)token : token.ToString(Formatting.None);
-            }
-
-            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
-            {
-                writer.WriteValue((string)value);
-            }
-        }
     }
 }

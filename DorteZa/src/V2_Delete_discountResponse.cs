@@ -40,28 +40,5 @@ namespace DorteZa
 
         [JsonProperty(PropertyName = "request_id")]
         public string Request_id { get; set; }
-
-        private class RawJsonStringConverter : JsonConverter
-        {
-            public override bool CanConvert(Type objectType)
-            {
-                return objectType == typeof(string);
-            }
-
-            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
-            {
-                JToken token = JToken.Load(reader);
-                if (token.Type == JTokenType.Null || token.Type == JTokenType.Undefined)
-                    return null;
-                if (token.Type == JTokenType.String)
-                    return (string)token;
-                return token.ToString(Formatting.None);
-            }
-
-            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
-            {
-                writer.WriteValue((string)value);
-            }
-        }
     }
 }

@@ -39,28 +39,5 @@ namespace DorteZa
         public string Modify_time { get; set; }
         [JsonProperty(PropertyName = "message")]
         public string Message { get; set; }
-
-        private class RawJsonStringConverter : JsonConverter
-        {
-            public override bool CanConvert(Type objectType)
-            {
-                return objectType == typeof(string);
-            }
-
-            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
-            {
-                JToken token = JToken.Load(reader);
-                if (token.Type == JTokenType.Null)
-                {
-                    return null;
-                }
-                return token.Type == JTokenType.String ? (string)token : token.ToString(Formatting.None);
-            }
-
-            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
-            {
-                writer.WriteValue((string)value);
-            }
-        }
     }
 }
