@@ -1,9 +1,7 @@
-using System;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Json;
 using DorteZa.Response;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace DorteZa
 {

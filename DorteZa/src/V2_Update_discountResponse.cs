@@ -1,6 +1,4 @@
-using System;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using DorteZa.Response;
 
 namespace DorteZa
