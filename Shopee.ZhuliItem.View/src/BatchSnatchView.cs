@@ -1429,8 +1429,8 @@ namespace Shopee.ZhuliItem.View
                 {
                     cmbSortThird.SelectedIndex = 0;
                 }
-                ResetSortLevel(this.cmbSortFourth);
-                ResetSortLevel(this.cmbSortFive);
+                this.cmbSortFourth.DataSource = null;
+                this.cmbSortFive.DataSource = null;
                 InitFirstSortCmb2(this.cmbSortThird, DataConvert.ToInt(item.Value), DataConvert.ToInt(item2.Value));
                 if (cmbSortThird.Items.Count > 1)
                 {
@@ -1442,18 +1442,6 @@ namespace Shopee.ZhuliItem.View
             }
         }
 
-        private void ResetSortLevel(ComboBox cmb)
-        {
-            IList<Bean> ItemList = new List<Bean>();
-            Bean bean = new Bean();
-            bean.Value = "0";
-            bean.Name = "无需选择";
-            ItemList.Add(bean);
-            cmb.DataSource = ItemList;
-            cmb.DisplayMember = "Name";
-            cmb.ValueMember = "Value";
-        }
-
         private void cmbSortThird_SelectedIndexChanged(object sender, EventArgs e)
         {
             Bean item = (Bean)this.cmbShop.SelectedItem;
@@ -1461,7 +1449,7 @@ namespace Shopee.ZhuliItem.View
             Bean item2 = (Bean)this.cmbSortThird.SelectedItem;
             if (item2 != null && item2.Value != "0")
             {
-                ResetSortLevel(this.cmbSortFive);
+                this.cmbSortFive.DataSource = null;
                 InitFirstSortCmb2(this.cmbSortFourth, DataConvert.ToInt(item.Value), DataConvert.ToInt(item2.Value));
                 if (cmbSortFourth.Items.Count > 1)
                 {
