@@ -27,6 +27,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ShopListingPageOf17zwdIsRequestedWithItsPageNumber()
+        {
+            // A listing page with the record-count marker and no item blocks gives no items.
+            System.Net.IWebProxy oldProxy = System.Net.WebRequest.DefaultWebProxy;
+            using (HostRuleTests.ProxyCatcher proxy = new HostRuleTests.ProxyCatcher("<html><body><input id='search_record_number' /></body></html>"))
+            {
+                try
+                {
+                    System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(proxy.Url, true);
+                    Assert.Empty(CatchUtil.ZWD17.ShopProListRequest.Page("http://search1.zhenai.com/search/list?page=1", 3).items);
+                    Assert.Contains("condition=3%7C", proxy.RequestLine);
+                }
+                finally
+                {
+                    System.Net.WebRequest.DefaultWebProxy = oldProxy;
+                }
+            }
+        }
+
+        [Fact]
         public void HeaderCheckBoxChecksAndClearsAllRows()
         {
             using (Form form = new Form())
