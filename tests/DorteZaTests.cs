@@ -170,6 +170,24 @@ namespace Tests
         }
 
         [Fact]
+        public void MillisecondServerTimesAndLargeModelIdsAreRead()
+        {
+            string time = "{\"server_time\":1700000000123}";
+            Assert.Equal(1700000000123L, ((GetGoodsActivityType99Response)JsonClassDic.JsonStringToEntity(time, typeof(GetGoodsActivityType99Response))).server_time);
+            Assert.Equal(1700000000123L, ((GetGoodsActivityTypeHTResponse)JsonClassDic.JsonStringToEntity(time, typeof(GetGoodsActivityTypeHTResponse))).server_time);
+            Assert.Equal(1700000000123L, ((GetGoodsActivity99RankingResponse)JsonClassDic.JsonStringToEntity(time, typeof(GetGoodsActivity99RankingResponse))).server_time);
+
+            string reply = "{\"error\":\"\",\"response\":{\"global_model\":[{\"global_model_id\":3000000001}]}}";
+            using (LocalServer server = new LocalServer((req, body) => reply))
+            {
+                ShopeeV2Client client = new ShopeeV2Client(server.Url.TrimEnd('/'), "1001", "k", "3", "t", 2);
+                Assert.Equal(3000000001L, client.Execute(new V2_Get_global_model_listRequest { global_item_id = 5 }).Response.Global_model[0].Global_model_id);
+                client.Execute(new V21_Delete_modelRequest { item_id = 5, model_id = 3000000002L });
+                Assert.Equal(3000000002L, (long)JObject.Parse(server.Bodies[1])["model_id"]);
+            }
+        }
+
+        [Fact]
         public void LocalServerUrlGoesToTheDefaultHandler()
         {
             using (LocalServer server = new LocalServer((req, body) => "{\"attributes\":[{\"attribute_id\":3,\"attribute_name\":\"Brand\",\"is_mandatory\":\"True\"}]}"))

@@ -14,7 +14,7 @@ namespace DorteZa
         /// 毫秒时间戳
         /// </summary>
         [JsonProperty("server_time")]
-        public int server_time { get; set; }
+        public long server_time { get; set; }
         /// <summary>
         /// Null, not empty, when the reply has no goods_list key.
         /// </summary>

@@ -19,7 +19,7 @@ namespace DorteZa
         /// 服务器时间毫秒时间戳
         /// </summary>
         [JsonProperty("server_time")]
-        public int server_time { get; set; }
+        public long server_time { get; set; }
         /// <summary>
         /// list
         /// </summary>

@@ -21,9 +21,9 @@ namespace DorteZa
             set { _body = value; }
         }
 
-        int _server_time;
+        long _server_time;
         [JsonProperty("server_time")]
-        public int server_time
+        public long server_time
         {
             get { return _server_time; }
             set { _server_time = value; }

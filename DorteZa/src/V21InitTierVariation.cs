@@ -33,7 +33,7 @@ namespace DorteZa
     public class V21_Init_tier_variation_Response
     {
         /// <summary>
-        /// Item_id is a 64-bit long, unlike the int Global_model_id in the global model list.
+        /// Item_id is a 64-bit long.
         /// </summary>
         [JsonProperty("Item_id")]
         public long Item_id { get; set; }

@@ -21,7 +21,7 @@ namespace DorteZa
 		/// Required.
 		/// model id
 		/// </summary>
-		public int model_id { get; set; }
+		public long model_id { get; set; }
 		
 
 		/// <summary>
@@ -40,8 +40,7 @@ namespace DorteZa
 		}
 
 		/// <summary>
-		/// Both ids are value types, so they are always added, as 0 when unset. Note that model_id
-		/// is int while item_id is long.
+		/// Both ids are longs, so they are always added, as 0 when unset.
 		/// </summary>
 		public IDictionary<string, string> GetParameters()
 		{

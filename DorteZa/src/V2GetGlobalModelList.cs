@@ -105,11 +105,10 @@ namespace DorteZa
     public class V2_Get_global_model_listResponse_Three_global_modelItem
     {
         /// <summary>
-        /// This is an int, so a global_model_id above 2,147,483,647 makes deserialisation throw.
-        /// The V21 models here use long ids.
+        /// A long, as in the V21 models, because the ids can exceed the int range.
         /// </summary>
         [JsonProperty("global_model_id")]
-        public int Global_model_id { get; set; }
+        public long Global_model_id { get; set; }
 
         [JsonProperty("global_model_sku")]
         public string Global_model_sku { get; set; }
