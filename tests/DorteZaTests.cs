@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 using DorteZa;
+using DorteZa.Request.shopeeRenrafen;
 using DorteZa.Response;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -184,6 +185,19 @@ namespace Tests
                 Assert.Equal(3000000001L, client.Execute(new V2_Get_global_model_listRequest { global_item_id = 5 }).Response.Global_model[0].Global_model_id);
                 client.Execute(new V21_Delete_modelRequest { item_id = 5, model_id = 3000000002L });
                 Assert.Equal(3000000002L, (long)JObject.Parse(server.Bodies[1])["model_id"]);
+            }
+        }
+
+        [Fact]
+        public void RenrafenClientPostsEachRequestToItsOwnPath()
+        {
+            using (LocalServer server = new LocalServer((req, body) => "{}"))
+            {
+                ShopeeRenrafenClient client = new ShopeeRenrafenClient(server.Url.TrimEnd('/'), "secret");
+                client.Execute(new GetProductUrlRequest { productId = "1" });
+                client.Execute(new PushProductUrlRequest { productId = "1" });
+
+                Assert.Equal(server.Url + "PushProductUrl", server.Urls[1]);
             }
         }
 

@@ -79,15 +79,16 @@ namespace DorteZa
 
             var resJson = string.Empty;
             // Requests whose API name contains "UserInfoUpdate" are sent to a URL in which
-            // "orderinfo" is replaced by "webChat".
+            // "orderinfo" is replaced by "webChat". serverUrl itself is never changed.
+            string url = this.serverUrl;
             if (request.GetApiName().Contains("UserInfoUpdate"))
             {
-                this.serverUrl = this.serverUrl.Replace("orderinfo", "webChat");
+                url = url.Replace("orderinfo", "webChat");
             }
-            this.serverUrl += request.GetApiName();
+            url += request.GetApiName();
             // If the transport fails, resJson holds the exception message rather than a reply, and
             // the parser below receives that text.
-            resJson = sendByPost(this.serverUrl, txtParams);
+            resJson = sendByPost(url, txtParams);
            
             T rsp;
             IShopeeParser parser = new ShopeeParser();
