@@ -8,6 +8,7 @@ using DorteZa;
 using DorteZa.Request.shopeeRenrafen;
 using DorteZa.Response;
 using Newtonsoft.Json.Linq;
+using Renrafen.CommonUtil;
 using Xunit;
 
 namespace Tests
@@ -199,6 +200,17 @@ namespace Tests
 
                 Assert.Equal(server.Url + "PushProductUrl", server.Urls[1]);
             }
+        }
+
+        [Fact]
+        public void PushProductUrlEncodesTheUrlOnceOnEveryCall()
+        {
+            PushProductUrlRequest request = new PushProductUrlRequest { url = "http://a/b?c=1" };
+            string first = request.GetParameters()["data"];
+
+            Assert.Equal(first, request.GetParameters()["data"]);
+            Assert.Equal("http%3a%2f%2fa%2fb%3fc%3d1", (string)JObject.Parse(RijndaelCrypt.DecryptTo(first))["url"]);
+            Assert.Equal("http://a/b?c=1", request.url);
         }
 
         [Fact]

@@ -38,10 +38,11 @@ namespace DorteZa.Request.shopeeRenrafen
         }
 
         /// <summary>
-        /// Calling this URL-encodes the url property in place. A second call would encode it again.
+        /// The url is sent URL-encoded; the url property itself is left as given.
         /// </summary>
         public string GetJson()
         {
+            string url = this.url;
             if (!string.IsNullOrEmpty(url))
             {
                 url = HttpUtility.UrlEncode(url);
