@@ -188,6 +188,22 @@ namespace Tests
         }
 
         [Fact]
+        public void MessagePollingReturnsTheCurrentUsersMessages()
+        {
+            string title = "poll " + Guid.NewGuid().ToString("N");
+            Sys_msg msg = new Sys_msg();
+            msg.Title = title;
+            msg.Content = "content";
+            msg.Receiver = CurrentLoginUser.UserName;
+            msg.CrtDate = DateTime.Now;
+            ObjectGetter.GetDao<IMsgDao>().InsertOrUpdateMsg(msg);
+
+            IList<Sys_msg> polled = ObjectGetter.GetDao<IMsgDao>().GetMsgPollingLatestMsg();
+            Assert.Contains(polled, m => m.Title == title);
+            Assert.All(polled, m => Assert.Equal(CurrentLoginUser.UserName, m.Receiver));
+        }
+
+        [Fact]
         public void ChargeCheckAsksToPayWhenNoShopHasOrderedAndTheUserIsNotListed()
         {
             // 白名单请求经代理到本机的服务替身：店铺的用户名不在名单中时要订购，测试把它加入名单后放行。

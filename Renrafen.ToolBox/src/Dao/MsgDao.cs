@@ -110,8 +110,8 @@ namespace Renrafen.ToolBox.Dao
 
         public IList<Sys_msg> GetMsgPollingLatestMsg()
         {
-            string strWhere = "receiver={0}order by crtDate desc";
-            object[] objParms = { "jalrero" };
+            string strWhere = "receiver={0} order by crtDate desc";
+            object[] objParms = { CurrentLoginUser.UserName };
 
             return Session.GetEntityListByWhere<Sys_msg>(strWhere, objParms);
         }
