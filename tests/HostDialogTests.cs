@@ -91,6 +91,20 @@ namespace Tests
         }
 
         [Fact]
+        public void CurrentShopCarriesTheTokenStoredUnderTheRijndaelLayer()
+        {
+            Sys_shop shop = Db().Insert(new Sys_shop { Name = "current", Sysid = 25, Isdelete = 0, Authcode = RijndaelCrypt.EncryptTo("token-25") });
+            try
+            {
+                Assert.Equal("token-25", ToolServer.ShopData.GetCurrentShop().Authcode);
+            }
+            finally
+            {
+                Db().DeleteByKey<Sys_shop>(shop.Id);
+            }
+        }
+
+        [Fact]
         public void ShopeeTokenRefreshFromTheShopPageStoresTheNewTokensOfTheMerchantAndItsShops()
         {
             // 刷新授权码：主店铺(商户)与其两个子店铺的令牌经本机的开放平台替身换新，存入 sys_shop

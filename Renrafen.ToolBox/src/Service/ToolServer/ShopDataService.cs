@@ -64,9 +64,8 @@ namespace Renrafen.ToolBox.Service.ToolServer
         {
             // A null from the DAO is not checked, so the Authcode access below would throw.
             Sys_shop currentShop = this._shopDataDao.GetCurrentShop();
-            // The stored code is decrypted, then Base64-decoded, then Base16-decoded.
-            // RefreshTaobao saves only the encrypted layer.
-            currentShop.Authcode = Base16.FromBase16(Base64.FromBase64(RijndaelCrypt.DecryptTo(currentShop.Authcode)));
+            // The stored code has only the Rijndael layer, as RefreshTaobao saves it.
+            currentShop.Authcode = RijndaelCrypt.DecryptTo(currentShop.Authcode);
             return currentShop;
         }
 
