@@ -156,7 +156,7 @@ namespace Tests
         [Fact]
         public void PasswordChangeChecksTheNewPasswordsAndStoresTheNewOne()
         {
-            Sys_user user = Db().GetFristEntityByWhere<Sys_user>("1=1");
+            Sys_user user = Db().GetFristEntityByWhere<Sys_user>("1=1 order by latestLoginTime desc");
             if (user == null)
             {
                 user = new Sys_user();
@@ -175,6 +175,25 @@ namespace Tests
 
             Assert.True(presenter.OnSave("old", "new", "new", out msg));
             Assert.Equal("new", RijndaelCrypt.DecryptTo(Db().GetEntityByKey<Sys_user>(user.Id).Password));
+        }
+
+        [Fact]
+        public void PasswordChangeChecksTheMostRecentlySignedInUser()
+        {
+            Sys_user earlier = Db().Insert(new Sys_user { Username = "pwd-earlier", Password = RijndaelCrypt.EncryptTo("a"), Latestlogintime = DateTime.Now.AddYears(50) });
+            Sys_user later = Db().Insert(new Sys_user { Username = "pwd-later", Password = RijndaelCrypt.EncryptTo("b"), Latestlogintime = DateTime.Now.AddYears(51) });
+            try
+            {
+                string msg;
+                Assert.True(ObjectGetter.GetPresenter<IPwdPresenter>().OnSave("b", "new", "new", out msg));
+                Assert.Equal("new", RijndaelCrypt.DecryptTo(Db().GetEntityByKey<Sys_user>(later.Id).Password));
+                Assert.Equal("a", RijndaelCrypt.DecryptTo(Db().GetEntityByKey<Sys_user>(earlier.Id).Password));
+            }
+            finally
+            {
+                Db().DeleteByKey<Sys_user>(earlier.Id);
+                Db().DeleteByKey<Sys_user>(later.Id);
+            }
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace Renrafen.ToolBox.Business.Dao
         /// </summary>
         public Sys_user GetLastLoginUser()
         {
-            return Session.GetFristEntityByWhere<Sys_user>("1=1", null);
+            return Session.GetFristEntityByWhere<Sys_user>("1=1 order by latestLoginTime desc", null);
         }
     }
 }
