@@ -273,8 +273,10 @@ namespace Renrafen.ToolBox.Business.IService.ToolServer.PDD {
                 }
             }
 
-            if (_waitCount == 0) {
-                _isWait = false;
+            lock (_lockCount) {
+                if (_waitCount == 0) {
+                    _isWait = false;
+                }
             }
 
             if (!string.IsNullOrEmpty(shop.Appkey)) {
