@@ -411,9 +411,12 @@ namespace Renrafen.ToolBox.Business.IService.ToolServer.Shopee
                 result = GetShopAccessToken(shop, shopType);
             }
 
-            if (_waitCount == 0)
+            lock (_lockCount)
             {
-                _isWait = false;
+                if (_waitCount == 0)
+                {
+                    _isWait = false;
+                }
             }
             return result;
         }
@@ -692,9 +695,12 @@ namespace Renrafen.ToolBox.Business.IService.ToolServer.Shopee
                 }
             }
 
-            if (_waitCount == 0)
+            lock (_lockCount)
             {
-                _isWait = false;
+                if (_waitCount == 0)
+                {
+                    _isWait = false;
+                }
             }
 
             if (!string.IsNullOrEmpty(shop.Appkey))
