@@ -506,6 +506,38 @@ namespace Tests
         }
 
         [Fact]
+        public void BatchPriceFormulaThatFailsOnTheSecondGoodsLeavesTheFirstUnsaved()
+        {
+            // the dialog gets 连衣裙2 first, whose minimum 100 - 5 passes; 3 - 5 on 连衣裙1 fails
+            foreach (string title in new[] { "连衣裙1", "连衣裙2" })
+            {
+                Sp_pddItem item = Item(title);
+                item.minSinglePrice = item.maxSinglePrice = title == "连衣裙2" ? "100" : "3";
+                _service.SaveItem(item);
+            }
+            OpenList();
+            Select("连衣裙1");
+            _view.dgvOrderList.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["colProductName"].Value) == "连衣裙2").Selected = true;
+            _inDialog = dialog =>
+            {
+                ((ComboBox)dialog.Controls.Find("cmbSingle", true).Single()).SelectedValue = "-";
+                // the failure brings up 当前计算有误, which is closed
+                Timer box = new Timer();
+                box.Interval = 300;
+                box.Tick += delegate
+                {
+                    Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host && f != dialog);
+                    if (shown == null || !shown.Visible) return;
+                    box.Stop();
+                    shown.Close();
+                };
+                box.Start();
+            };
+            Assert.Equal("BatchEditPriceView", Drive(() => Click("tsBatchEditGoodsPrice_Click"), "btnOk", "rdoExpressionSingle", "", "txtOpeRandSingle", "5"));
+            Assert.Equal("100", Item("连衣裙2").minSinglePrice);
+        }
+
+        [Fact]
         public void BatchSizeChartConfirmedWithoutAPictureKeepsTheGoodsSizeChart()
         {
             Sp_pddItem item = Item("连衣裙1");

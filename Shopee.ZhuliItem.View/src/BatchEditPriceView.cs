@@ -127,8 +127,8 @@ namespace Shopee.ZhuliItem.View
                                     item.Market_price = DataConvert.ToString(dec);
                                     break;
                                 default:
-                                    // Any operator other than the four listed stops the handler,
-                                    // so items saved so far stay saved.
+                                    // Any operator other than the four listed stops the handler
+                                    // before any item is saved.
                                     return;
                             }
                         }
@@ -186,9 +186,12 @@ namespace Shopee.ZhuliItem.View
                             return;
                         }
                     }
+                }
 
-                    // Each item is saved inside the loop. A return on a later item therefore
-                    // leaves the earlier items saved and no SKU list saved.
+                // Items are saved only once every item has passed its checks, so a return in
+                // the loop above leaves all items unsaved.
+                foreach (Sp_pddItem item in this._itemList)
+                {
                     this.Presenter.SaveItem(item);
                 }
 
