@@ -373,6 +373,34 @@ namespace Tests
         }
 
         [Fact]
+        public void SavingGoodsLeftAtAFourthLevelThatOffersChoicesAsksForOne()
+        {
+            InEditorSetting(() =>
+            {
+                // 长裙 offers a fourth level, 雪纺长裙
+                _service.GetCategory(new List<Sp_pddCategory> { new Sp_pddCategory { keys = 103, parentKey = 102, name = "雪纺长裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now } }, 0, "TW", 0);
+                OpenList();
+                Select("连衣裙2");
+                _inDialog = dialog =>
+                {
+                    // 请选择第四级类目 comes up and is closed
+                    Timer box = new Timer();
+                    box.Interval = 300;
+                    box.Tick += delegate
+                    {
+                        Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host && f != dialog);
+                        if (shown == null || !shown.Visible) return;
+                        box.Stop();
+                        shown.Close();
+                    };
+                    box.Start();
+                };
+                Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
+            });
+            Assert.NotEqual("0.5", Item("连衣裙2").weight);
+        }
+
+        [Fact]
         public void CancelLeavesTheUploadSettingsUnchanged()
         {
             _config["PddUpload/ThreadNum/threadNum"] = "3";
@@ -558,6 +586,37 @@ namespace Tests
             _inDialog = dialog => ((DataGridView)dialog.Controls.Find("dgvSellPro", true).Single()).Rows[0].Cells["编辑后"].Value = "酒红";
             Assert.Equal("BatchEditSpecNameView", Drive(() => Click("tsBatchEditGoodsSpec_Click"), "btnOk", "txtPrefix", "XL"));
             Assert.Equal(new[] { "颜色:酒红", "颜色:XL白色" }, _service.getSkuByItemId(Item("连衣裙1").Id).Select(s => s.Spec).ToArray());
+        }
+
+        [Fact]
+        public void BatchCategoryLeftAtAFourthLevelThatOffersChoicesAsksForOne()
+        {
+            // 女装 > 连衣裙 > 短裙 offers a fourth level, 雪纺短裙
+            _service.GetCategory(new List<Sp_pddCategory> { new Sp_pddCategory { keys = 100, parentKey = 0, name = "女装", remark = "TW", shopType = 0, modifyTime = DateTime.Now },
+                new Sp_pddCategory { keys = 101, parentKey = 100, name = "连衣裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now }, new Sp_pddCategory { keys = 104, parentKey = 101, name = "短裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now },
+                new Sp_pddCategory { keys = 105, parentKey = 104, name = "雪纺短裙", remark = "TW", shopType = 0, modifyTime = DateTime.Now } }, 0, "TW", 0);
+            OpenList();
+            Select("连衣裙1");
+            _inDialog = dialog =>
+            {
+                foreach (string[] level in new[] { new[] { "cmbShop", "7" }, new[] { "cmbSortFirst", "100" }, new[] { "cmbSortSecond", "101" }, new[] { "cmbSortThird", "104" } })
+                {
+                    ((ComboBox)dialog.Controls.Find(level[0], true).Single()).SelectedValue = level[1];
+                }
+                // 请选择第四级类目 comes up and is closed
+                Timer box = new Timer();
+                box.Interval = 300;
+                box.Tick += delegate
+                {
+                    Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host && f != dialog);
+                    if (shown == null || !shown.Visible) return;
+                    box.Stop();
+                    shown.Close();
+                };
+                box.Start();
+            };
+            Assert.Equal("BatchEditShopAndCatView", Drive(() => Click("tsBatchEditGoodsCat_Click"), "btnOk"));
+            Assert.Equal("长裙", Item("连衣裙1").Category_name3);
         }
 
         [Fact]

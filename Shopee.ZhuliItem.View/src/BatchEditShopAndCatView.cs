@@ -384,8 +384,9 @@ namespace Shopee.ZhuliItem.View
                     Bean cb3 = (cmbSortThird.SelectedItem as Bean);
                     Bean cb4 = (cmbSortFourth.SelectedItem as Bean);
                     Bean cb5 = (cmbSortFive.SelectedItem as Bean);
-                    // At least the first two levels must hold real choices. Levels three to five
-                    // are optional.
+                    // At least the first two levels must hold real choices. Level three is
+                    // optional; below a real choice, level four or five must be chosen when it
+                    // offers entries.
                     if (cb1 == null || cb1.Value == "0" || cb2 == null || cb2.Value == "0")
                     {
                         XtraMessageBox.Show("未选择商品类目");
@@ -436,13 +437,13 @@ namespace Shopee.ZhuliItem.View
                             }
                             item.Cat_id = cb3.Value;
                         }
+                        if (cb3 != null && cb3.Value != "0" && cmbSortFourth.Items.Count > 1 && cmbSortFourth.SelectedIndex < 1)
+                        {
+                            XtraMessageBox.Show("请选择第四级类目");
+                            return;
+                        }
                         if (cb3 != null && cb3.Value != "0" && cb4 != null && cb4.Value != "0")
                         {
-                            if (cmbSortFourth.Items.Count > 1 && cmbSortFourth.SelectedIndex < 1)
-                            {
-                                XtraMessageBox.Show("请选择第四级类目");
-                                return;
-                            }
                             string[] categoryArr = cb4.Name.Split('|');
                             if (categoryArr.Length == 2)
                             {
@@ -454,13 +455,13 @@ namespace Shopee.ZhuliItem.View
                             }
                             item.Cat_id = cb4.Value;
                         }
+                        if (cb3 != null && cb3.Value != "0" && cb4 != null && cb4.Value != "0" && cmbSortFive.Items.Count > 1 && cmbSortFive.SelectedIndex < 1)
+                        {
+                            XtraMessageBox.Show("请选择第五级类目");
+                            return;
+                        }
                         if (cb3 != null && cb3.Value != "0" && cb4 != null && cb4.Value != "0" && cb5 != null && cb5.Value != "0")
                         {
-                            if(cmbSortFive.Items.Count > 1 && cmbSortFive.SelectedIndex < 1)
-                            {
-                                XtraMessageBox.Show("请选择第五级类目");
-                                return;
-                            }
                             string[] categoryArr = cb5.Name.Split('|');
                             if (categoryArr.Length == 2)
                             {

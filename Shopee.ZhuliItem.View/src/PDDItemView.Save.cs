@@ -256,16 +256,13 @@ namespace Shopee.ZhuliItem.View
                 _item.Category_name3 = "";
             }
             Bean SortFour = cmbSortFourth.SelectedItem as Bean;
+            if (SortThree != null && SortThree.Value != "0" && cmbSortFourth.Items.Count > 1 && cmbSortFourth.SelectedIndex < 1)
+            {
+                XtraMessageBox.Show("请选择第四级类目");
+                return;
+            }
             if (SortFour != null && SortFour.Value != "0")
             {
-                if (cmbSortFourth.Items.Count > 1)
-                {
-                    if (cmbSortFourth.SelectedIndex < 1)
-                    {
-                        XtraMessageBox.Show("请选择第四级类目");
-                        return;
-                    }
-                }
                 String[] curList = SortFour.Name.Split('|');
                 if (curList.Length == 2)
                 {
@@ -279,16 +276,13 @@ namespace Shopee.ZhuliItem.View
                 _item.Cat_id = SortFour.Value;
             }
             Bean SortFive = cmbSortFive.SelectedItem as Bean;
+            if (SortFour != null && SortFour.Value != "0" && cmbSortFive.Items.Count > 1 && cmbSortFive.SelectedIndex < 1)
+            {
+                XtraMessageBox.Show("请选择第五级类目");
+                return;
+            }
             if (SortFive != null && SortFive.Value != "0")
             {
-                if (cmbSortFive.Items.Count > 1)
-                {
-                    if (cmbSortFive.SelectedIndex < 1)
-                    {
-                        XtraMessageBox.Show("请选择第五级类目");
-                        return;
-                    }
-                }
                 String[] curList = SortFive.Name.Split('|');
                 if (curList.Length == 2)
                 {
