@@ -421,22 +421,25 @@ namespace Shopee.ZhuliItem.View
                             // names. The duplicate gets its box index appended, with the text cut
                             // to 27 or 28 first so the result stays near 30. For example, index 12
                             // gives 27 characters plus " 12", which is 30.
-                            if (getSameSpec(listSpecName, tempName))
+                            // listSpecName and listVariation2 are shared by all these threads, so
+                            // the check and the Add run under a lock on the list. The text is set
+                            // on the UI thread.
+                            lock (listSpecName)
                             {
-                                if (iTemp >= 10)
+                                if (getSameSpec(listSpecName, tempName))
                                 {
-                                    tempName = GoogleTranslate.getGoodsNameLimit(TransResult, 27, false, true) + " " + iTemp;
+                                    if (iTemp >= 10)
+                                    {
+                                        tempName = GoogleTranslate.getGoodsNameLimit(TransResult, 27, false, true) + " " + iTemp;
+                                    }
+                                    else
+                                    {
+                                        tempName = GoogleTranslate.getGoodsNameLimit(TransResult, 28, false, true) + " " + iTemp;
+                                    }
                                 }
-                                else
-                                {
-                                    tempName = GoogleTranslate.getGoodsNameLimit(TransResult, 28, false, true) + " " + iTemp;
-                                }
+                                listSpecName.Add(tempName);
                             }
-                            // listSpecName and listVariation2 are shared by all these threads
-                            // without locking. Each thread also sets txb.Text from outside the UI
-                            // thread.
-                            listSpecName.Add(tempName);
-                            txb.Text = tempName;
+                            RunOnUiThread(delegate { txb.Text = tempName; });
                         }
                     });
                     thread.Start();
@@ -453,19 +456,22 @@ namespace Shopee.ZhuliItem.View
                             {
                                 string TransResult = this.translateString(txb.Text.Replace("#", ""), "zh-CN", ToLanguage);
                                 string tempName = GoogleTranslate.getGoodsNameLimit(TransResult, 30, false, true);
-                                if (getSameSpec(listVariation2, tempName))
+                                lock (listVariation2)
                                 {
-                                    if (iTemp >= 10)
+                                    if (getSameSpec(listVariation2, tempName))
                                     {
-                                        tempName = GoogleTranslate.getGoodsNameLimit(TransResult, 27, false, true) + " " + iTemp;
+                                        if (iTemp >= 10)
+                                        {
+                                            tempName = GoogleTranslate.getGoodsNameLimit(TransResult, 27, false, true) + " " + iTemp;
+                                        }
+                                        else
+                                        {
+                                            tempName = GoogleTranslate.getGoodsNameLimit(TransResult, 28, false, true) + " " + iTemp;
+                                        }
                                     }
-                                    else
-                                    {
-                                        tempName = GoogleTranslate.getGoodsNameLimit(TransResult, 28, false, true) + " " + iTemp;
-                                    }
+                                    listVariation2.Add(tempName);
                                 }
-                                listVariation2.Add(tempName);
-                                txb.Text = tempName;
+                                RunOnUiThread(delegate { txb.Text = tempName; });
                             }
                         });
                         thread.Start();
