@@ -484,7 +484,7 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
             sessionkey = Renrafen.CommonUtil.Base16.Byte2HEX(Encoding.UTF8.GetBytes(sessionkey));
             if (sysId == 1)
             {
-                DefaultTopClientExtend client = new DefaultTopClientExtend("http://api.example/Handlers/TopApiDefaultTopClientHandler.ashx", TaobaoAppInfo.TbAppKey,
+                DefaultTopClientExtend client = new DefaultTopClientExtend("https://api.example/Handlers/TopApiDefaultTopClientHandler.ashx", TaobaoAppInfo.TbAppKey,
                                                                     TaobaoAppInfo.TbAppSecret, password, sessionkey);
 
                 // 获取用户信息
@@ -525,7 +525,7 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
             }
             else
             {
-                DefaultTopClientExtend client = new DefaultTopClientExtend("http://api.example/Handlers/TopApiDefaultTopClientHandler.ashx", TaobaoAppInfo.TbAppKey,
+                DefaultTopClientExtend client = new DefaultTopClientExtend("https://api.example/Handlers/TopApiDefaultTopClientHandler.ashx", TaobaoAppInfo.TbAppKey,
                                                                     TaobaoAppInfo.TbAppSecret, password, sessionkey);
 
                 // 获取用户信息
