@@ -534,7 +534,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BatchPriceFormulaThatFailsOnTheSecondGoodsLeavesTheFirstUnsaved()
+        public void BatchPriceFormulaThatFailsOnTheSecondGoodsLeavesTheFirstUnsavedAndTheNextPressStartsFromTheStoredPrices()
         {
             // the dialog gets 连衣裙2 first, whose minimum 100 - 5 passes; 3 - 5 on 连衣裙1 fails
             foreach (string title in new[] { "连衣裙1", "连衣裙2" })
@@ -560,9 +560,14 @@ namespace Tests
                     shown.Close();
                 };
                 box.Start();
+                ((Button)dialog.Controls.Find("btnOk", true).Single()).PerformClick();
+                Assert.Equal("100", Item("连衣裙2").minSinglePrice);
+                // a second press, + 5, starts from the stored prices
+                ((ComboBox)dialog.Controls.Find("cmbSingle", true).Single()).SelectedValue = "+";
             };
             Assert.Equal("BatchEditPriceView", Drive(() => Click("tsBatchEditGoodsPrice_Click"), "btnOk", "rdoExpressionSingle", "", "txtOpeRandSingle", "5"));
-            Assert.Equal("100", Item("连衣裙2").minSinglePrice);
+            Assert.Equal("105", Item("连衣裙2").minSinglePrice);
+            Assert.Equal("8", Item("连衣裙1").minSinglePrice);
         }
 
         [Fact]

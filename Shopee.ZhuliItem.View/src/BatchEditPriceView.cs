@@ -81,6 +81,12 @@ namespace Shopee.ZhuliItem.View
         {
             if (this._itemList != null)
             {
+                // A press that stopped at a check leaves the goods changed in memory only, so
+                // each press starts again from the stored goods.
+                for (int i = 0; i < this._itemList.Count; i++)
+                {
+                    this._itemList[i] = this.Presenter.GetSpItem(this._itemList[i].Id);
+                }
                 foreach (Sp_pddItem item in this._itemList)
                 {
                     // New-price mode ignores blank input, so an empty box leaves Market_price
