@@ -224,6 +224,24 @@ namespace Tests
         }
 
         /// <summary>
+        /// Closes the next message box shown over the dialog, after handing it to read (if any).
+        /// </summary>
+        private void CloseTheBoxOver(Form dialog, Action<Form> read)
+        {
+            Timer box = new Timer();
+            box.Interval = 300;
+            box.Tick += delegate
+            {
+                Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host && f != dialog);
+                if (shown == null || !shown.Visible) return;
+                box.Stop();
+                if (read != null) read(shown);
+                shown.Close();
+            };
+            box.Start();
+        }
+
+        /// <summary>
         /// Runs the editor with what it reads: the TW category path 女装 > 连衣裙 > 长裙, the shop's
         /// logistics channel, and the Shopee open platform that the editor calls directly (category
         /// attributes), at a local server through the settings file's Tool/Shopee/ServerUrl. Gives the
@@ -354,18 +372,8 @@ namespace Tests
                 Select("连衣裙2");
                 _inDialog = dialog =>
                 {
-                    Timer box = new Timer();
-                    box.Interval = 300;
-                    box.Tick += delegate
-                    {
-                        Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host && f != dialog);
-                        if (shown == null || !shown.Visible) return;
-                        box.Stop();
-                        // the message box draws its text itself, so it is read from the box's fields
-                        message = string.Join(" ", shown.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(shown)).ToArray());
-                        shown.Close();
-                    };
-                    box.Start();
+                    // the message box draws its text itself, so it is read from the box's fields
+                    CloseTheBoxOver(dialog, shown => message = string.Join(" ", shown.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(shown)).ToArray()));
                 };
                 Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
             });
@@ -384,16 +392,7 @@ namespace Tests
                 _inDialog = dialog =>
                 {
                     // 请选择第四级类目 comes up and is closed
-                    Timer box = new Timer();
-                    box.Interval = 300;
-                    box.Tick += delegate
-                    {
-                        Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host && f != dialog);
-                        if (shown == null || !shown.Visible) return;
-                        box.Stop();
-                        shown.Close();
-                    };
-                    box.Start();
+                    CloseTheBoxOver(dialog, null);
                 };
                 Drive(_view.EditItem, "btnOk", "tabControl1", "规格与库存", "txbWeight", "0.5", "txbPackageLength", "30", "txbPackageWidth", "20", "txbPackageHeight", "10");
             });
@@ -550,16 +549,7 @@ namespace Tests
             {
                 ((ComboBox)dialog.Controls.Find("cmbSingle", true).Single()).SelectedValue = "-";
                 // the failure brings up 当前计算有误, which is closed
-                Timer box = new Timer();
-                box.Interval = 300;
-                box.Tick += delegate
-                {
-                    Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host && f != dialog);
-                    if (shown == null || !shown.Visible) return;
-                    box.Stop();
-                    shown.Close();
-                };
-                box.Start();
+                CloseTheBoxOver(dialog, null);
                 ((Button)dialog.Controls.Find("btnOk", true).Single()).PerformClick();
                 Assert.Equal("100", Item("连衣裙2").minSinglePrice);
                 // a second press, + 5, starts from the stored prices
@@ -609,16 +599,7 @@ namespace Tests
                     ((ComboBox)dialog.Controls.Find(level[0], true).Single()).SelectedValue = level[1];
                 }
                 // 请选择第四级类目 comes up and is closed
-                Timer box = new Timer();
-                box.Interval = 300;
-                box.Tick += delegate
-                {
-                    Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _host && f != dialog);
-                    if (shown == null || !shown.Visible) return;
-                    box.Stop();
-                    shown.Close();
-                };
-                box.Start();
+                CloseTheBoxOver(dialog, null);
             };
             Assert.Equal("BatchEditShopAndCatView", Drive(() => Click("tsBatchEditGoodsCat_Click"), "btnOk"));
             Assert.Equal("长裙", Item("连衣裙1").Category_name3);
