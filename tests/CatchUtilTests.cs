@@ -36,8 +36,9 @@ namespace Tests
                 try
                 {
                     System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(proxy.Url, true);
-                    Assert.Empty(CatchUtil.ZWD17.ShopProListRequest.Page("http://search1.zhenai.com/search/list?page=1", 3).items);
+                    Assert.Empty(CatchUtil.ZWD17.ShopProListRequest.Page("http://search1.zhenai.com/search/2?7", 3).items);
                     Assert.Contains("condition=3%7C", proxy.RequestLine);
+                    Assert.Contains("&offset=7&count=2&", proxy.RequestLine);
                 }
                 finally
                 {

@@ -151,6 +151,10 @@ namespace Tests
             Assert.NotEqual("shop-refresh-0", first.Refresh_token_shop);
             Assert.NotEqual("shop-refresh-1", second.Refresh_token_shop);
             Assert.NotEqual(first.Access_token_shop, second.Access_token_shop);
+
+            // 令牌服务答错误（error_response 是对象）时，换取算作失败，调用方随后重新授权
+            object[] args = { "{\"error_response\":{\"error_msg\":\"invalid refresh_token\"}}", new Sys_shop() };
+            Assert.False((bool)typeof(DefaultShopeeClientExtendFactory).GetMethod("GetAuthcode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args));
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace CatchUtil.ZWD17
             // it to work out the number of pages from totalPage.
             R.pageSize = 80;//每页返回80
 
-            string listUrlPatt = @"http://search(.*?).zhenai.com/search/(.*?)\?(.*?)$";
+            string listUrlPatt = @"http://search(.*?).zhenai.com/search/(?<dm2>.*?)\?(?<dm3>.*?)$";
             // The shop address must match this pattern before any request is sent; an address that
             // does not match ends in the exception at the bottom instead of an empty result.
             Match m = Regex.Match(

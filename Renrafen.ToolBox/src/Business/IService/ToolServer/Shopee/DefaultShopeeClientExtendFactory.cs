@@ -717,7 +717,7 @@ namespace Renrafen.ToolBox.Business.IService.ToolServer.Shopee
 
             JObject jobj = (JObject)JsonConvert.DeserializeObject(responseContent);
 
-            JValue jv1 = (JValue)jobj["error_response"];
+            JToken jv1 = jobj["error_response"];
 
             if (jv1 != null)
             {
