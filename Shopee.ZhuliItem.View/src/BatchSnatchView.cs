@@ -1271,7 +1271,7 @@ namespace Shopee.ZhuliItem.View
         {
             string catid = "";
 
-            Bean item3 = (Bean)this.cmbSortThird.SelectedItem;
+            Bean item3 = (Bean)this.cmbSortFirst.SelectedItem;
             if (item3 != null)
             {
                 catid = item3.Value;

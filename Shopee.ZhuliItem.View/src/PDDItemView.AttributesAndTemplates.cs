@@ -364,7 +364,7 @@ namespace Shopee.ZhuliItem.View
         {
             string categroyStr = "";
 
-            var item = cmbSortThird.SelectedItem as Bean;
+            var item = cmbSortFirst.SelectedItem as Bean;
             if (item != null)
             {
                 categroyStr = item.Value;
