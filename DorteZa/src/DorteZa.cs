@@ -106,12 +106,12 @@ namespace DorteZa
         /// </summary>
         public static int ConvertDateTimeInt(DateTime time)
         {
-            // The epoch is shifted to local time, so pass a local time. At UTC+8 the epoch reads
-            // 08:00, and DateTime.Now then yields ordinary Unix seconds.
-            DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            // The time is converted to UTC and the epoch is in UTC, so DateTime.Now yields ordinary
+            // Unix seconds.
+            DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             // Only instants up to int.MaxValue (2,147,483,647) seconds after the epoch fit this
             // cast.
-            return (int)(time - startTime).TotalSeconds;
+            return (int)(time.ToUniversalTime() - startTime).TotalSeconds;
         }
 
         public T Execute<T>(IShopeeRequest<T> request) where T : ShopeeResponse

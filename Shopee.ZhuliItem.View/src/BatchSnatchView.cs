@@ -1823,9 +1823,8 @@ namespace Shopee.ZhuliItem.View
         /// <returns></returns>
         private string ConvertDateTimeInt(System.DateTime time)
         {
-            // Returns Unix seconds for a local DateTime. TimeZone.ToLocalTime treats the
-            // unspecified 1970-01-01 as UTC and shifts it into local time, so the offset cancels.
-            // At UTC+8, 1970-01-02 08:00 local gives 86400. DateTime.MinValue gives "" instead of
+            // Returns Unix seconds for a local DateTime, taken in UTC from the UTC epoch. At UTC+8,
+            // 1970-01-02 08:00 local gives 86400. DateTime.MinValue gives "" instead of
             // a negative number.
             if (System.DateTime.MinValue == time)
             {
@@ -1833,8 +1832,8 @@ namespace Shopee.ZhuliItem.View
             }
 
             double intResult = 0;
-            System.DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-            intResult = System.Convert.ToInt64((time - startTime).TotalSeconds);
+            System.DateTime startTime = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            intResult = System.Convert.ToInt64((time.ToUniversalTime() - startTime).TotalSeconds);
             // Convert.ToInt64 rounds fractional seconds to the nearest whole second, with halves
             // going to the even value.
             return intResult.ToString();

@@ -305,11 +305,10 @@ namespace Shopee.ZhuliItem.View
             {
                 return "";
             }
-            // The epoch is shifted into local time, so the difference is taken with both sides
-            // local. In UTC+8, startTime is 1970-01-01 08:00, and picking 1970-01-02 08:00 gives
-            // 86400.
-            System.DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-            return Convert.ToInt64((time - startTime).TotalSeconds).ToString();
+            // The difference is taken in UTC from the UTC epoch. In UTC+8, picking 1970-01-02
+            // 08:00 gives 86400.
+            System.DateTime startTime = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            return Convert.ToInt64((time.ToUniversalTime() - startTime).TotalSeconds).ToString();
         }
 
         private void btnAddShop_Click(object sender, EventArgs e)

@@ -332,21 +332,21 @@ namespace Shopee.ZhuliItem.View
             {
                 return "";
             }
-            // The epoch is taken in local time, so the result counts seconds from local midnight.
-            // One day after it gives "86400". DateTime.MinValue gives an empty string.
-            DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1)); // 当地时区
-            long timeStamp = Convert.ToInt64((time - startTime).TotalSeconds);
+            // The time is taken in UTC from the UTC epoch, so one day after the epoch gives
+            // "86400". DateTime.MinValue gives an empty string.
+            DateTime startTime = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            long timeStamp = Convert.ToInt64((time.ToUniversalTime() - startTime).TotalSeconds);
             return timeStamp.ToString();
         }
 
         private DateTime GetDateTime(string timeStamp)
         {
-            DateTime dtStart = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1)); // 当地时区
+            DateTime dtStart = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             // Appending seven zeros multiplies the seconds by 10^7 to get ticks of 100 ns, e.g.
             // "60" becomes 600000000 ticks, which is 60 s. A non-numeric string throws.
             long lTime = long.Parse(timeStamp + "0000000");
             TimeSpan toNow = new TimeSpan(lTime);
-            return dtStart.Add(toNow);
+            return dtStart.Add(toNow).ToLocalTime();
         }
 
         /// <summary>

@@ -141,10 +141,10 @@ namespace CatchUtil._1688
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static DateTime GetDateTime(long timeStamp)
         {
-            // Counts milliseconds from the 1970 epoch converted to local time; 86400000 adds
-            // exactly one day.
-            DateTime dateTimeStart = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 01, 01));
-            return dateTimeStart.AddMilliseconds(timeStamp);
+            // Counts milliseconds from the UTC epoch and gives local time; 86400000 adds exactly
+            // one day.
+            DateTime dateTimeStart = new System.DateTime(1970, 01, 01, 0, 0, 0, DateTimeKind.Utc);
+            return dateTimeStart.AddMilliseconds(timeStamp).ToLocalTime();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
